@@ -1,0 +1,14 @@
+using System;
+using Microsoft.Office.Interop.Outlook;
+using Belmetra;
+
+namespace Belmetra {
+    public delegate void ThreeStateTreeViewHandler(object sender, ThreeStateTreeViewEventArgs e);
+    public delegate void TimeSpanControlChangeHandler(object sender, EventArgs e);
+
+    /// <summary>
+    /// Unknown is declared last, so it is not the default value; a zero StatScope means Day.
+    /// </summary>
+    public enum StatScope { Day, Total, Month, Year, DayOfWeek, Unknown }
+    
+}

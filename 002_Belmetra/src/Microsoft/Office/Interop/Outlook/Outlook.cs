@@ -1,0 +1,131 @@
+using System;
+using System.Reflection;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// The TypeIdentifier ties this delegate to the Redemption event interface, so its name and
+/// signature must match that event.
+/// </summary>
+[TypeIdentifier("2d5e2d34-bed5-4b9f-9793-a31e26e6806e", "Redemption.IRDOStoreEvents_OnMessageMovedExEventHandler")]
+public delegate void MessageMovedExEventHandler([MarshalAs(UnmanagedType.BStr)][In] string p0, [MarshalAs(UnmanagedType.BStr)][In] string p1, [MarshalAs(UnmanagedType.BStr)][In] string p2);
+
+[TypeIdentifier("2d5e2d34-bed5-4b9f-9793-a31e26e6806e", "Redemption.IRDOStoreEvents_OnMessageMovedEventHandler")]
+public delegate void MessageMovedEventHandler([MarshalAs(UnmanagedType.BStr)][In] string p0);
+
+[TypeIdentifier("2d5e2d34-bed5-4b9f-9793-a31e26e6806e", "Redemption.IRDOStoreEvents_OnNewMailEventHandler")]
+public delegate void NewMailEventHandler([MarshalAs(UnmanagedType.BStr)][In] string p0);
+
+[TypeIdentifier("2d5e2d34-bed5-4b9f-9793-a31e26e6806e", "Redemption.IRDOStoresEvents_StoreAddEventHandler")]
+public delegate void StoreAddEventHandler([MarshalAs(UnmanagedType.Interface)][In] Redemption.RDOStore p0);
+
+/// <summary>
+/// Unlike the handlers above it has no COM identity and is raised from managed code.
+/// </summary>
+public delegate void StoreEventHandler(object p0, ClosingArgs p1);
+
+namespace Microsoft.Office.Interop.Outlook
+{
+	/// <summary>
+	/// These interfaces declare only the members the add-in calls; each DispId must match the
+	/// Outlook type library.
+	/// </summary>
+	[ComImport, DefaultMember("Item"), Guid("0006303C-0000-0000-C000-000000000046"), TypeIdentifier]
+	public interface Attachments : System.Collections.IEnumerable
+	{
+		/// <summary>
+		/// Only Source is required; omitted optional arguments are passed as missing values by the
+		/// interop layer.
+		/// </summary>
+		[DispId(101)]
+		[return: MarshalAs(UnmanagedType.Interface)]
+		Attachment Add([MarshalAs(UnmanagedType.Struct)][In] object Source, [Optional][MarshalAs(UnmanagedType.Struct)][In] object Type, [Optional][MarshalAs(UnmanagedType.Struct)][In] object Position, [Optional][MarshalAs(UnmanagedType.Struct)][In] object DisplayName);
+	}
+
+	[ComImport, TypeIdentifier, Guid("00063006-0000-0000-C000-000000000046")]
+	public interface MAPIFolder
+	{
+		[DispId(61470)]
+		string EntryID { [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(8451)]
+		Folders Folders { [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(12289)]
+		string Name { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)][param: In] set; }
+		[DispId(12552)]
+		string StoreID { [return: MarshalAs(UnmanagedType.BStr)] get; }
+	}
+
+	[ComImport, TypeIdentifier, Guid("00063045-0000-0000-C000-000000000046")]
+	public interface Recipient
+	{
+		[DispId(12291)]
+		string Address { [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(12289)]
+		string Name { [return: MarshalAs(UnmanagedType.BStr)] get; }
+	}
+
+	[ComImport, TypeIdentifier, Guid("0006303B-0000-0000-C000-000000000046")]
+	public interface Recipients : System.Collections.IEnumerable
+	{
+		[DispId(80)]
+		int Count { get; }
+		/// <summary>
+		/// Outlook collections count from 1, so the first recipient is at index 1.
+		/// </summary>
+		[DispId(0)]
+		Recipient this[[MarshalAs(UnmanagedType.Struct)][In] object Index] { [return: MarshalAs(UnmanagedType.Interface)] get; }
+	}
+
+	[ComImport, Guid("00063087-0000-0000-C000-000000000046"), TypeIdentifier]
+	public interface Selection : System.Collections.IEnumerable
+	{
+		[DispId(80)]
+		int Count { get; }
+		/// <summary>
+		/// Items are returned as IDispatch because a selection can mix item types; cast each one
+		/// before use.
+		/// </summary>
+		[DispId(0)]
+		object this[[MarshalAs(UnmanagedType.Struct)][In] object Index] { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+	}
+
+	[ComImport, TypeIdentifier, Guid("00063001-0000-0000-C000-000000000046")]
+	public interface _Application
+	{
+		[DispId(278)]
+		string Version { [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(273)]
+		[return: MarshalAs(UnmanagedType.Interface)]
+		Explorer ActiveExplorer();
+		[DispId(266)]
+		[return: MarshalAs(UnmanagedType.IDispatch)]
+		object CreateItem([In] dn ItemType);
+		[DispId(272)]
+		[return: MarshalAs(UnmanagedType.Interface)]
+		NameSpace GetNamespace([MarshalAs(UnmanagedType.BStr)][In] string Type);
+		/// <summary>
+		/// The result may be an explorer or an inspector, so it is typed as object.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.IDispatch)]
+		[DispId(287)]
+		object ActiveWindow();
+	}
+
+	[ComImport, TypeIdentifier, Guid("00063033-0000-0000-C000-000000000046")]
+	public interface _AppointmentItem
+	{
+		[DispId(55)]
+		string Subject { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)][param: In] set; }
+		[DispId(61490)]
+		[return: MarshalAs(UnmanagedType.IDispatch)]
+		object Copy();
+		/// <summary>
+		/// Move returns the item in the destination folder; use that return value rather than the
+		/// original reference.
+		/// </summary>
+		[DispId(61492)]
+		[return: MarshalAs(UnmanagedType.IDispatch)]
+		object Move([MarshalAs(UnmanagedType.Interface)][In] MAPIFolder DestFldr);
+		[DispId(61521)]
+		void SaveAs([MarshalAs(UnmanagedType.BStr)][In] string Path, [Optional][MarshalAs(UnmanagedType.Struct)][In] object Type);
+	}
+}
