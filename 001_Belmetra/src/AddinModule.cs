@@ -9,6 +9,7 @@ using GalveTia;
 using System.Collections.Generic;
 using System.Reflection;
 using Microsoft.Win32;
+using Outlook = Microsoft.Office.Interop.Outlook;
 
 
 namespace Belmetra

@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using Belmetra;
 using System.Drawing.Design;
+using StateToggledEventHandler = Belmetra.ThreeStateTreeViewHandler;
+using StateToggledEventArgs = Belmetra.ThreeStateTreeViewEventArgs;
 
 /// <summary>
 /// Tree view that shows a tri-state checkbox for each store folder node.

@@ -8,7 +8,7 @@ using System.ServiceModel;
 using Belmetra;
 
 
-using Belmetra.ApplicationBase;
+using static Belmetra.ApplicationBase;
 
 
 public sealed class LicenseForm : BaseForm

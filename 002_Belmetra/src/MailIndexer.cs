@@ -3,6 +3,7 @@ using System.IO;
 using Lucene.Net.Documents;
 using Belmetra;
 using Field = Lucene.Net.Documents.Field;
+using RS = VBAuswertung.RegistryHelper;
 
 public sealed class MailIndexer
 {
@@ -90,6 +91,24 @@ public sealed class MailIndexer
         // time and FileSize the search key. Callers must read them by this mapping, not by the
         // parameter names.
         return docArray;
+    }
+
+    /// <summary>
+    /// Fast mode of the folder loop: opens the item of a table row and builds its documents as
+    /// BuildMailDocuments does.
+    /// </summary>
+    internal static System.Collections.ArrayList CreateOutlookDocumentFast(IndexerItem item, StoreSyncInfo storeSyncInfo, MajorSettings myMajorSettings, System.Collections.ArrayList ownerAddresses, AddressBook ab, Redemption.RDOSession session)
+    {
+        Redemption.RDOMail md = null;
+        try
+        {
+            md = session.GetMessageFromID(item.EntryID, storeSyncInfo.StoreEntryID, System.Reflection.Missing.Value);
+            return BuildMailDocuments(md, storeSyncInfo, myMajorSettings, out DateTime c, out DateTime m, out DateTime s, out string lid, out string id, out string key, ownerAddresses, ab, true);
+        }
+        finally
+        {
+            ComGuard.Release(md, "CreateOutlookDocumentFast");
+        }
     }
 
     private static void AddAdressBookEntry(AddressBook ab, IndexItem mailInfo, int MaximumCharactersPreview, StoreSyncInfo storeSyncInfo)
@@ -584,7 +603,7 @@ public sealed class MailIndexer
                                         try
                                         {
 
-                                            mAttachment = InternalDoc.GetField(ResourceStrings.Get(-2120218805)).StringValue;
+                                            mAttachment = InternalDoc.GetField(ResourceStrings.Get(-2120218805)).GetStringValue();
 
                                         }
                                         catch (System.Exception e1)

@@ -316,8 +316,9 @@ public static class PathHasher
 
                 int numDeleted = 0;
 
-                // Lets delete them
-                int deletedCount = mReader.DeleteDocuments(new Term(FieldNameToSearch, WhatToSearch));
+                // Lets delete them (Lucene 4.8 readers are read-only: the reader counts, the writer deletes)
+                int deletedCount = new IndexSearcher(mReader).Search(new TermQuery(new Term(FieldNameToSearch, WhatToSearch)), 1).TotalHits;
+                EnsureWriter(IndexDIR); mWriter.DeleteDocuments(new Term(FieldNameToSearch, WhatToSearch));
                 Logger.LogToFile("Deleted " + deletedCount + " from index for " + WhatToSearch);
                 return numDeleted;
             }
@@ -381,7 +382,7 @@ public static class PathHasher
                 // The writer stays open after Optimize. On a failed try the loop waits 500 ms and
                 // tries again, and the third failure is rethrown.
                 EnsureWriter(a_sIndexStorageFolder);
-                mWriter.Optimize();
+                mWriter.ForceMerge(1);
             }
             catch (Exception ex)
             {
@@ -443,7 +444,7 @@ public static class PathHasher
         try
         {
             var directory = new Lucene.Net.Store.SimpleFSDirectory(new DirectoryInfo(indexDIR));
-            var searcher = new IndexSearcher(directory);
+            var searcher = new IndexSearcher(DirectoryReader.Open(directory));
 
             // TotalHits counts every match whatever the limit is. The 32767 cap only bounds how
             // many ScoreDocs are returned.
@@ -453,7 +454,7 @@ public static class PathHasher
             numDocs = TotalHits;
             sIndexDesc = string.Format(LanguageService.GetResourceString("INTERCEPT_IDX_STATTOTALDOCS"), TotalHits.ToString());
 
-            searcher.Dispose();
+            searcher.IndexReader.Dispose();
             directory.Dispose();
             bRET = true;
         }
@@ -499,7 +500,7 @@ public static class PathHasher
         try
         {
             cReader = Lucene_Core.GetNewIndexReader(theIndexDir, true);
-            cReader.NumDocs();
+            _ = cReader.NumDocs;
             cReader.Dispose();
             return true;
         }
@@ -573,13 +574,15 @@ public static class PathHasher
         return theUrl + Support.CONST_RECORD_RT_FILES;
     }
 
+    // The folder document's key: IndexerJob deletes it by AppendIndexSuffix(folder.Path) before adding it again.
+    internal static string ComputeHash(string thePath) { return AppendIndexSuffix(thePath); }
+
     internal static void CloseSearcher()
     {
         try
         {
-            mSearcher?.Dispose();
             // Any error from closing is ignored, and the field is always cleared.
-            mSearcher?.Close();
+            mSearcher?.IndexReader.Dispose();
         }
         catch (System.Exception) { }
         mSearcher = null;
@@ -678,7 +681,7 @@ public static class PathHasher
             {
                 ScoreDoc match = hits.ScoreDocs[i];
                 Lucene.Net.Documents.Document doc = mSearcher.Doc(match.Doc);
-                String item = Support.GetContent(doc.GetField(Belmetra.Support.INDX_FLD_CONTENT).StringValue);
+                String item = Support.GetContent(doc.GetField(Belmetra.Support.INDX_FLD_CONTENT).GetStringValue());
                 resultsList.Add(item);
             }
         }
@@ -686,7 +689,7 @@ public static class PathHasher
         {
             // search all parts of the documet
             Lucene.Net.Analysis.Analyzer analyzer = Lucene_Core.GetAnalyzer();
-            Lucene.Net.QueryParsers.QueryParser searchParser = Lucene_Core.GetNewQueryParser(Belmetra.Support.INDX_FLD_CONTENT, analyzer);
+            Lucene.Net.QueryParsers.Classic.QueryParser searchParser = Lucene_Core.GetNewQueryParser(Belmetra.Support.INDX_FLD_CONTENT, analyzer);
             searchParser.AllowLeadingWildcard = true;
             // The appended "*" turns the last term into a prefix match. Leading wildcards are
             // allowed so that the parsed content may also begin with one.
@@ -698,7 +701,7 @@ public static class PathHasher
             {
                 ScoreDoc match = hits.ScoreDocs[i];
                 Lucene.Net.Documents.Document doc = mSearcher.Doc(match.Doc);
-                String item = Support.GetContent(doc.GetField(Belmetra.Support.INDX_FLD_CONTENT).StringValue);
+                String item = Support.GetContent(doc.GetField(Belmetra.Support.INDX_FLD_CONTENT).GetStringValue());
                 resultsList.Add(item);
             }
 
@@ -725,7 +728,7 @@ public static class PathHasher
             // delete all parts of the documet
 
             Lucene.Net.Analysis.Analyzer analyzer = Lucene_Core.GetAnalyzer();
-            Lucene.Net.QueryParsers.QueryParser searchParser = Lucene_Core.GetNewQueryParser(Belmetra.Support.INDX_FLD_CONTENT, analyzer);
+            Lucene.Net.QueryParsers.Classic.QueryParser searchParser = Lucene_Core.GetNewQueryParser(Belmetra.Support.INDX_FLD_CONTENT, analyzer);
             searchParser.AllowLeadingWildcard = true;
             Query query = searchParser.Parse(Support.GetSearchableContent(a_PlainContent, String.Empty) + "*");
 
@@ -734,7 +737,7 @@ public static class PathHasher
             // Every document matching the prefix query is deleted, not only one. Closing the
             // writer commits the deletion.
             mWriter.DeleteDocuments(query);
-            mWriter.Close();
+            mWriter.Dispose();
             mWriter = null;
         }
 
@@ -768,10 +771,10 @@ public static class PathHasher
             {
                 try
                 {
-                    IndexReader IndxRead = Lucene_Core.GetNewIndexReader(theIndexPath, false);
+                    IndexWriter IndxRead = Lucene_Core.GetNewWriter(theIndexPath, Lucene_Core.GetAnalyzer(), false);
                     IndxRead.DeleteDocuments(new Term(Support.INDX_FLD_ONLINESTORE_ENTRYID, storeSyncInfo.StoreEntryID));
 
-                    IndxRead.Close();
+                    IndxRead.Dispose();
                     IndxRead = null;
                 }
                 catch (Exception ex)

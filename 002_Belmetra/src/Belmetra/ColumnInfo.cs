@@ -19,7 +19,7 @@ namespace Belmetra
         static ArrayList _availableColumns;
 
         string _name = string.Empty;
-        string _property = string.Empty;
+        ViewerItemProperty _property = ViewerItemProperty.Unknown;
         int _width = 100;
 
         public ColumnInfo()
@@ -27,13 +27,13 @@ namespace Belmetra
 
         }
 
-        public ColumnInfo(string property, int width)
+        public ColumnInfo(ViewerItemProperty property, int width)
         {
             _property = property;
             _width = width;
         }
 
-        public ColumnInfo(string name, string property, int width)
+        public ColumnInfo(string name, ViewerItemProperty property, int width)
         {
             _name = name;
             _property = property;
@@ -55,7 +55,7 @@ namespace Belmetra
             }
         }
 
-        public string Property
+        public ViewerItemProperty Property
         {
             get
             {
@@ -93,7 +93,7 @@ namespace Belmetra
         /// <summary>
         /// Gibt die Spaltenüberschrift eines bestimmten Items zurück
         /// </summary>
-        public static string GetColumnName(string viewerItemProperty)
+        public static string GetColumnName(ViewerItemProperty viewerItemProperty)
         {
             // The property must be one of the standard ones. For any other value GetStandardColumn
             // returns null and reading Name throws NullReferenceException.
@@ -105,7 +105,7 @@ namespace Belmetra
         /// Linear search comparing Property with ordinal, case-sensitive equality. The first match
         /// wins, and null is returned when nothing matches.
         /// </summary>
-        public static ColumnInfo GetStandardColumn(string prop)
+        public static ColumnInfo GetStandardColumn(ViewerItemProperty prop)
         {
             if (_availableColumns == null)
                 InitAvailableStandardColumnInfos();
@@ -142,49 +142,20 @@ namespace Belmetra
         /// </summary>
         private static void InitAvailableStandardColumnInfos()
         {
-            _availableColumns = new ArrayList();           
-            AddStandardColumnInfo(LanguageService.GetResourceString("Symbol"), IndexerFields._functionItemDesc, 70);
-            AddStandardColumnInfo(LanguageService.GetResourceString("Name"), "name", 200);
-            AddStandardColumnInfo(LanguageService.GetResourceString("Dateityp"), "type", 80);
-            AddStandardColumnInfo(LanguageService.GetResourceString("Größe"), "size", 100);
-            AddStandardColumnInfo(LanguageService.GetResourceString("Erstelldatum"), "date-created", 100);
-            AddStandardColumnInfo(LanguageService.GetResourceString("Änderungsdatum"), "date-modified", 100);
-            AddStandardColumnInfo(LanguageService.GetResourceString("Lesezugriff"), "date-accessed", 100);
-            AddStandardColumnInfo(LanguageService.GetResourceString("Bewertung"), "stars", 50);
-            AddStandardColumnInfo(LanguageService.GetResourceString("Tags"), "tags", 80);
-            AddStandardColumnInfo(LanguageService.GetResourceString("Betreffzeile"), "subject", 100);
-            AddStandardColumnInfo(LanguageService.GetResourceString("Autor"), "author", 100);
-            AddStandardColumnInfo(LanguageService.GetResourceString("Album"), "album", 100);
-            AddStandardColumnInfo(LanguageService.GetResourceString("Interpret"), "artist", 100);
-            AddStandardColumnInfo(LanguageService.GetResourceString("Sender"), "sender", 80);
-            AddStandardColumnInfo(LanguageService.GetResourceString("Anzahl Seiten"), "numpages", 100);
-            AddStandardColumnInfo(LanguageService.GetResourceString("Empfänger"), "recipient", 80);
-            AddStandardColumnInfo(LanguageService.GetResourceString("Speicherort"), "path", 80);
-            AddStandardColumnInfo(LanguageService.GetResourceString("Go-To physische Seite"), "linenumber", 80);
-            // These two columns exist only when INTERNAL is set, which shifts the positions of
-            // every later entry. Look columns up by Property, not by index.
-            if (ApplicationBase.INTERNAL)
-                AddStandardColumnInfo(LanguageService.GetResourceString("Dateiname"), "__filename", 80);
-            AddStandardColumnInfo(LanguageService.GetResourceString("Go-To Logische Seite"), "logicalpagenumber", 80);
-            AddStandardColumnInfo(LanguageService.GetResourceString("Bild öffnen mit ..."), "openimagewith", 80);
-            AddStandardColumnInfo(LanguageService.GetResourceString("Anhang öffnen mit ..."), "openattachmentwith", 80);
-            if (ApplicationBase.INTERNAL)
-                AddStandardColumnInfo(LanguageService.GetResourceString("Dokument öffnen mit ..."), "openwith", 120);
-            AddStandardColumnInfo(LanguageService.GetResourceString("Inhalt (Erste Zeile)"), "content", 120);
-            AddStandardColumnInfo(LanguageService.GetResourceString("Codepage"), "inputencoding", 100);
-            AddStandardColumnInfo(LanguageService.GetResourceString("Spalte"), "column", 100);
-            AddStandardColumnInfo(LanguageService.GetResourceString("ID"), IndexerFields._objectId, 50);
-            AddStandardColumnInfo(LanguageService.GetResourceString("ID Ordnung"), IndexerFields._parentObjectId, 50);
-            AddStandardColumnInfo(LanguageService.GetResourceString("Unteranzahl"), IndexerFields._folderSubitemCount, 50);
-            AddStandardColumnInfo(LanguageService.GetResourceString("Ordnerart"), IndexerFields._folderURLType, 50);
-            return;
+            _availableColumns = new ArrayList();
+            AddStandardColumnInfo(LanguageService.GetResourceString("SearchLVColumnType"), ViewerItemProperty.ItemType, 70);
+            // The search list's columns, each named by its "SearchLVColumn..." text.
+            ViewerItemProperty[] props = { ViewerItemProperty.Subject, ViewerItemProperty.Date, ViewerItemProperty.From, ViewerItemProperty.To, ViewerItemProperty.Folder, ViewerItemProperty.Store, ViewerItemProperty.Filename, ViewerItemProperty.DisplayPath, ViewerItemProperty.Size, ViewerItemProperty.Name, ViewerItemProperty.Firstname, ViewerItemProperty.Company, ViewerItemProperty.Phone, ViewerItemProperty.Location, ViewerItemProperty.StartTime, ViewerItemProperty.DueDate, ViewerItemProperty.Birthday, ViewerItemProperty.Received, ViewerItemProperty.Sent, ViewerItemProperty.CreationDate, ViewerItemProperty.ModificationDate, ViewerItemProperty.IndexDate, ViewerItemProperty.Categories, ViewerItemProperty.Extension, ViewerItemProperty.Sensitvity, ViewerItemProperty.EntryID, ViewerItemProperty.ConversationIndex, ViewerItemProperty.LID, ViewerItemProperty.IndexSource, ViewerItemProperty.PSTPath, ViewerItemProperty.PSTPathUNC, ViewerItemProperty.LocalPathUNC };
+            string[] keys = { "Subject", "Date", "From", "To", "Folder", "Store", "Filename", "Path", "Size", "Name", "Firstname", "Company", "Phone", "Location", "Starttime", "DueDate", "Birthday", "Received", "Send", "CreationDate", "ModificationDate", "IndexDate", "Categories", "Extension", "Sentitivity", "EntryID", "ConversationIndex", "LID", "IndexSource", "PSTPath", "PSTPathUNC", "LocalPathUNC" };
+            for (int i = 0; i < props.Length; i++)
+                AddStandardColumnInfo(LanguageService.GetResourceString("SearchLVColumn" + keys[i]), props[i], i < 2 ? 250 - 100 * i : 120);
         }
 
         /// <summary>
         /// Every call appends to _availableColumns, which must already exist. The returned column
         /// is ignored by the shown callers.
         /// </summary>
-        private static ColumnInfo AddStandardColumnInfo(string desc, string viewerItemProperty, int standardWidth)
+        private static ColumnInfo AddStandardColumnInfo(string desc, ViewerItemProperty viewerItemProperty, int standardWidth)
         {
             ColumnInfo col = new ColumnInfo();                        
             col.Width = standardWidth;

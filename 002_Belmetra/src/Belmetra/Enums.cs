@@ -246,7 +246,9 @@ namespace Belmetra
         /// </summary>
         Unknown,
         BelmetraServer,
-        SharedIndex
+        SharedIndex,
+        // Other names of the same kinds, used by some files.
+        MAPIStore = MAPI, Local = LocalFolder, EntryId = MAPI
     }
 
     [Serializable]
@@ -459,6 +461,7 @@ namespace Belmetra
         skPrimaryExchangeMailbox,
         skDelegateExchangeMailbox,
         skPublicFolders,
-        skBCM
+        skBCM,
+        skCalendar
     }
 }

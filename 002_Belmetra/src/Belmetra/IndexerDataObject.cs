@@ -12,7 +12,7 @@ namespace Belmetra
 	/// </summary>
 	public class IndexerDataObject
 	{
-		private IndexerJob _myJob;
+		private object _myJob; // IndexerJob is static: the job itself is not an object
 		/// <summary>
 		/// The event starts signaled; resetting it blocks threads waiting on it, for example while
 		/// paused.
@@ -50,7 +50,7 @@ namespace Belmetra
 			
 		}
 		
-		public IndexerJob MyJob
+		public object MyJob
 		{
 			get 
 			{

@@ -12,6 +12,7 @@ using System.Windows.Forms;
 
 using Lucene.Net.Documents;
 using Redemption;
+using RS = VBAuswertung.RegistryHelper;
 
 namespace Belmetra
 {
@@ -1661,7 +1662,7 @@ namespace Belmetra
 
                 ArrayList files = new ArrayList(filesOnPath);
 
-                files.Sort(new global::FileInfoComparer());
+                files.Sort(new FileInfoSorter());
 
                 totalItems = files.Count;
 

@@ -48,17 +48,17 @@ namespace Belmetra
             // Any code but Deutsch or French, including System, gets the English provider.
             if (code == LanguageCode.Deutsch)
             {
-               _currentLanguageProvider = new GermanLanguageProvider();
+               _currentLanguageProvider = new LanguageProviderGerman();
             }
             else
             {
                 if (code == LanguageCode.French)
                 {
-                    _currentLanguageProvider = new FrenchLanguageProvider();
+                    _currentLanguageProvider = new LanguageProviderEnglish();
                 }
                 else
                 {
-                    _currentLanguageProvider = new EnglishLanguageProvider();
+                    _currentLanguageProvider = new LanguageProviderEnglish();
                 }
             }
 
@@ -85,7 +85,7 @@ namespace Belmetra
         {
             if (_currentLanguageProvider == null)
             {
-                _currentLanguageProvider = new EnglishLanguageProvider();
+                _currentLanguageProvider = new LanguageProviderEnglish();
             }
 
             string ret;
@@ -105,7 +105,7 @@ namespace Belmetra
 
             try
             {
-                ret = new EnglishLanguageProvider().GetString(id);
+                ret = new LanguageProviderEnglish().GetString(id);
 
                 if (ret != string.Empty && ret != null)
                 {

@@ -101,7 +101,7 @@ namespace Belmetra
 
                     IndexerItem item = IndexerItem.ReadFromMAPIRow(row);
 
-                    luceneDocs = IndexerSupport.CreateOutlookDocumentFast(item, syncInfo, settings, profileAddresses, myAddressBook, redemptionSessionCOM);
+                    luceneDocs = MailIndexer.CreateOutlookDocumentFast(item, syncInfo, settings, profileAddresses, myAddressBook, redemptionSessionCOM);
 
                     creationDate = item.CreationDate;
                     modificationDate = item.ModificationDate;
@@ -127,7 +127,7 @@ namespace Belmetra
                     // creation throws.
                     COMSupport.AddCOMObjectToRelease(itemCOM);
 
-                    luceneDocs = IndexerSupport.CreateOutlookDocument(itemCOM, syncInfo, settings, out creationDate, out modificationDate, 
+                    luceneDocs = MailIndexer.BuildMailDocuments(itemCOM, syncInfo, settings, out creationDate, out modificationDate, 
                         out sentDate, out lid, out entryID, out conversationIndex, profileAddresses, myAddressBook, true);
                 }
                 catch (Exception exc)

@@ -30,6 +30,7 @@ namespace Belmetra
 
         public static System.String BELMETRA_SETTINGS_XML = "BelmetraSettings.xml";
         public static System.String BELMETRA_SETTINGS_BIN = "BelmetraSettings.bin";
+        public static System.String BELMETRA_SE = "Belmetra 2010 Server Edition";
 
         public static System.String CONST_ROOT = "(Root)";
         public static System.String CONST_OriginalBelmetraWebLinkBuy = "&backURL=getbelmetra.com%2Forder%2Fthanks-for-purchase%2F";
@@ -40,12 +41,13 @@ namespace Belmetra
 
         public static String CONST_WebLinkUpgradeFrom2 = "http://getbelmetra.com/upgrade-from-belmetra-version-2/";
         public static String CONST_WebLinkUpdater = "http://getbelmetra.com/free-upgrade/";
-        public static String CONST_VERSION_URI = "http://getbelmetra.com/download/versions/";
-        public static String CONST_RegistrationOK = "http://getbelmetra.com/";
+        public static String CONST_VERSION_URI = "http://localhost/download/versions/";
+        public static String CONST_LicenseServiceUri = "http://localhost/license/";
+        public static String CONST_RegistrationOK = "http://localhost/";
 
-        public static String CONST_TrialURL_EN = "http://getbelmetra.com/cgi-bin/1tu/plugin/trial/cgi/";
-        public static String CONST_TrialURL_DE = "http://getbelmetra.com/de/cgi-bin/1tu/plugin/trial/cgi/";
-        public static String CONST_TrialURL_ES = "http://getbelmetra.com/es/cgi-bin/1tu/plugin/trial/cgi/";
+        public static String CONST_TrialURL_EN = "http://localhost/cgi-bin/1tu/plugin/trial/cgi/";
+        public static String CONST_TrialURL_DE = "http://localhost/de/cgi-bin/1tu/plugin/trial/cgi/";
+        public static String CONST_TrialURL_ES = "http://localhost/es/cgi-bin/1tu/plugin/trial/cgi/";
         public static String CONST_WebLinkFindMore = "http://getbelmetra.com/find-more-info-and-purchase-now/";
 
         public static String LOCATIONTEXT_DEFAULT = "MY MAILBOX";
@@ -1905,6 +1907,22 @@ namespace Belmetra
         /// Like IsBelmetraServerSpecified, this looks at ApplicationBase.Settings rather than this
         /// instance.
         /// </summary>
+        [XmlIgnore]
+        public String[] SharedIndexPaths
+        {
+            get { return Root.SubFolders.Where(f => f.StoreType == StoreType.SharedIndex).Select(f => f._SharedIndexPath).ToArray(); }
+        }
+
+        public bool UseSharedIndex
+        {
+            get { return SharedIndexPaths.Length > 0; }
+        }
+
+        public bool IsOwner(String address)
+        {
+            return address != null && GetOwnerAddresses().Contains(address.Trim().ToLower());
+        }
+
         internal bool IsSharedIndexSpecified()
         {
             for (int i = 0; i < ApplicationBase.Settings.Root.SubFolders.Length; i++)

@@ -79,9 +79,10 @@ namespace Belmetra
             panel1.Visible = true;
             BackColor = Color.White;
 
-            SoundsOff();
+            if (Type.GetType("Mono.Runtime") == null) // urlmon.dll exists only on Windows
+                SoundsOff();
 
-            lvAttachments.SmallImageList = ApplicationBase.SystemImageList.aci();
+            lvAttachments.SmallImageList = ApplicationBase.SystemImageList.GetSmallImageList();
 
             richEditControl1.Options.HorizontalRuler.Visibility = DevExpress.XtraRichEdit.RichEditRulerVisibility.Hidden;
             richEditControl1.Options.VerticalRuler.Visibility = DevExpress.XtraRichEdit.RichEditRulerVisibility.Hidden;
@@ -433,7 +434,7 @@ namespace Belmetra
                     if (vi.AttachmentBaseSubject != string.Empty)
                         name = vi.AttachmentBaseSubject;
                     ListViewItem lvi = new ListViewItem(name);
-                    lvi.ImageIndex = ApplicationBase.SystemImageList.aci(@"outlook");
+                    lvi.ImageIndex = ApplicationBase.SystemImageList.GetIndexForImage(@"outlook");
                     lvAttachments.Items.Add(lvi);
                 }
                 else
@@ -451,7 +452,7 @@ namespace Belmetra
                                 FileInfo fi = new FileInfo(a);
                                 // The item text is used as a file name only to pick an icon by
                                 // extension.
-                                lvi.ImageIndex = ApplicationBase.SystemImageList.aci(fi.Extension.ToLower());
+                                lvi.ImageIndex = ApplicationBase.SystemImageList.GetIndexForImage(fi.Extension.ToLower());
                                 lvAttachments.Items.Add(lvi);
                             }
                         }

@@ -23,7 +23,8 @@ using FSDirectory = Lucene.Net.Store.FSDirectory;
 using IndexReader = Lucene.Net.Index.IndexReader;
 using Path = System.IO.Path;
 using StopAnalyzer = Lucene.Net.Analysis.Standard.StandardAnalyzer;
-using Belmetra.Support;
+using RS = VBAuswertung.RegistryHelper;
+using static Belmetra.Support;
 
 namespace Belmetra
 {
@@ -59,7 +60,7 @@ namespace Belmetra
                 {
                     sInfo.Searchtext = "";
                 }
-                sInfo.TextDate = Support.Support.GetDateInterval(di.start, di.end);
+                sInfo.TextDate = Support.GetDateInterval(di.start, di.end);
                 StartSearch(sInfo, true);              
             }
             catch (Exception ex)
@@ -852,7 +853,7 @@ namespace Belmetra
             {
                 mail = ApplicationBase.RedemptionSessionCOM.GetMessageFromID(EntryID, StoreEntryID, RDO_OPEN_OPTIONS.olReadOnlyItem);
                 COMSupport.AddCOMObjectToRelease(mail);
-                path = System.IO.Path.GetTempPath() + Support.Support.GetValidString(Support.Support.GetContent(mail.Subject)) + ".msg";
+                path = System.IO.Path.GetTempPath() + Support.GetValidString(Support.GetContent(mail.Subject)) + ".msg";
                 mail.SaveAs(path,OlSaveAsType.olMSG);
                 Logger.LogToFile("Saved to " + path);
             }
@@ -888,43 +889,43 @@ namespace Belmetra
                 if (oItem is MailItem)
                 {
                     MailItem mailItem = (MailItem)oItem;
-                    path = ApplicationBase.App.Settings.GetDragAndDropPath() + "\\" + Support.Support.ClearFilename(mailItem.Subject) + ".msg";
+                    path = ApplicationBase.App.Settings.GetDragAndDropPath() + "\\" + Support.ClearFilename(mailItem.Subject) + ".msg";
                     mailItem.SaveAs(path, OlSaveAsType.olMSG);
                 }
                 if (oItem is ContactItem)
                 {
                     ContactItem contactItem = (ContactItem)oItem;
-                    path = ApplicationBase.App.Settings.GetDragAndDropPath() + "\\" + Support.Support.ClearFilename(contactItem.Subject) + ".msg";
+                    path = ApplicationBase.App.Settings.GetDragAndDropPath() + "\\" + Support.ClearFilename(contactItem.Subject) + ".msg";
                     contactItem.SaveAs(path, OlSaveAsType.olMSG);
                 }
                 if (oItem is JournalItem)
                 {
                     JournalItem journalItem = (JournalItem)oItem;
-                    path = ApplicationBase.App.Settings.GetDragAndDropPath() + "\\" + Support.Support.ClearFilename(journalItem.Subject) + ".msg";
+                    path = ApplicationBase.App.Settings.GetDragAndDropPath() + "\\" + Support.ClearFilename(journalItem.Subject) + ".msg";
                     journalItem.SaveAs(path, OlSaveAsType.olMSG);
                 }
                 if (oItem is NoteItem)
                 {
                     NoteItem noteItem = (NoteItem)oItem;
-                    path = ApplicationBase.App.Settings.GetDragAndDropPath() + "\\" + Support.Support.ClearFilename(noteItem.Subject) + ".msg";
+                    path = ApplicationBase.App.Settings.GetDragAndDropPath() + "\\" + Support.ClearFilename(noteItem.Subject) + ".msg";
                     noteItem.SaveAs(path, OlSaveAsType.olMSG);
                 }
                 if (oItem is MeetingItem)
                 {
                     MeetingItem meetingItem = (MeetingItem)oItem;
-                    path = ApplicationBase.App.Settings.GetDragAndDropPath() + "\\" + Support.Support.ClearFilename(meetingItem.Subject) + ".msg";
+                    path = ApplicationBase.App.Settings.GetDragAndDropPath() + "\\" + Support.ClearFilename(meetingItem.Subject) + ".msg";
                     meetingItem.SaveAs(path, OlSaveAsType.olMSG);
                 }
                 if (oItem is AppointmentItem)
                 {
                     AppointmentItem appItem = (AppointmentItem)oItem;
-                    path = ApplicationBase.App.Settings.GetDragAndDropPath() + "\\" + Support.Support.ClearFilename(appItem.Subject) + ".msg";
+                    path = ApplicationBase.App.Settings.GetDragAndDropPath() + "\\" + Support.ClearFilename(appItem.Subject) + ".msg";
                     appItem.SaveAs(path, OlSaveAsType.olMSG);
                 }
                 if (oItem is TaskItem)
                 {
                     TaskItem taskItem = (TaskItem)oItem;
-                    path = ApplicationBase.App.Settings.GetDragAndDropPath() + "\\" + Support.Support.ClearFilename(taskItem.Subject) + ".msg";
+                    path = ApplicationBase.App.Settings.GetDragAndDropPath() + "\\" + Support.ClearFilename(taskItem.Subject) + ".msg";
                     taskItem.SaveAs(path, OlSaveAsType.olMSG);
                 }
               
@@ -1116,7 +1117,7 @@ namespace Belmetra
                         if (fn == at)
                         {
 
-                            if (Support.Support.ListContainsString(existingFilenames, at))
+                            if (Support.ListContainsString(existingFilenames, at))
                             {
                                 at = existingFilenames.Count.ToString() + "." + at;
                             }

@@ -912,7 +912,7 @@ namespace Belmetra
 				for (int i = 0; i < bq.GetClauses().Length; i++)
 				{
 					BooleanClause clause = bq.GetClauses()[i];
-					ArrayList subresult = GetMarks(clause.GetQuery());
+					ArrayList subresult = GetMarks(clause.Query);
 					result.AddRange(subresult);
 				}
 			}
@@ -920,7 +920,7 @@ namespace Belmetra
 			if (query is TermQuery)
 			{
 				TermQuery tq = query as TermQuery;
-				result.Add(new MarkItem(tq.GetTerm().text, false));
+				result.Add(new MarkItem(tq.Term.Text, false));
 			}
 
 			if (query is PhraseQuery)
@@ -929,7 +929,7 @@ namespace Belmetra
 				for (int i = 0; i < pq.GetTerms().Length; i++)
 				{
 					Lucene.Net.Index.Term term = pq.GetTerms()[i];
-					result.Add(new MarkItem(term.text, false));
+					result.Add(new MarkItem(term.Text, false));
 				}
 			}
 

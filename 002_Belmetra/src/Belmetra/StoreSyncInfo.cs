@@ -395,6 +395,9 @@ namespace Belmetra
 				_IsIndexed = value;
 			}
 		}
+		// Older names of MarkedAsIndexPlainContent and Path.
+		public bool IsIndexed { get { return _IsIndexed; } set { _IsIndexed = value; } }
+		public string LocalPath { get { return Path; } }
 		/// <summary>
 		/// The getter copies the list into a new array on every call, so GetSubFolder is linear and
 		/// writing to the returned array changes nothing. The setter keeps the given order without

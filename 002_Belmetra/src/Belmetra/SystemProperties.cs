@@ -211,10 +211,9 @@ namespace Belmetra
             }
             if (this.LatestIndexerMessage != string.Empty)
             {
-                // The check reads this instance, but the text printed comes from
-                // ApplicationBase.IndexerProperties. The two only match when this object is that
-                // instance.
-                returnValue += "Latest Indexer Message:" + ApplicationBase.IndexerProperties.LatestIndexerMessage + sep;
+                // Read from this instance: ApplicationBase.IndexerProperties (an IndexProperties)
+                // keeps no indexer message.
+                returnValue += "Latest Indexer Message:" + this.LatestIndexerMessage + sep;
             }
             if (Lucene.LuceneGlobalSettings.LOCKErrorAlreadyOccured)
             {

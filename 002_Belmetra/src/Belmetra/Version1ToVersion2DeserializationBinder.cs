@@ -6,7 +6,7 @@ namespace Belmetra
     /// Immpanant for the comunication between the old and new version. 
     /// Mainly used to move the indexes from one version to another
     /// </summary>
-	internal sealed class Version1ToVersion2DeserializationBinder : SerializationBinder 
+	internal class Version1ToVersion2DeserializationBinder : SerializationBinder 
 	{
         /// <summary>
         /// Binds the type between versions
@@ -21,4 +21,9 @@ namespace Belmetra
 			return Type.GetType(string.Format("{0}, {1}", typeName, assemblyName));
 		} 
 	}
+
+	// The same binding under the names the settings and system-properties loaders use.
+	internal sealed class SystemPropertiesBinder : Version1ToVersion2DeserializationBinder { }
 }
+
+internal sealed class SettingsTypeBinder : Belmetra.Version1ToVersion2DeserializationBinder { }

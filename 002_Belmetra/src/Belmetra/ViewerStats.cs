@@ -4,6 +4,13 @@ using Belmetra;
 
 namespace Belmetra {
     public delegate void ThreeStateTreeViewHandler(object sender, ThreeStateTreeViewEventArgs e);
+    /// <summary>
+    /// The node whose check state was toggled.
+    /// </summary>
+    public class ThreeStateTreeViewEventArgs : EventArgs {
+        public readonly System.Windows.Forms.TreeNode Node;
+        public ThreeStateTreeViewEventArgs(System.Windows.Forms.TreeNode node) { Node = node; }
+    }
     public delegate void TimeSpanControlChangeHandler(object sender, EventArgs e);
 
     /// <summary>

@@ -11,7 +11,7 @@ using Lucene.Net.Documents;
 using System.Security.Cryptography;
 using Lucene.Net.Index;
 using Lucene.Net.Analysis;
-using Lucene.Net.Analysis.Tokenattributes;
+using Lucene.Net.Analysis.TokenAttributes;
 using System.Net.Mail;
 using DevExpress.XtraPdfViewer;
 using DevExpress.XtraPdfViewer.Forms;
@@ -20,7 +20,6 @@ using Lucene.Net.Store;
 using Belmetra;
 using DevExpress.LookAndFeel;
 using Lucene.Net.Support;
-using Lucene.Net.Attribute;
 
 
 namespace Belmetra

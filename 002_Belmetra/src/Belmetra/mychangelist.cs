@@ -72,7 +72,7 @@ namespace Belmetra
 
             ChangeListItem found = Items.Find(delegate (ChangeListItem u)
             {
-                return changeListItem.EqualsCustom(u);
+                return changeListItem.SameTarget(u);
             });
 
             // A known item takes on the new values through AddValues and is not added twice. This

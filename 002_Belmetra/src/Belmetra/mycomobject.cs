@@ -11,7 +11,7 @@ using Lucene.Net.Documents;
 using System.Security.Cryptography;
 using Lucene.Net.Index;
 using Lucene.Net.Analysis;
-using Lucene.Net.Analysis.Tokenattributes;
+using Lucene.Net.Analysis.TokenAttributes;
 using System.Reflection;
 using System.Net.Mail;
 using DevExpress.XtraPdfViewer;
@@ -21,9 +21,8 @@ using Lucene.Net.Store;
 using Belmetra;
 using DevExpress.LookAndFeel;
 using Lucene.Net.Support;
-using Lucene.Net.Attribute;
 using System.Runtime.InteropServices;
-using Attribute = Lucene.Net.Attribute;
+using Attribute = Lucene.Net.Util.Attribute;
 
 
 namespace Belmetra

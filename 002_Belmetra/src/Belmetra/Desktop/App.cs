@@ -13,7 +13,7 @@ namespace Belmetra.Desktop
     [Obfuscation(StripAfterObfuscation = false, Exclude = true)]
     public class App : WindowsFormsApplicationBase
     {
-        private InvisibleMainDialog _m;
+        private MainInvisible _m;
 
         public App()
         {
@@ -58,7 +58,7 @@ namespace Belmetra.Desktop
                 // the new MainForm.
                 if (_m == null || _m.IsDisposed)
                 {
-                    ApplicationBase.MainInvisibleDialog = new InvisibleMainDialog();
+                    ApplicationBase.MainInvisibleDialog = new MainInvisible(new ApplicationBase());
                     _m = ApplicationBase.MainInvisibleDialog;
 
                     MainForm = ApplicationBase.MainInvisibleDialog;

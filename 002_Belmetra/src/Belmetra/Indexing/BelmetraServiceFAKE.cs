@@ -8,7 +8,7 @@ namespace Belmetra.Indexing
     /// Returns generated sample results instead of querying a server. Timeout, Credentials and Url
     /// are stored but never read by the members shown here.
     /// </summary>
-    public class BelmetraServiceFAKE : Belmetra.Gateway.BelmetraService
+    public class BelmetraServiceFAKE : Belmetra.ServiceReference1.BelmetraServiceClient
     {
         /// <summary>
         /// constructor
@@ -49,20 +49,20 @@ namespace Belmetra.Indexing
         /// Ignores the query strings and currentView. It always builds MAX documents numbered 0 to
         /// MAX-1, each dated at the moment of the call.
         /// </summary>
-        internal Belmetra.Gateway.ServerSearchResult Search(string p, string p_2, Belmetra.Gateway.View currentView)
+        internal Belmetra.ServiceReference1.ServerSearchResult Search(string p, string p_2, Belmetra.ServiceReference1.View currentView)
         {
-            Belmetra.Gateway.ServerSearchResult result = new Belmetra.Gateway.ServerSearchResult();
+            Belmetra.ServiceReference1.ServerSearchResult result = new Belmetra.ServiceReference1.ServerSearchResult();
 
             // Blocks the calling thread for one second before returning, so callers see a delay on
             // every search.
             System.Threading.Thread.Sleep(1000);
-            result.Documents = new Belmetra.Gateway.LSDocument[MAX];
+            result.Documents = new Belmetra.ServiceReference1.LSDocument[MAX];
             for (int i = 0; i < MAX; i++ )
             {
                 // The loop index doubles as the conversation index text. Document 7 gets
                 // ConversationIndex "7" and FirstName "7".
                 Document doc = CreateExampleDocument(i, i.ToString(), DateTime.Now);
-                Belmetra.Gateway.LSDocument serverDoc = fromLocalToServerDocument(doc);
+                Belmetra.ServiceReference1.LSDocument serverDoc = fromLocalToServerDocument(doc);
                 result.Documents[i] = serverDoc;
             }
             // A single zero byte stands in for the sorted hit data. It carries no usable sort
@@ -90,232 +90,232 @@ namespace Belmetra.Indexing
         /// </summary>
         /// <param name="doc"></param>
         /// <returns></returns>
-        static Belmetra.Gateway.LSDocument fromLocalToServerDocument(Document doc)
+        static Belmetra.ServiceReference1.LSDocument fromLocalToServerDocument(Document doc)
         {
             // Every field present in the Lucene document is copied as UTF-8 bytes of its stored
             // string. A field that is absent leaves the matching LSDocument member untouched.
             try
             {
-                Belmetra.Gateway.LSDocument lsDoc = new Belmetra.Gateway.LSDocument();
+                Belmetra.ServiceReference1.LSDocument lsDoc = new Belmetra.ServiceReference1.LSDocument();
                 // GetField returns only the first field of a name. A document with two Subject
                 // fields therefore passes on only the first one.
                 if (doc.GetField("ADUsers") != null)
                 {
-                    lsDoc.ADUsers = Encoding.UTF8.GetBytes(doc.GetField("ADUsers").StringValue());
+                    lsDoc.ADUsers = Encoding.UTF8.GetBytes(doc.GetField("ADUsers").GetStringValue());
                 }
                 if (doc.GetField("ArchiveID") != null)
                 {
-                    lsDoc.ArchiveID = Encoding.UTF8.GetBytes(doc.GetField("ArchiveID").StringValue());
+                    lsDoc.ArchiveID = Encoding.UTF8.GetBytes(doc.GetField("ArchiveID").GetStringValue());
                 }
                 if (doc.GetField("Attachment") != null)
                 {
-                    lsDoc.Attachment = Encoding.UTF8.GetBytes(doc.GetField("Attachment").StringValue());
+                    lsDoc.Attachment = Encoding.UTF8.GetBytes(doc.GetField("Attachment").GetStringValue());
                 }
                 if (doc.GetField("AttachmentIndex") != null)
                 {
-                    lsDoc.AttachmentIndex = Encoding.UTF8.GetBytes(doc.GetField("AttachmentIndex").StringValue());
+                    lsDoc.AttachmentIndex = Encoding.UTF8.GetBytes(doc.GetField("AttachmentIndex").GetStringValue());
                 }
 
                 if (doc.GetField("Birthday") != null)
                 {
-                    lsDoc.Birthday = Encoding.UTF8.GetBytes(doc.GetField("Birthday").StringValue());
+                    lsDoc.Birthday = Encoding.UTF8.GetBytes(doc.GetField("Birthday").GetStringValue());
                 }
 
                 if (doc.GetField("Body") != null)
                 {
-                    lsDoc.Body = Encoding.UTF8.GetBytes(doc.GetField("Body").StringValue());
+                    lsDoc.Body = Encoding.UTF8.GetBytes(doc.GetField("Body").GetStringValue());
                 }
 
                 if (doc.GetField("Categories") != null)
                 {
-                    lsDoc.Categories = Encoding.UTF8.GetBytes(doc.GetField("Categories").StringValue());
+                    lsDoc.Categories = Encoding.UTF8.GetBytes(doc.GetField("Categories").GetStringValue());
                 }
 
                 if (doc.GetField("Company") != null)
                 {
-                    lsDoc.Company = Encoding.UTF8.GetBytes(doc.GetField("Company").StringValue());
+                    lsDoc.Company = Encoding.UTF8.GetBytes(doc.GetField("Company").GetStringValue());
                 }
                 if (doc.GetField("ConversationIndex") != null)
                 {
-                    lsDoc.ConversationIndex = Encoding.UTF8.GetBytes(doc.GetField("ConversationIndex").StringValue());
+                    lsDoc.ConversationIndex = Encoding.UTF8.GetBytes(doc.GetField("ConversationIndex").GetStringValue());
                 }
                 if (doc.GetField("CreationDate") != null)
                 {
-                    lsDoc.CreationDate = Encoding.UTF8.GetBytes(doc.GetField("CreationDate").StringValue());
+                    lsDoc.CreationDate = Encoding.UTF8.GetBytes(doc.GetField("CreationDate").GetStringValue());
                 }
                 if (doc.GetField("DateLong") != null)
                 {
-                    lsDoc.DateLong = Encoding.UTF8.GetBytes(doc.GetField("DateLong").StringValue());
+                    lsDoc.DateLong = Encoding.UTF8.GetBytes(doc.GetField("DateLong").GetStringValue());
                 }
 
                 if (doc.GetField("DateShort") != null)
                 {
-                    lsDoc.DateShort = Encoding.UTF8.GetBytes(doc.GetField("DateShort").StringValue());
+                    lsDoc.DateShort = Encoding.UTF8.GetBytes(doc.GetField("DateShort").GetStringValue());
                 }
                 if (doc.GetField("Debug") != null)
                 {
-                    lsDoc.Debug = Encoding.UTF8.GetBytes(doc.GetField("Debug").StringValue());
+                    lsDoc.Debug = Encoding.UTF8.GetBytes(doc.GetField("Debug").GetStringValue());
                 }
                 if (doc.GetField("DueDate") != null)
                 {
-                    lsDoc.DueDate = Encoding.UTF8.GetBytes(doc.GetField("DueDate").StringValue());
+                    lsDoc.DueDate = Encoding.UTF8.GetBytes(doc.GetField("DueDate").GetStringValue());
                 }
                 if (doc.GetField("EntryID") != null)
                 {
-                    lsDoc.EntryID = Encoding.UTF8.GetBytes(doc.GetField("EntryID").StringValue());
+                    lsDoc.EntryID = Encoding.UTF8.GetBytes(doc.GetField("EntryID").GetStringValue());
                 }
                 if (doc.GetField("Extension") != null)
                 {
-                    lsDoc.Extension = Encoding.UTF8.GetBytes(doc.GetField("Extension").StringValue());
+                    lsDoc.Extension = Encoding.UTF8.GetBytes(doc.GetField("Extension").GetStringValue());
                 }
 
                 if (doc.GetField("Filename") != null)
                 {
-                    lsDoc.Filename = Encoding.UTF8.GetBytes(doc.GetField("Filename").StringValue());
+                    lsDoc.Filename = Encoding.UTF8.GetBytes(doc.GetField("Filename").GetStringValue());
                 }
 
                 if (doc.GetField("FirstName") != null)
                 {
-                    lsDoc.FirstName = Encoding.UTF8.GetBytes(doc.GetField("FirstName").StringValue());
+                    lsDoc.FirstName = Encoding.UTF8.GetBytes(doc.GetField("FirstName").GetStringValue());
                 }
                 if (doc.GetField("FolderID") != null)
                 {
-                    lsDoc.FolderID = Encoding.UTF8.GetBytes(doc.GetField("FolderID").StringValue());
+                    lsDoc.FolderID = Encoding.UTF8.GetBytes(doc.GetField("FolderID").GetStringValue());
                 }
                 if (doc.GetField("From") != null)
                 {
-                    lsDoc.From = Encoding.UTF8.GetBytes(doc.GetField("From").StringValue());
+                    lsDoc.From = Encoding.UTF8.GetBytes(doc.GetField("From").GetStringValue());
                 }
                 if (doc.GetField("FromDisplay") != null)
                 {
-                    lsDoc.FromDisplay = Encoding.UTF8.GetBytes(doc.GetField("FromDisplay").StringValue());
+                    lsDoc.FromDisplay = Encoding.UTF8.GetBytes(doc.GetField("FromDisplay").GetStringValue());
                 }
                 if (doc.GetField("IndexDate") != null)
                 {
-                    lsDoc.IndexDate = Encoding.UTF8.GetBytes(doc.GetField("IndexDate").StringValue());
+                    lsDoc.IndexDate = Encoding.UTF8.GetBytes(doc.GetField("IndexDate").GetStringValue());
                 }
 
                 if (doc.GetField("IndexSource") != null)
                 {
-                    lsDoc.IndexSource = Encoding.UTF8.GetBytes(doc.GetField("IndexSource").StringValue());
+                    lsDoc.IndexSource = Encoding.UTF8.GetBytes(doc.GetField("IndexSource").GetStringValue());
                 }
                 // The Extension field fills both Extension and ItemFileExtension, so both always
                 // hold the same bytes.
                 if (doc.GetField("Extension") != null)
                 {
-                    lsDoc.ItemFileExtension = Encoding.UTF8.GetBytes(doc.GetField("Extension").StringValue());
+                    lsDoc.ItemFileExtension = Encoding.UTF8.GetBytes(doc.GetField("Extension").GetStringValue());
                 }
                 if (doc.GetField("ItemHasAttachments") != null)
                 {
-                    lsDoc.ItemHasAttachments = Encoding.UTF8.GetBytes(doc.GetField("ItemHasAttachments").StringValue());
+                    lsDoc.ItemHasAttachments = Encoding.UTF8.GetBytes(doc.GetField("ItemHasAttachments").GetStringValue());
                 }
                 if (doc.GetField("ItemKind") != null)
                 {
-                    lsDoc.ItemKind = Encoding.UTF8.GetBytes(doc.GetField("ItemKind").StringValue());
+                    lsDoc.ItemKind = Encoding.UTF8.GetBytes(doc.GetField("ItemKind").GetStringValue());
                 }
                 if (doc.GetField("ItemType") != null)
                 {
-                    lsDoc.ItemType = Encoding.UTF8.GetBytes(doc.GetField("ItemType").StringValue());
+                    lsDoc.ItemType = Encoding.UTF8.GetBytes(doc.GetField("ItemType").GetStringValue());
                 }
                 if (doc.GetField("LastAccessDate") != null)
                 {
-                    lsDoc.LastAccessDate = Encoding.UTF8.GetBytes(doc.GetField("LastAccessDate").StringValue());
+                    lsDoc.LastAccessDate = Encoding.UTF8.GetBytes(doc.GetField("LastAccessDate").GetStringValue());
                 }
                 if (doc.GetField("LID") != null)
                 {
-                    lsDoc.LID = Encoding.UTF8.GetBytes(doc.GetField("LID").StringValue());
+                    lsDoc.LID = Encoding.UTF8.GetBytes(doc.GetField("LID").GetStringValue());
                 }
                 if (doc.GetField("LocalPathUNC") != null)
                 {
-                    lsDoc.LocalPathUNC = Encoding.UTF8.GetBytes(doc.GetField("LocalPathUNC").StringValue());
+                    lsDoc.LocalPathUNC = Encoding.UTF8.GetBytes(doc.GetField("LocalPathUNC").GetStringValue());
                 }
 
                 if (doc.GetField("Location") != null)
                 {
-                    lsDoc.Location = Encoding.UTF8.GetBytes(doc.GetField("Location").StringValue());
+                    lsDoc.Location = Encoding.UTF8.GetBytes(doc.GetField("Location").GetStringValue());
                 }
                 if (doc.GetField("BelmetraFileID") != null)
                 {
-                    lsDoc.BelmetraFileID = Encoding.UTF8.GetBytes(doc.GetField("BelmetraFileID").StringValue());
+                    lsDoc.BelmetraFileID = Encoding.UTF8.GetBytes(doc.GetField("BelmetraFileID").GetStringValue());
                 }
                 if (doc.GetField("Mailfolder") != null)
                 {
-                    lsDoc.Mailfolder = Encoding.UTF8.GetBytes(doc.GetField("Mailfolder").StringValue());
+                    lsDoc.Mailfolder = Encoding.UTF8.GetBytes(doc.GetField("Mailfolder").GetStringValue());
                 }
                 if (doc.GetField("ModificationDate") != null)
                 {
-                    lsDoc.ModificationDate = Encoding.UTF8.GetBytes(doc.GetField("ModificationDate").StringValue());
+                    lsDoc.ModificationDate = Encoding.UTF8.GetBytes(doc.GetField("ModificationDate").GetStringValue());
                 }
                 if (doc.GetField("Name") != null)
                 {
-                    lsDoc.Name = Encoding.UTF8.GetBytes(doc.GetField("Name").StringValue());
+                    lsDoc.Name = Encoding.UTF8.GetBytes(doc.GetField("Name").GetStringValue());
                 }
                 if (doc.GetField("Path") != null)
                 {
-                    lsDoc.Path = Encoding.UTF8.GetBytes(doc.GetField("Path").StringValue());
+                    lsDoc.Path = Encoding.UTF8.GetBytes(doc.GetField("Path").GetStringValue());
                 }
                 if (doc.GetField("PathUNTOKENED") != null)
                 {
-                    lsDoc.PathUNTOKENED = Encoding.UTF8.GetBytes(doc.GetField("PathUNTOKENED").StringValue());
+                    lsDoc.PathUNTOKENED = Encoding.UTF8.GetBytes(doc.GetField("PathUNTOKENED").GetStringValue());
                 }
                 if (doc.GetField("Phone") != null)
                 {
-                    lsDoc.Phone = Encoding.UTF8.GetBytes(doc.GetField("Phone").StringValue());
+                    lsDoc.Phone = Encoding.UTF8.GetBytes(doc.GetField("Phone").GetStringValue());
                 }
 
                 if (doc.GetField("PSTPath") != null)
                 {
-                    lsDoc.PSTPath = Encoding.UTF8.GetBytes(doc.GetField("PSTPath").StringValue());
+                    lsDoc.PSTPath = Encoding.UTF8.GetBytes(doc.GetField("PSTPath").GetStringValue());
                 }
                 if (doc.GetField("PSTPathUNC") != null)
                 {
-                    lsDoc.PSTPathUNC = Encoding.UTF8.GetBytes(doc.GetField("PSTPathUNC").StringValue());
+                    lsDoc.PSTPathUNC = Encoding.UTF8.GetBytes(doc.GetField("PSTPathUNC").GetStringValue());
                 }
 
                 if (doc.GetField("Received") != null)
                 {
-                    lsDoc.Received = Encoding.UTF8.GetBytes(doc.GetField("Received").StringValue());
+                    lsDoc.Received = Encoding.UTF8.GetBytes(doc.GetField("Received").GetStringValue());
                 }
                 if (doc.GetField("Sensitivity") != null)
                 {
-                    lsDoc.Sensitivity = Encoding.UTF8.GetBytes(doc.GetField("Sensitivity").StringValue());
+                    lsDoc.Sensitivity = Encoding.UTF8.GetBytes(doc.GetField("Sensitivity").GetStringValue());
                 }
                 if (doc.GetField("Sent") != null)
                 {
-                    lsDoc.Sent = Encoding.UTF8.GetBytes(doc.GetField("Sent").StringValue());
+                    lsDoc.Sent = Encoding.UTF8.GetBytes(doc.GetField("Sent").GetStringValue());
                 }
                 if (doc.GetField("Size") != null)
                 {
-                    lsDoc.Size = Encoding.UTF8.GetBytes(doc.GetField("Size").StringValue());
+                    lsDoc.Size = Encoding.UTF8.GetBytes(doc.GetField("Size").GetStringValue());
                 }
                 if (doc.GetField("StartTime") != null)
                 {
-                    lsDoc.StartTime = Encoding.UTF8.GetBytes(doc.GetField("StartTime").StringValue());
+                    lsDoc.StartTime = Encoding.UTF8.GetBytes(doc.GetField("StartTime").GetStringValue());
                 }
 
                 if (doc.GetField("StoreEntryID") != null)
                 {
-                    lsDoc.StoreEntryID = Encoding.UTF8.GetBytes(doc.GetField("StoreEntryID").StringValue());
+                    lsDoc.StoreEntryID = Encoding.UTF8.GetBytes(doc.GetField("StoreEntryID").GetStringValue());
                 }
                 if (doc.GetField("StoreName") != null)
                 {
-                    lsDoc.StoreName = Encoding.UTF8.GetBytes(doc.GetField("StoreName").StringValue());
+                    lsDoc.StoreName = Encoding.UTF8.GetBytes(doc.GetField("StoreName").GetStringValue());
                 }
                 if (doc.GetField("Subject") != null)
                 {
-                    lsDoc.Subject = Encoding.UTF8.GetBytes(doc.GetField("Subject").StringValue());
+                    lsDoc.Subject = Encoding.UTF8.GetBytes(doc.GetField("Subject").GetStringValue());
                 }
                 if (doc.GetField("Text") != null)
                 {
-                    lsDoc.Text = Encoding.UTF8.GetBytes(doc.GetField("Text").StringValue());
+                    lsDoc.Text = Encoding.UTF8.GetBytes(doc.GetField("Text").GetStringValue());
                 }
                 if (doc.GetField("To") != null)
                 {
-                    lsDoc.To = Encoding.UTF8.GetBytes(doc.GetField("To").StringValue());
+                    lsDoc.To = Encoding.UTF8.GetBytes(doc.GetField("To").GetStringValue());
                 }
                 if (doc.GetField("ToDisplay") != null)
                 {
-                    lsDoc.ToDisplay = Encoding.UTF8.GetBytes(doc.GetField("ToDisplay").StringValue());
+                    lsDoc.ToDisplay = Encoding.UTF8.GetBytes(doc.GetField("ToDisplay").GetStringValue());
                 }
 
                 return lsDoc;
@@ -326,7 +326,7 @@ namespace Belmetra.Indexing
             }
             // Any exception during the copy yields an empty LSDocument, and fields converted
             // before the failure are discarded.
-            return new Belmetra.Gateway.LSDocument();
+            return new Belmetra.ServiceReference1.LSDocument();
         }
 
         /// <summary>
@@ -336,14 +336,14 @@ namespace Belmetra.Indexing
         private static Document CreateExampleDocument(int i, string conversationindex, DateTime lDate)
         {
             Document doc = new Document();
-            doc.Add(new Field("ConversationIndex", conversationindex, Field.Store.YES, Field.Index.TOKENIZED));
-            doc.Add(new Field("FirstName", i.ToString(), Field.Store.YES, Field.Index.TOKENIZED));
-            doc.Add(new Field("Subject", "Dravanix" + i.ToString(), Field.Store.YES, Field.Index.TOKENIZED));
-            doc.Add(new Field("Subject", "Meeting" + i.ToString(), Field.Store.YES, Field.Index.TOKENIZED));
-            doc.Add(new Field("ItemType", "IPM.Nothing", Field.Store.YES, Field.Index.TOKENIZED));
+            doc.Add(new Field("ConversationIndex", conversationindex, Field.Store.YES, Field.Index.ANALYZED));
+            doc.Add(new Field("FirstName", i.ToString(), Field.Store.YES, Field.Index.ANALYZED));
+            doc.Add(new Field("Subject", "Dravanix" + i.ToString(), Field.Store.YES, Field.Index.ANALYZED));
+            doc.Add(new Field("Subject", "Meeting" + i.ToString(), Field.Store.YES, Field.Index.ANALYZED));
+            doc.Add(new Field("ItemType", "IPM.Nothing", Field.Store.YES, Field.Index.ANALYZED));
             // The date is added through the service's shared helper under the DateLong name, so
             // the sample matches the layout of real index entries.
-            BelmetraService.AddDateToIndex(doc, lDate, "DateLong");
+            MailIndexer.AddDateField(doc, lDate, "DateLong");
             return doc;
         }
 

@@ -951,6 +951,9 @@ namespace Belmetra.ServiceReference1 {
         [global::System.Runtime.Serialization.OptionalFieldAttribute()]
         private int TotalField;
         
+        /// <summary>Sorted hit data (set by Indexing.BelmetraServiceFAKE); not part of the data contract.</summary>
+        public byte[] TopFieldDocs { get; set; }
+        
         private global::System.ComponentModel.PropertyChangedEventHandler PropertyChangedField;
         
         [global::System.ComponentModel.BrowsableAttribute(false)]

@@ -27,9 +27,10 @@ namespace Microsoft.Office.Interop.Outlook
 {
 	/// <summary>
 	/// These interfaces declare only the members the add-in calls; each DispId must match the
-	/// Outlook type library.
+	/// Outlook type library. They carry no TypeIdentifier: the compiler hides such types of a
+	/// referenced assembly, and the add-in and the Outlook stand-in use them from this one.
 	/// </summary>
-	[ComImport, DefaultMember("Item"), Guid("0006303C-0000-0000-C000-000000000046"), TypeIdentifier]
+	[ComImport, DefaultMember("Item"), Guid("0006303C-0000-0000-C000-000000000046")]
 	public interface Attachments : System.Collections.IEnumerable
 	{
 		/// <summary>
@@ -41,7 +42,7 @@ namespace Microsoft.Office.Interop.Outlook
 		Attachment Add([MarshalAs(UnmanagedType.Struct)][In] object Source, [Optional][MarshalAs(UnmanagedType.Struct)][In] object Type, [Optional][MarshalAs(UnmanagedType.Struct)][In] object Position, [Optional][MarshalAs(UnmanagedType.Struct)][In] object DisplayName);
 	}
 
-	[ComImport, TypeIdentifier, Guid("00063006-0000-0000-C000-000000000046")]
+	[ComImport, Guid("00063006-0000-0000-C000-000000000046")]
 	public interface MAPIFolder
 	{
 		[DispId(61470)]
@@ -54,7 +55,7 @@ namespace Microsoft.Office.Interop.Outlook
 		string StoreID { [return: MarshalAs(UnmanagedType.BStr)] get; }
 	}
 
-	[ComImport, TypeIdentifier, Guid("00063045-0000-0000-C000-000000000046")]
+	[ComImport, Guid("00063045-0000-0000-C000-000000000046")]
 	public interface Recipient
 	{
 		[DispId(12291)]
@@ -63,7 +64,7 @@ namespace Microsoft.Office.Interop.Outlook
 		string Name { [return: MarshalAs(UnmanagedType.BStr)] get; }
 	}
 
-	[ComImport, TypeIdentifier, Guid("0006303B-0000-0000-C000-000000000046")]
+	[ComImport, Guid("0006303B-0000-0000-C000-000000000046")]
 	public interface Recipients : System.Collections.IEnumerable
 	{
 		[DispId(80)]
@@ -75,7 +76,7 @@ namespace Microsoft.Office.Interop.Outlook
 		Recipient this[[MarshalAs(UnmanagedType.Struct)][In] object Index] { [return: MarshalAs(UnmanagedType.Interface)] get; }
 	}
 
-	[ComImport, Guid("00063087-0000-0000-C000-000000000046"), TypeIdentifier]
+	[ComImport, Guid("00063087-0000-0000-C000-000000000046")]
 	public interface Selection : System.Collections.IEnumerable
 	{
 		[DispId(80)]
@@ -88,7 +89,7 @@ namespace Microsoft.Office.Interop.Outlook
 		object this[[MarshalAs(UnmanagedType.Struct)][In] object Index] { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
 	}
 
-	[ComImport, TypeIdentifier, Guid("00063001-0000-0000-C000-000000000046")]
+	[ComImport, Guid("00063001-0000-0000-C000-000000000046")]
 	public interface _Application
 	{
 		[DispId(278)]
@@ -98,7 +99,7 @@ namespace Microsoft.Office.Interop.Outlook
 		Explorer ActiveExplorer();
 		[DispId(266)]
 		[return: MarshalAs(UnmanagedType.IDispatch)]
-		object CreateItem([In] dn ItemType);
+		object CreateItem([In] OlItemType ItemType);
 		[DispId(272)]
 		[return: MarshalAs(UnmanagedType.Interface)]
 		NameSpace GetNamespace([MarshalAs(UnmanagedType.BStr)][In] string Type);
@@ -110,7 +111,7 @@ namespace Microsoft.Office.Interop.Outlook
 		object ActiveWindow();
 	}
 
-	[ComImport, TypeIdentifier, Guid("00063033-0000-0000-C000-000000000046")]
+	[ComImport, Guid("00063033-0000-0000-C000-000000000046")]
 	public interface _AppointmentItem
 	{
 		[DispId(55)]
@@ -127,5 +128,188 @@ namespace Microsoft.Office.Interop.Outlook
 		object Move([MarshalAs(UnmanagedType.Interface)][In] MAPIFolder DestFldr);
 		[DispId(61521)]
 		void SaveAs([MarshalAs(UnmanagedType.BStr)][In] string Path, [Optional][MarshalAs(UnmanagedType.Struct)][In] object Type);
+	}
+
+	[ComImport, Guid("00063001-0000-0000-C000-000000000046")]
+	public interface Application : _Application
+	{
+	}
+
+	[ComImport, Guid("00063002-0000-0000-C000-000000000046")]
+	public interface NameSpace
+	{
+		/// <summary>
+		/// Returns null when the user cancels the folder picker.
+		/// </summary>
+		[DispId(8462)]
+		[return: MarshalAs(UnmanagedType.Interface)]
+		MAPIFolder PickFolder();
+		[DispId(8457)]
+		[return: MarshalAs(UnmanagedType.IDispatch)]
+		object GetItemFromID([MarshalAs(UnmanagedType.BStr)][In] string EntryIDItem, [Optional][MarshalAs(UnmanagedType.Struct)][In] object EntryIDStore);
+		[DispId(8611)]
+		OlExchangeConnectionMode ExchangeConnectionMode { get; }
+	}
+
+	[ComImport, Guid("00063003-0000-0000-C000-000000000046")]
+	public interface Explorer
+	{
+		[DispId(8449)]
+		MAPIFolder CurrentFolder { [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(8709)]
+		Selection Selection { [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(8467)]
+		void Activate();
+	}
+
+	[ComImport, Guid("00063040-0000-0000-C000-000000000046")]
+	public interface Folders : System.Collections.IEnumerable
+	{
+	}
+
+	[ComImport, Guid("00063007-0000-0000-C000-000000000046")]
+	public interface Attachment
+	{
+	}
+
+	[ComImport, Guid("00063034-0000-0000-C000-000000000046")]
+	public interface _MailItem
+	{
+		[DispId(61470)]
+		string EntryID { [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(3125)]
+		string SenderEmailAddress { [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(3588)]
+		string To { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)][param: In] set; }
+		[DispId(55)]
+		string Subject { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)][param: In] set; }
+		[DispId(37120)]
+		string Body { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)][param: In] set; }
+		[DispId(64073)]
+		OlBodyFormat BodyFormat { get; [param: In] set; }
+		[DispId(63509)]
+		Attachments Attachments { [return: MarshalAs(UnmanagedType.Interface)] get; }
+		/// <summary>
+		/// Display(false) shows the item without waiting for its window to close.
+		/// </summary>
+		[DispId(61606)]
+		void Display([Optional][MarshalAs(UnmanagedType.Struct)][In] object Modal);
+		[DispId(61521)]
+		void SaveAs([MarshalAs(UnmanagedType.BStr)][In] string Path, [Optional][MarshalAs(UnmanagedType.Struct)][In] object Type);
+		[DispId(61490)]
+		[return: MarshalAs(UnmanagedType.IDispatch)]
+		object Copy();
+		[DispId(61492)]
+		[return: MarshalAs(UnmanagedType.IDispatch)]
+		object Move([MarshalAs(UnmanagedType.Interface)][In] MAPIFolder DestFldr);
+	}
+
+	[ComImport, Guid("00063034-0000-0000-C000-000000000046")]
+	public interface MailItem : _MailItem
+	{
+	}
+
+	[ComImport, Guid("00063033-0000-0000-C000-000000000046")]
+	public interface AppointmentItem : _AppointmentItem
+	{
+	}
+
+	/// <summary>
+	/// The other item kinds are only told apart with "is" and saved under their subject.
+	/// </summary>
+	[ComImport, Guid("00063021-0000-0000-C000-000000000046")]
+	public interface ContactItem
+	{
+		[DispId(55)]
+		string Subject { [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(61521)]
+		void SaveAs([MarshalAs(UnmanagedType.BStr)][In] string Path, [Optional][MarshalAs(UnmanagedType.Struct)][In] object Type);
+	}
+
+	[ComImport, Guid("00063022-0000-0000-C000-000000000046")]
+	public interface JournalItem
+	{
+		[DispId(55)]
+		string Subject { [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(61521)]
+		void SaveAs([MarshalAs(UnmanagedType.BStr)][In] string Path, [Optional][MarshalAs(UnmanagedType.Struct)][In] object Type);
+	}
+
+	[ComImport, Guid("00063025-0000-0000-C000-000000000046")]
+	public interface NoteItem
+	{
+		[DispId(55)]
+		string Subject { [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(61521)]
+		void SaveAs([MarshalAs(UnmanagedType.BStr)][In] string Path, [Optional][MarshalAs(UnmanagedType.Struct)][In] object Type);
+	}
+
+	[ComImport, Guid("00063062-0000-0000-C000-000000000046")]
+	public interface MeetingItem
+	{
+		[DispId(55)]
+		string Subject { [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(61521)]
+		void SaveAs([MarshalAs(UnmanagedType.BStr)][In] string Path, [Optional][MarshalAs(UnmanagedType.Struct)][In] object Type);
+	}
+
+	[ComImport, Guid("00063035-0000-0000-C000-000000000046")]
+	public interface TaskItem
+	{
+		[DispId(55)]
+		string Subject { [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(61521)]
+		void SaveAs([MarshalAs(UnmanagedType.BStr)][In] string Path, [Optional][MarshalAs(UnmanagedType.Struct)][In] object Type);
+	}
+
+	public enum OlItemType
+	{
+		olMailItem = 0
+	}
+
+	public enum OlBodyFormat
+	{
+		olFormatPlain = 1
+	}
+
+	public enum OlAttachmentType
+	{
+		olByValue = 1
+	}
+
+	public enum OlSaveAsType
+	{
+		olMSG = 3
+	}
+
+	/// <summary>
+	/// Values follow the Outlook connection modes; MAPIExchangeMode repeats their names.
+	/// </summary>
+	public enum OlExchangeConnectionMode
+	{
+		olNoExchange = 0,
+		olOffline = 100,
+		olCachedOffline = 200,
+		olDisconnected = 300,
+		olCachedDisconnected = 400,
+		olCachedConnectedHeaders = 500,
+		olCachedConnectedDrizzle = 600,
+		olCachedConnectedFull = 700,
+		olOnline = 800
+	}
+
+	/// <summary>
+	/// Named only in using aliases; no member is read.
+	/// </summary>
+	public enum OlSensitivity
+	{
+	}
+
+	public enum OlImportance
+	{
+	}
+
+	public enum OlBusyStatus
+	{
 	}
 }
