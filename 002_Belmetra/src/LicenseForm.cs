@@ -113,7 +113,7 @@ public sealed class LicenseForm : BaseForm
         this.m_THEBUTTON_Load.TabIndex = 23;
         this.m_THEBUTTON_Load.Text = "Validate My License";
         this.m_THEBUTTON_Load.UseVisualStyleBackColor = true;
-        this.m_THEBUTTON_Load.Click += new System.EventHandler(this.BuyClick);
+        this.m_THEBUTTON_Load.Click += new System.EventHandler(this.LoadClick);
         // 
         // label3
         // 
@@ -141,7 +141,7 @@ public sealed class LicenseForm : BaseForm
         this.m_THEBUTTON_buy.TabIndex = 22;
         this.m_THEBUTTON_buy.Text = "Buy a License";
         this.m_THEBUTTON_buy.UseVisualStyleBackColor = true;
-        this.m_THEBUTTON_buy.Click += new System.EventHandler(this.LoadClick);
+        this.m_THEBUTTON_buy.Click += new System.EventHandler(this.BuyClick);
         // 
         // m_TEXTBOX_buyerName
         // 
@@ -213,9 +213,9 @@ public sealed class LicenseForm : BaseForm
     }
 
     /// <summary>
-    /// Wired to the Click of m_THEBUTTON_buy in InitializeComponent. When LSPR.ValidateLicense
+    /// Wired to the Click of m_THEBUTTON_Load in InitializeComponent. When LSPR.ValidateLicense
     /// accepts the name and e-mail, both buttons are disabled so validation cannot run again; on
-    /// failure nothing changes and the user can retry.
+    /// failure the user is told and can retry.
     /// </summary>
     private void LoadClick(object sender, EventArgs e)
     {
@@ -224,10 +224,12 @@ public sealed class LicenseForm : BaseForm
             m_THEBUTTON_buy.Enabled = false;
             m_THEBUTTON_Load.Enabled = false;
         }
+        else
+            MessageBox.Show(LanguageService.GetResourceString("RegistrationCompleteWRONG"), ApplicationName);
     }
 
     /// <summary>
-    /// Wired to the Click of m_THEBUTTON_Load in InitializeComponent; it only opens the purchase
+    /// Wired to the Click of m_THEBUTTON_buy in InitializeComponent; it only opens the purchase
     /// link and never validates.
     /// </summary>
     private void BuyClick(object sender, EventArgs e)

@@ -208,7 +208,8 @@ public sealed class LocalStorePage : WizardPageBase
         ApplicationBase.Settings.Root = new global::Belmetra.StoreSyncInfo();
 
         // The folder where Windows has been installed
-        driveLetterBase = System.IO.Path.GetPathRoot(Environment.GetFolderPath(System.Environment.SpecialFolder.System));
+        // (Mono has no system folder: the separator added makes the root "/" there.)
+        driveLetterBase = System.IO.Path.GetPathRoot(Environment.GetFolderPath(System.Environment.SpecialFolder.System) + System.IO.Path.DirectorySeparatorChar);
         StoreSyncInfo localStore = StoreSyncInfo.CreateLocalStore(driveLetterBase);
         localStore.MarkedAsIndexPlainContent = true;
         if (ApplicationBase.Settings != null)

@@ -213,7 +213,8 @@ namespace Belmetra
 
         /// <summary>
         /// Loads policy, settings, licence and indexer state, shows the tray icon and starts the
-        /// index timer. args: the lower-cased command line, kept as Tags.
+        /// index timer; on the first start (no settings file) the start-up wizard runs unless policy
+        /// P26 disables it. args: the lower-cased command line, kept as Tags.
         /// </summary>
         public static void InitCommon(string args, bool desktopMode)
         {
@@ -228,6 +229,7 @@ namespace Belmetra
             Ply = Policy.ReadPolicyFromRegistry();
             _settingsRoot = null;
             Settings = MajorSettings.LoadFromFile(GetSettingsPath());
+            bool firstStart = Settings == null;
             if (Settings == null)
             {
                 Settings = new MajorSettings();
@@ -260,6 +262,8 @@ namespace Belmetra
             _indexTimer.Start();
             _initializing = false;
             _initialized = true;
+            if (firstStart && Ply.DisableWizard != BoolValue.True && HostForm.ShowStartWizard())
+                Settings.Save(GetSettingsPath());
         }
 
         /// <summary>
@@ -490,7 +494,7 @@ namespace Belmetra
             _optionsDialogOn = true;
             try
             {
-                DialogResult result = new DialogOptions().ShowDialog();
+                DialogResult result = new DialogOptions(b1, b2).ShowDialog();
                 if (result == DialogResult.OK)
                 {
                     Settings.Save(GetSettingsPath());

@@ -52,7 +52,8 @@ namespace Belmetra
         /// Unknown is last, so adding a tab before it changes its value in any data stored as a
         /// number.
         /// </summary>
-        Unknown
+        Unknown,
+        FREE
     }
 
 
@@ -276,7 +277,8 @@ namespace Belmetra
     {
         Off,
         Right,
-        Bottom
+        Bottom,
+        Popup
     }
 
     [Serializable]

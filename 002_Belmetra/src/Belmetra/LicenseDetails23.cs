@@ -15,6 +15,13 @@ namespace Belmetra
         private DateTime _start = DateTime.MinValue;
         private string _BuildAtBuyTime = string.Empty;
         private DateTime _BuyDate = DateTime.MinValue;
+
+        // The property form RS23 uses; the same fields as the Get/Set methods below.
+        public string User { get { return _user; } set { _user = value; } }
+        public string Key { get { return _key; } set { _key = value; } }
+        public DateTime Start { get { return _start; } set { _start = value; } }
+        public string BuildAtBuyTime { get { return _BuildAtBuyTime; } set { _BuildAtBuyTime = value; } }
+        public DateTime BuyDate { get { return _BuyDate; } set { _BuyDate = value; } }
         
         /// <summary>
         /// Only the start date is set. User, key and build stay empty strings, and the buy date

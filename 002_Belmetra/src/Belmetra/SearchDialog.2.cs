@@ -936,7 +936,7 @@ namespace Belmetra
             this.toolStripStatusLabelSharedIndex.Name = "toolStripStatusLabelSharedIndex";
             this.toolStripStatusLabelSharedIndex.Size = new System.Drawing.Size(72, 17);
             this.toolStripStatusLabelSharedIndex.Text = "Shared Index";
-            this.toolStripStatusLabelSharedIndex.Click += new System.EventHandler(this.toolStripStatusLabelSharedIndex_Click);
+            this.toolStripStatusLabelSharedIndex.Click += new System.EventHandler(this.toolStripButtonIndexSelect_Click);
             // 
             // menuStrip1
             // 
@@ -978,21 +978,21 @@ namespace Belmetra
             this.moveToFolderToolStripMenuItem.Name = "moveToFolderToolStripMenuItem";
             this.moveToFolderToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
             this.moveToFolderToolStripMenuItem.Text = "Move to Folder";
-            this.moveToFolderToolStripMenuItem.Click += new System.EventHandler(this.moveToFolderToolStripMenuItem_Click_1);
+            this.moveToFolderToolStripMenuItem.Click += new System.EventHandler(this.moveToFolderToolStripMenuItem_Click);
             // 
             // copyToFolderToolStripMenuItem
             // 
             this.copyToFolderToolStripMenuItem.Name = "copyToFolderToolStripMenuItem";
             this.copyToFolderToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
             this.copyToFolderToolStripMenuItem.Text = "Copy to Folder";
-            this.copyToFolderToolStripMenuItem.Click += new System.EventHandler(this.copyToFolderToolStripMenuItem_Click);
+            this.copyToFolderToolStripMenuItem.Click += new System.EventHandler(this.toolStripMenuItemcopyToFolder_Click);
             // 
             // deleteToolStripMenuItem
             // 
             this.deleteToolStripMenuItem.Name = "deleteToolStripMenuItem";
             this.deleteToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
             this.deleteToolStripMenuItem.Text = "Delete";
-            this.deleteToolStripMenuItem.Click += new System.EventHandler(this.deleteToolStripMenuItem_Click_1);
+            this.deleteToolStripMenuItem.Click += new System.EventHandler(this.deleteToolStripMenuItem_Click);
             // 
             // toolStripSeparator22
             // 
@@ -1004,7 +1004,7 @@ namespace Belmetra
             this.categorizeToolStripMenuItem.Name = "categorizeToolStripMenuItem";
             this.categorizeToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
             this.categorizeToolStripMenuItem.Text = "Categorize...";
-            this.categorizeToolStripMenuItem.Click += new System.EventHandler(this.categorizeToolStripMenuItem_Click_1);
+            this.categorizeToolStripMenuItem.Click += new System.EventHandler(this.categorizeToolStripMenuItem_Click);
             // 
             // toolStripSeparator23
             // 
@@ -1016,21 +1016,21 @@ namespace Belmetra
             this.replyToolStripMenuItem.Name = "replyToolStripMenuItem";
             this.replyToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
             this.replyToolStripMenuItem.Text = "Reply";
-            this.replyToolStripMenuItem.Click += new System.EventHandler(this.replyToolStripMenuItem_Click);
+            this.replyToolStripMenuItem.Click += new System.EventHandler(this.toolStripMenuItemReply_Click);
             // 
             // replyToAllToolStripMenuItem
             // 
             this.replyToAllToolStripMenuItem.Name = "replyToAllToolStripMenuItem";
             this.replyToAllToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
             this.replyToAllToolStripMenuItem.Text = "Reply to All";
-            this.replyToAllToolStripMenuItem.Click += new System.EventHandler(this.replyToAllToolStripMenuItem_Click);
+            this.replyToAllToolStripMenuItem.Click += new System.EventHandler(this.toolStripMenuItemReplyToAll_Click);
             // 
             // forwardToolStripMenuItem
             // 
             this.forwardToolStripMenuItem.Name = "forwardToolStripMenuItem";
             this.forwardToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
             this.forwardToolStripMenuItem.Text = "Forward";
-            this.forwardToolStripMenuItem.Click += new System.EventHandler(this.forwardToolStripMenuItem_Click_1);
+            this.forwardToolStripMenuItem.Click += new System.EventHandler(this.toolStripMenuItemForwardMail_Click);
             // 
             // MenuItemView
             // 
@@ -1198,7 +1198,7 @@ namespace Belmetra
             this.showSharedSourcesToolStripMenuItem.Name = "showSharedSourcesToolStripMenuItem";
             this.showSharedSourcesToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
             this.showSharedSourcesToolStripMenuItem.Text = "Show shared sources...";
-            this.showSharedSourcesToolStripMenuItem.Click += new System.EventHandler(this.showSharedSourcesToolStripMenuItem_Click);
+            this.showSharedSourcesToolStripMenuItem.Click += new System.EventHandler(this.toolStripButtonIndexSelect_Click);
             // 
             // toolStripMenuItemActions
             // 
@@ -1217,35 +1217,35 @@ namespace Belmetra
             this.startSearchToolStripMenuItem.Name = "startSearchToolStripMenuItem";
             this.startSearchToolStripMenuItem.Size = new System.Drawing.Size(193, 22);
             this.startSearchToolStripMenuItem.Text = "Start Search";
-            this.startSearchToolStripMenuItem.Click += new System.EventHandler(this.startSearchToolStripMenuItem_Click);
+            this.startSearchToolStripMenuItem.Click += new System.EventHandler(this.toolStripButton1_Click);
             // 
             // startAnalyticsToolStripMenuItem
             // 
             this.startAnalyticsToolStripMenuItem.Name = "startAnalyticsToolStripMenuItem";
             this.startAnalyticsToolStripMenuItem.Size = new System.Drawing.Size(193, 22);
             this.startAnalyticsToolStripMenuItem.Text = "Start Analytics";
-            this.startAnalyticsToolStripMenuItem.Click += new System.EventHandler(this.startAnalyticsToolStripMenuItem_Click);
+            this.startAnalyticsToolStripMenuItem.Click += new System.EventHandler(this.toolStripButtonStats_Click);
             // 
             // showCorrespondenceToolStripMenuItem
             // 
             this.showCorrespondenceToolStripMenuItem.Name = "showCorrespondenceToolStripMenuItem";
             this.showCorrespondenceToolStripMenuItem.Size = new System.Drawing.Size(193, 22);
             this.showCorrespondenceToolStripMenuItem.Text = "Show Correspondence";
-            this.showCorrespondenceToolStripMenuItem.Click += new System.EventHandler(this.showCorrespondenceToolStripMenuItem_Click);
+            this.showCorrespondenceToolStripMenuItem.Click += new System.EventHandler(this.toolStripButtonConversation_Click);
             // 
             // findMoreToolStripMenuItem
             // 
             this.findMoreToolStripMenuItem.Name = "findMoreToolStripMenuItem";
             this.findMoreToolStripMenuItem.Size = new System.Drawing.Size(193, 22);
             this.findMoreToolStripMenuItem.Text = "Find More";
-            this.findMoreToolStripMenuItem.Click += new System.EventHandler(this.findMoreToolStripMenuItem_Click);
+            this.findMoreToolStripMenuItem.Click += new System.EventHandler(this.toolStripButtonFindMore_Click);
             // 
             // summarizeToolStripMenuItem
             // 
             this.summarizeToolStripMenuItem.Name = "summarizeToolStripMenuItem";
             this.summarizeToolStripMenuItem.Size = new System.Drawing.Size(193, 22);
             this.summarizeToolStripMenuItem.Text = "Summarize";
-            this.summarizeToolStripMenuItem.Click += new System.EventHandler(this.summarizeToolStripMenuItem_Click);
+            this.summarizeToolStripMenuItem.Click += new System.EventHandler(this.createReportToolStripMenuItem_Click);
             // 
             // MenuItemHistory
             // 
@@ -1356,14 +1356,14 @@ namespace Belmetra
             this.MenuItemIndexer.Name = "MenuItemIndexer";
             this.MenuItemIndexer.Size = new System.Drawing.Size(57, 20);
             this.MenuItemIndexer.Text = "Indexer";
-            this.MenuItemIndexer.Click += new System.EventHandler(this.MenuItemIndexer_Click);
+            this.MenuItemIndexer.Click += new System.EventHandler(this.indexerToolStripMenuItem_Click_1);
             // 
             // MenuItemOptions
             // 
             this.MenuItemOptions.Name = "MenuItemOptions";
             this.MenuItemOptions.Size = new System.Drawing.Size(56, 20);
             this.MenuItemOptions.Text = "Options";
-            this.MenuItemOptions.Click += new System.EventHandler(this.MenuItemOptions_Click);
+            this.MenuItemOptions.Click += new System.EventHandler(this.optionsToolStripMenuItem_Click_1);
             // 
             // helpToolStripMenuItem
             // 

@@ -7,6 +7,7 @@ namespace Belmetra
     using System.Windows.Forms;
     using Microsoft.Office.Interop.Outlook;
     using Exception = System.Exception;
+    using ComObject = MyCOMObject;
 
     public partial class SearchDialog : Form, SearchJobViewer
     {

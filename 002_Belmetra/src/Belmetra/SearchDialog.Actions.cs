@@ -870,7 +870,7 @@ namespace Belmetra
 				previewPanel1.SetInfos(infos, GetMarks(_currentQuery));
 				previewPanel1.SetTitle(title, GetMarks(_currentQuery));
 
-				if (ApplicationBase.SearchDialogSettings.DetailsImagePanel == DetailsImagePanelMode.Off)
+				if (ApplicationBase.SearchDialogSettings.DetailsImagePanel == ImagePanelMode.Off)
 					previewPanel1.ShowImage("", false);
 				else if (Support.isImage(vi.filename))
 				{

@@ -91,7 +91,7 @@ namespace Belmetra
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
-            if (_COMObject != null)
+            if (_COMObject != null && Marshal.IsComObject(_COMObject))
                 Marshal.ReleaseComObject(_COMObject);
 
             _COMObject = null;
@@ -120,7 +120,7 @@ namespace Belmetra
                 if (ApplicationBase.CONST_OLOPEN_DETAILS)
                     Logger.LogToFile("COM " + t.ToString());
 
-                return t.InvokeMember(property, BindingFlags.Static | BindingFlags.Public | BindingFlags.InvokeMethod, null, this.COMObjectReference, args);
+                return t.InvokeMember(property, BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.InvokeMethod, null, this.COMObjectReference, args);
             }
             catch (Exception x)
             {

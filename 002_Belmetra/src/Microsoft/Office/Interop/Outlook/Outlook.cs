@@ -149,6 +149,11 @@ namespace Microsoft.Office.Interop.Outlook
 		object GetItemFromID([MarshalAs(UnmanagedType.BStr)][In] string EntryIDItem, [Optional][MarshalAs(UnmanagedType.Struct)][In] object EntryIDStore);
 		[DispId(8611)]
 		OlExchangeConnectionMode ExchangeConnectionMode { get; }
+		/// <summary>
+		/// The top-level folders: one per store of the profile.
+		/// </summary>
+		[DispId(8451)]
+		Folders Folders { [return: MarshalAs(UnmanagedType.Interface)] get; }
 	}
 
 	[ComImport, Guid("00063003-0000-0000-C000-000000000046")]
@@ -181,6 +186,8 @@ namespace Microsoft.Office.Interop.Outlook
 		string SenderEmailAddress { [return: MarshalAs(UnmanagedType.BStr)] get; }
 		[DispId(3588)]
 		string To { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)][param: In] set; }
+		[DispId(3587)]
+		string CC { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)][param: In] set; }
 		[DispId(55)]
 		string Subject { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)][param: In] set; }
 		[DispId(37120)]
