@@ -312,9 +312,9 @@ namespace Belmetra
                 SetTabResultCount(tab, -1);
 
                 ListView listView = tab.GetListview();
-                listView.Items.Clear();
-                // For a virtual list view the visible rows come from VirtualListSize, so it is set
-                // to zero along with clearing Items.
+                // Mono refuses Items.Clear on a virtual list view; there the visible rows come
+                // from VirtualListSize alone, so setting it to zero clears them.
+                if (!listView.VirtualMode) listView.Items.Clear();
                 listView.VirtualListSize = 0;
 
                 if (tab.Marked == false)
