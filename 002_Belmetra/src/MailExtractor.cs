@@ -83,7 +83,7 @@ public class MailExtractor : MAPIIterator
             mail = _session.GetMessageFromID(entryID, storeID, Missing.Value);
             DateTime created, modified, sent;
             return MailIndexer.BuildMailDocuments(mail, folder, settings, out created, out modified, out sent, out lid, out id, out searchKey,
-                profileAddresses, ApplicationBase.MyAddressBook, true);
+                profileAddresses, ApplicationBase.MyAddressBook, false);
         }
         finally
         {

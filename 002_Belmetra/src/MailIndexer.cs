@@ -103,7 +103,7 @@ public sealed class MailIndexer
         try
         {
             md = session.GetMessageFromID(item.EntryID, storeSyncInfo.StoreEntryID, System.Reflection.Missing.Value);
-            return BuildMailDocuments(md, storeSyncInfo, myMajorSettings, out DateTime c, out DateTime m, out DateTime s, out string lid, out string id, out string key, ownerAddresses, ab, true);
+            return BuildMailDocuments(md, storeSyncInfo, myMajorSettings, out DateTime c, out DateTime m, out DateTime s, out string lid, out string id, out string key, ownerAddresses, ab, false);
         }
         finally
         {

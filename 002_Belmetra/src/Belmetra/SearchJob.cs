@@ -55,8 +55,9 @@ namespace Belmetra
                 {
                     ViewerItem vi = new ViewerItem(searcher.Doc(sd.Doc));
                     if (_searchInfo.OnlyUnread && !IsUnread(vi)) continue;
-                    // The free version shows only the items of the primary store in full.
-                    vi.AllowDisplay = full || vi.StoreEntryID == ApplicationBase.PrimaryPSTStoreID;
+                    // The free version shows in full only local files (indexed only where allowed
+                    // in free) and the items of the primary store, known by its lower-case name.
+                    vi.AllowDisplay = full || vi.isLocalFile() || vi.store.ToLower() == ApplicationBase.PrimaryPSTStoreID;
                     items.Add(vi);
                 }
                 items.Sort(delegate(ViewerItem a, ViewerItem b) { return b.Date.CompareTo(a.Date); });
