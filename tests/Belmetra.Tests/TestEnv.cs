@@ -13,9 +13,10 @@ using Xunit;
 namespace Belmetra.Tests
 {
     /// <summary>
-    /// Starts the program's hub once per test run as the desktop program does (InitCommon), over a
-    /// copy of the sample mail store (MAPI_STORES) and a settings folder of its own (HOME), with
-    /// the start-up wizard turned off by its policy (P26) so that nothing waits for a click.
+    /// Starts the program once per test run as Belmetra.exe does (App.Start), over a copy of the
+    /// sample mail store (MAPI_STORES) and a settings folder of its own (XDG_CONFIG_HOME), with the
+    /// start-up wizard turned off by its policy (P26) so that nothing waits for a click. Mono's
+    /// registry follows HOME, which .ci/run points at a folder of the test run's own.
     /// </summary>
     public static class TestEnv
     {
@@ -31,7 +32,6 @@ namespace Belmetra.Tests
             Stores = Path.Combine(Root, "stores");
             Directory.CreateDirectory(Home);
             CopyDirectory(Path.Combine(RepositoryRoot(), "stubs", "Redemption", "SampleStores"), Stores);
-            Environment.SetEnvironmentVariable("HOME", Home);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, ".config"));
             Environment.SetEnvironmentVariable("MAPI_STORES", Stores);
             Registry.CurrentUser.CreateSubKey(@"Software\Melridor\L1").SetValue("P26", "1");
