@@ -48,6 +48,7 @@ public class HostForm : Form
     /// </summary>
     public static bool ShowStartWizard()
     {
+        StoreSyncInfo root = ApplicationBase.Settings.Root;
         using (HostForm host = new HostForm())
         {
             host.Controls.Add(new AboutPanel(host));
@@ -57,7 +58,11 @@ public class HostForm : Form
             if (!ApplicationBase.LSPR.IsLicensed())
                 host.Controls.Add(new LicenseForm(host));
             if (host.ShowDialog() != DialogResult.OK)
+            {
+                // The pages set up a new root as they are built and filled: Cancel keeps the old one.
+                ApplicationBase.Settings.Root = root;
                 return false;
+            }
             if (host._userInformation != null)
                 ApplicationBase.Settings.OwnerAddresses = host._userInformation;
             if (host._autoStart)

@@ -31,6 +31,8 @@ namespace AddinExpress.MSO
         public bool UseForRibbon { get; set; }
         public bool Visible { get; set; } = true;
         public bool Enabled { get; set; } = true;
+        /// <summary>Disposing the bar takes its controls off too.</summary>
+        protected override void Dispose(bool disposing) { if (disposing) Controls.ForEach(c => c.Dispose()); base.Dispose(disposing); }
     }
 
     /// <summary>What the command-bar controls share.</summary>
@@ -75,6 +77,7 @@ namespace AddinExpress.MSO
     {
         public ADXCommandBarPopup(IContainer container) : base(container) { }
         public List<ADXCommandBarControl> Controls { get; } = new List<ADXCommandBarControl>();
+        protected override void Dispose(bool disposing) { if (disposing) Controls.ForEach(c => c.Dispose()); base.Dispose(disposing); }
     }
 
     public class ADXKeyboardShortcut : Component

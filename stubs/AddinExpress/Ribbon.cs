@@ -39,6 +39,8 @@ namespace AddinExpress.MSO
         protected ADXRibbonContainer(IContainer container) : base(container) { }
         public List<ADXRibbonControl> Controls { get; } = new List<ADXRibbonControl>();
         public bool Shared { get; set; }
+        /// <summary>Disposing a container takes its controls off the ribbon too.</summary>
+        protected override void Dispose(bool disposing) { if (disposing) Controls.ForEach(c => c.Dispose()); base.Dispose(disposing); }
     }
 
     public class ADXRibbonTab : ADXRibbonContainer { public ADXRibbonTab(IContainer c) : base(c) { } }

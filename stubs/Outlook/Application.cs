@@ -81,20 +81,22 @@ namespace OutlookStub
         public MAPIFolder PickFolder()
         {
             List<string> pick = ApplicationStandIn.Setting("pick");
-            string path = pick.Count > 0 ? pick[0] : Ask(_app.FolderPaths());
+            string path = pick.Count > 0 ? pick[0] : Ask("Select Folder", _app.FolderPaths(), false);
             return string.IsNullOrEmpty(path) ? null : new FolderStandIn(_app.FolderAt(path));
         }
 
-        static string Ask(List<string> paths)
+        /// <summary>A choice from the list, or (editable) a text that starts as the first entry; null on cancel.</summary>
+        internal static string Ask(string title, List<string> paths, bool editable)
         {
-            using (var form = new Form { Text = "Select Folder", Width = 360, Height = 420, StartPosition = FormStartPosition.CenterScreen })
+            using (var form = new Form { Text = title, Width = 360, Height = editable ? 90 : 420, StartPosition = FormStartPosition.CenterScreen })
             {
                 var list = new ListBox { Dock = DockStyle.Fill };
+                var text = new TextBox { Dock = DockStyle.Top, Text = paths[0] };
                 list.Items.AddRange(paths.ToArray());
                 var ok = new Button { Text = "OK", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
-                form.Controls.Add(list);
+                form.Controls.Add(editable ? (Control)text : list);
                 form.Controls.Add(ok);
-                return form.ShowDialog() == DialogResult.OK ? list.SelectedItem as string : null;
+                return form.ShowDialog() != DialogResult.OK ? null : editable ? text.Text : list.SelectedItem as string;
             }
         }
 

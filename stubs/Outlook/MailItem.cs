@@ -2,7 +2,7 @@
 // A mail item is a message of the Redemption stand-in's stores (an .eml file). A new one (CreateItem,
 // Reply, ReplyAll, Forward) is a draft: Display() and Save() write it into the store's Drafts folder,
 // Send() into its Outbox, so a run can read what the program wrote. Move and Delete move the file.
-// The program also calls Display, Save, Delete, Reply, ReplyAll and Forward by name (late binding).
+// The program also calls Display, Save, Delete, Reply, ReplyAll, Forward and ShowCategoriesDialog by name (late binding).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -41,6 +41,13 @@ namespace OutlookStub
             if (_draft)
                 _mail.Save();
             Trace.WriteLine("MailItem.Display: " + Subject);
+        }
+
+        /// <summary>Outlook's category dialog: the categories are the "category=" line of explorer.txt, else a box asks.</summary>
+        public void ShowCategoriesDialog()
+        {
+            List<string> set = ApplicationStandIn.Setting("category");
+            _mail.Categories = set.Count > 0 ? set[0] : NameSpaceStandIn.Ask("Categories", new List<string> { _mail.Categories }, true) ?? _mail.Categories;
         }
 
         public void Save() => _mail.Save();

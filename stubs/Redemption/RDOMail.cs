@@ -154,12 +154,14 @@ namespace Redemption
         public void Save()
         {
             if (Folder == null) throw new InvalidOperationException("An embedded message cannot be saved on its own");
+            bool created = Sub == null;
             if (Sub == null)
             {
                 Directory.CreateDirectory(Folder.FullPath);
                 Sub = Ids.Join(Folder.Sub, Ids.FreeName(Folder.FullPath, DateTime.Now.ToString("yyyyMMdd-HHmmss-fff") + ".eml"));
             }
             Msg.WriteTo(FilePath);
+            RDOStore.Raise(StoreDir, created ? "C" : "U", EntryID, Folder.EntryID);
         }
 
         /// <summary>Writes the message as MIME (.eml) whatever format is asked for.</summary>
@@ -169,7 +171,7 @@ namespace Redemption
         public void Display(object Modal = null) => Trace.WriteLine("RDOMail.Display: " + Subject);
 
         /// <summary>Deletes the file.</summary>
-        public void Delete(object DeleteFlags = null) { if (Sub != null) File.Delete(FilePath); }
+        public void Delete(object DeleteFlags = null) { if (Sub != null) { File.Delete(FilePath); RDOStore.Raise(StoreDir, "D", EntryID, Folder.EntryID); } }
 
         /// <summary>Moves the file into the folder (a new item is saved there) and gives the moved message, which has a new EntryID.</summary>
         public RDOMail Move(RDOFolder DestFolder)
@@ -177,7 +179,9 @@ namespace Redemption
             if (Sub == null) { Folder = DestFolder; StoreDir = DestFolder.StoreDir; Save(); return this; }
             string sub = Target(DestFolder);
             File.Move(FilePath, Ids.Full(DestFolder.StoreDir, sub));
-            return Open(DestFolder.StoreDir, sub);
+            RDOMail moved = Open(DestFolder.StoreDir, sub);
+            RDOStore.Raise(StoreDir, "M", moved.EntryID, Folder.EntryID, DestFolder.EntryID, EntryID);
+            return moved;
         }
 
         public RDOMail CopyTo(object DestFolder)
@@ -185,7 +189,9 @@ namespace Redemption
             var folder = (RDOFolder)DestFolder;
             string sub = Target(folder);
             File.Copy(FilePath, Ids.Full(folder.StoreDir, sub));
-            return Open(folder.StoreDir, sub);
+            RDOMail copy = Open(folder.StoreDir, sub);
+            RDOStore.Raise(folder.StoreDir, "C", copy.EntryID, folder.EntryID);
+            return copy;
         }
 
         string Target(RDOFolder folder)

@@ -1,4 +1,4 @@
-// Stands in for the Redemption MAPI library (session, stores, folders, item lists, MAPITable).
+// Stands in for the Redemption MAPI library (session, stores and their message events, folders, item lists, MAPITable).
 // The mail stores are folders on disk: the folder named by the environment variable MAPI_STORES holds
 // one sub-folder per store, its sub-folders (nested) are the mail folders, each .eml file is a message.
 // Ids are derived from the paths (see Ids), so they stay the same across runs.
@@ -159,6 +159,17 @@ namespace Redemption
     {
         internal readonly string Dir;
         internal RDOStore(string dir) { Dir = dir; }
+
+        /// <summary>Store events: raised when a message of the store is saved, deleted or moved through this library,
+        /// to the handlers added on any RDOStore object of the same store folder.</summary>
+        public event Action<string, string> OnMessageCreatedEx { add { On("C", value, true); } remove { On("C", value, false); } }
+        public event Action<string, string> OnMessageModifiedEx { add { On("U", value, true); } remove { On("U", value, false); } }
+        public event Action<string, string> OnMessageDeletedEx { add { On("D", value, true); } remove { On("D", value, false); } }
+        /// <summary>(EntryID, OldParentEntryID, NewParentEntryID, OldEntryID)</summary>
+        public event Action<string, string, string, string> OnMessageMoved3 { add { On("M", value, true); } remove { On("M", value, false); } }
+        static readonly Dictionary<string, Delegate> Handlers = new Dictionary<string, Delegate>();
+        void On(string kind, Delegate d, bool add) { lock (Handlers) { Handlers.TryGetValue(Dir + kind, out Delegate old); Handlers[Dir + kind] = add ? Delegate.Combine(old, d) : Delegate.Remove(old, d); } }
+        internal static void Raise(string dir, string kind, params object[] args) { Delegate d; lock (Handlers) Handlers.TryGetValue(dir + kind, out d); d?.DynamicInvoke(args); }
         public string EntryID => Ids.Make('S', Dir, "");
         public string Name => Path.GetFileName(Dir);
         public TxStoreKind StoreKind => TxStoreKind.skPstUnicode;

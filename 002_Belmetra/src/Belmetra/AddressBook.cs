@@ -123,7 +123,7 @@ namespace Belmetra
             {
                 it = new AddressBookItem();
                 it.Addresses = MyTrim(email.ToLower());
-                if ((it.Addresses.IndexOf("&") != -1) && (it.Addresses.IndexOf("@") != -1) && (it.Addresses != string.Empty))
+                if ((it.Addresses.IndexOf("@") != -1) && (it.Addresses != string.Empty))
                 {
                     it.Name = MyTrim(name);
                     it.Folders = folder;

@@ -208,7 +208,7 @@ namespace Belmetra
                 c("UserGuide"), t("UserGuide"), "", "", "", "");
             HostToolbar.SetShortcut(Settings.ShortCutTextOpenDialog, Settings.ShortCutTextSelectedFolder, Settings.ShortCutTextCorrespondence);
             App.UpdateToolbarSearchBox();
-            HostToolbar.SetToolbar(Settings.WithSearchBar && Ply.HideToolbar != BoolValue.True);
+            HostToolbar.SetToolbar(Settings.WithSearchBar && Ply.HideToolbar != BoolValue.True && Ply.DisableToolbar != BoolValue.True);
         }
 
         /// <summary>
@@ -499,6 +499,8 @@ namespace Belmetra
                 {
                     Settings.Save(GetSettingsPath());
                     GlobalLogLevel = Settings.LogLevel;
+                    if (HostToolbar != null)
+                        HostToolbar.SetShortcut(Settings.ShortCutTextOpenDialog, Settings.ShortCutTextSelectedFolder, Settings.ShortCutTextCorrespondence);
                 }
                 return result;
             }
@@ -610,7 +612,7 @@ namespace Belmetra
 
         public static void ActionOnlineSupport(bool desktopMode)
         {
-            Support.VisitLink("http://" + BASEWEBSITE);
+            Support.VisitLink(MajorSettings.CONST_WebLinkSupport);
         }
 
         /// <summary>
@@ -662,6 +664,8 @@ namespace Belmetra
                 string latest;
                 using (WebClient client = new WebClient())
                 {
+                    if (!Settings.UseProxy)
+                        client.Proxy = null;
                     latest = client.DownloadString(MajorSettings.CONST_VERSION_URI).Trim();
                 }
                 if (latest != PRODUCTVERSION && DialogResult.Yes == MessageBox.Show(string.Format(LanguageService.GetResourceString("ApplicationUpdate"), latest, PRODUCTVERSION), ApplicationName, MessageBoxButtons.YesNo))

@@ -6,7 +6,7 @@ namespace Belmetra
 {
     /// <summary>
     /// The indexer screen: shows the state of the indexer (IndexerJob, IndexProperties) and starts,
-    /// pauses/resumes and stops a run. IndexerJob itself checks the policies that forbid these.
+    /// pauses/resumes and stops a run, or rebuilds the index (a run over an emptied index). IndexerJob itself checks the policies that forbid these.
     /// </summary>
     public class DialogIndexer : Form
     {
@@ -15,6 +15,7 @@ namespace Belmetra
         private Button _buttonStart = new Button();
         private Button _buttonPause = new Button();
         private Button _buttonStop = new Button();
+        private Button _buttonRebuild = new Button();
         private Timer _timer = new Timer();
 
         public DialogIndexer()
@@ -32,6 +33,7 @@ namespace Belmetra
             AddButton(_buttonStart, 12, "IndexerToolStripButtonStartText", delegate { IndexerJob.StartIndexing(false, true, false); });
             AddButton(_buttonPause, 100, "IndexerToolStripButtonPauseText", delegate { IndexerJob.SetPaused(!IndexerJob.IsPaused(), true, true); });
             AddButton(_buttonStop, 188, "IndexerToolStripButtonStopText", delegate { IndexerJob.StopIndexing(false, true); });
+            AddButton(_buttonRebuild, 276, "IndexerToolStripButtonRebuildText", delegate { IndexerJob.StartIndexing(false, true, true); });
             AddButton(new Button(), 388, "IndexerButtonHide", delegate { Close(); });
             _timer.Interval = 1000;
             _timer.Tick += delegate { RefreshState(); };
@@ -65,7 +67,7 @@ namespace Belmetra
                 + Environment.NewLine + string.Format(LanguageService.GetResourceString("IndexerIndexedItemsShort"), state.ItemsIndexed)
                 + Environment.NewLine + IndexerJob.StatusMessage + Environment.NewLine + IndexerJob.StartupError
                 + Environment.NewLine + (IndexerJob.GetIndexerProperties() == null ? string.Empty : IndexerJob.GetIndexerProperties().GetOverview(Environment.NewLine));
-            _buttonStart.Enabled = !running;
+            _buttonStart.Enabled = _buttonRebuild.Enabled = !running;
             _buttonPause.Enabled = _buttonStop.Enabled = running;
             _buttonPause.Text = LanguageService.GetResourceString(state.IsPaused ? "IndexerToolStripButtonResumeText" : "IndexerToolStripButtonPauseText");
         }

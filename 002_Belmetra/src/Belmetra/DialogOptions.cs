@@ -71,7 +71,8 @@ namespace Belmetra
             _skipEncrypted = Check(t, "OptionsCheckBoxSkip", s.SkipEncryptedItems, BoolValue.Unknown);
             _speed = Row(t, "OptionsGroupBoxSystem", Number(0, 20, s.SpeedLevel));
             _speed.Enabled = !Is(_ply.DISABLE_IndexingSpeed);
-            ShowTree();
+            // CheckableTreeView clears its check images once its handle is made: fill it after that.
+            _tree.HandleCreated += delegate { _tree.BeginInvoke(new MethodInvoker(ShowTree)); };
 
             if (!fullOptions)
             {

@@ -234,7 +234,7 @@ namespace Belmetra
                                     continue;
                                 }
 
-                                if (parentInfo.StoreLevel == StoreLevel.Unknown)
+                                if (parentInfo.StoreLevel == StoreLevel.Unknown || parentInfo.StoreLevel == StoreLevel.Root)
                                 {
                                     continue;
                                 }
@@ -1367,7 +1367,7 @@ namespace Belmetra
             }
 
             if ((parentFolderIds.Contains(syncInfo.FolderEntryID) && syncInfo.FolderEntryID != string.Empty) ||
-                syncInfo.StoreLevel == StoreLevel.Unknown)
+                syncInfo.StoreLevel == StoreLevel.Unknown || syncInfo.StoreLevel == StoreLevel.Root)
             {
                 for (int index = 0; index < syncInfo.SubFolders.Length; index++)
                 {
@@ -2239,6 +2239,8 @@ namespace Belmetra
                 {
                     StartupError = LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120047083));
                 }
+
+                StoreWatcherRDO.WatchStores(ApplicationBase.Settings.Root);
             }
 
             Logger.LogToFile(global::ResourceStrings.bxz(-2120046594) + ApplicationBase.Tags);
@@ -2367,6 +2369,9 @@ namespace Belmetra
                 stopStep++;
 
                 global::PathHasher.DisposeWriterAndReader();
+
+                // The next run's deletion check (SearchContents) must see this run's documents.
+                global::PathHasher.CloseSearcher();
 
                 stopStep++;
 

@@ -34,13 +34,14 @@ namespace Belmetra
 
         public static System.String CONST_ROOT = "(Root)";
         public static System.String CONST_OriginalBelmetraWebLinkBuy = "&backURL=getbelmetra.com%2Forder%2Fthanks-for-purchase%2F";
-        public static System.String CONST_WebLinkHelpSyntax = "http://getbelmetra.com/help.1/search-syntax";
-        public static System.String CONST_WebLinkLost = "http://getbelmetra.com/purchase_lost/";
+        public static System.String CONST_WebLinkHelpSyntax = "http://localhost/help.1/search-syntax";
+        public static System.String CONST_WebLinkLost = "http://localhost/purchase_lost/";
 
-        public static System.String CONST_WebLinkBuy = "http://getbelmetra.com/purchase_update/";
+        public static System.String CONST_WebLinkBuy = "http://localhost/purchase_update/";
 
-        public static String CONST_WebLinkUpgradeFrom2 = "http://getbelmetra.com/upgrade-from-belmetra-version-2/";
-        public static String CONST_WebLinkUpdater = "http://getbelmetra.com/free-upgrade/";
+        public static String CONST_WebLinkUpgradeFrom2 = "http://localhost/upgrade-from-belmetra-version-2/";
+        public static String CONST_WebLinkUpdater = "http://localhost/free-upgrade/";
+        public static String CONST_WebLinkSupport = "http://localhost/support/";
         public static String CONST_VERSION_URI = "http://localhost/download/versions/";
         public static String CONST_LicenseServiceUri = "http://localhost/license/";
         public static String CONST_RegistrationOK = "http://localhost/";
@@ -48,7 +49,7 @@ namespace Belmetra
         public static String CONST_TrialURL_EN = "http://localhost/cgi-bin/1tu/plugin/trial/cgi/";
         public static String CONST_TrialURL_DE = "http://localhost/de/cgi-bin/1tu/plugin/trial/cgi/";
         public static String CONST_TrialURL_ES = "http://localhost/es/cgi-bin/1tu/plugin/trial/cgi/";
-        public static String CONST_WebLinkFindMore = "http://getbelmetra.com/find-more-info-and-purchase-now/";
+        public static String CONST_WebLinkFindMore = "http://localhost/find-more-info-and-purchase-now/";
 
         public static String LOCATIONTEXT_DEFAULT = "MY MAILBOX";
 

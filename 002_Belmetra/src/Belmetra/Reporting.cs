@@ -41,7 +41,8 @@ namespace Belmetra
                 {
                     attachments = mail.Attachments;
                     COMSupport.AddCOMObjectToRelease(attachments);
-                    string path = ApplicationBase.GetLogPath();
+                    // The logs OutlookMailHelper.SendMailWithLogs attaches.
+                    foreach (string path in new[] { ApplicationBase.GetLogPath(), ApplicationBase.GetLogExceptionsPath(), ApplicationBase.GetIndexerLogPath(), ApplicationBase.GetDetailedIndexLogPath() })
                     if (File.Exists(path))
                     {
                         // Attached by value at position 1; skipped when the log file does not

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Lucene.Net.Index;
 using Lucene.Net.QueryParsers.Classic;
@@ -60,7 +61,8 @@ namespace Belmetra
                     vi.AllowDisplay = full || vi.isLocalFile() || vi.store.ToLower() == ApplicationBase.PrimaryPSTStoreID;
                     items.Add(vi);
                 }
-                items.Sort(delegate(ViewerItem a, ViewerItem b) { return b.Date.CompareTo(a.Date); });
+                // Oldest first, as StartSearch marks the date column (ascending).
+                items.Sort(delegate(ViewerItem a, ViewerItem b) { return a.Date.CompareTo(b.Date); });
 
                 if (_createanalysis)
                 {
@@ -182,13 +184,23 @@ namespace Belmetra
 
             protected override Query GetFieldQuery(string field, string queryText, bool quoted)
             {
-                // Fields stored as they are (names, addresses) also match the exact text.
-                return Each(field, f => Or(base.GetFieldQuery(f, queryText, quoted), f != field ? new TermQuery(new Term(f, queryText)) : null));
+                return Each(field, f => Or(base.GetFieldQuery(f, queryText, quoted), Stored(field, f, queryText)));
             }
 
             protected override Query GetFieldQuery(string field, string queryText, int slop)
             {
-                return Each(field, f => Or(base.GetFieldQuery(f, queryText, slop), f != field ? new TermQuery(new Term(f, queryText)) : null));
+                return Each(field, f => Or(base.GetFieldQuery(f, queryText, slop), Stored(field, f, queryText)));
+            }
+
+            /// <summary>
+            /// Fields stored as they are (the recipients' names and addresses, "a; b") also match
+            /// the text as whole words of theirs, whatever the case ("alice" in "Sam; Alice Berger").
+            /// </summary>
+            static Query Stored(string field, string f, string text)
+            {
+                if (f == field) return null;
+                string word = Regex.Replace(text, @"\p{L}|[^\p{L}\p{N}]", m => char.IsLetter(m.Value[0]) ? "[" + m.Value.ToLower() + m.Value.ToUpper() + "]" : "\\" + m.Value);
+                return new RegexpQuery(new Term(f, "(.*[ ;<])?" + word + "([ ;>].*)?"));
             }
 
             protected override Query GetRangeQuery(string field, string part1, string part2, bool startInclusive, bool endInclusive)

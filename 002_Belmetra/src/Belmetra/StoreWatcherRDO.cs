@@ -20,6 +20,45 @@ namespace Belmetra
         /// </summary>
         public Redemption.RDOStore _CurrentStore;
 
+        private static readonly System.Collections.Generic.List<string> _watchedStores = new System.Collections.Generic.List<string>();
+
+        /// <summary>
+        /// Wires the handlers below to the store's message events.
+        /// </summary>
+        public StoreWatcherRDO(Redemption.RDOStore store)
+        {
+            _CurrentStore = store;
+            store.OnMessageCreatedEx += store_OnMessageCreatedEx;
+            store.OnMessageModifiedEx += store_OnMessageModifiedEx;
+            store.OnMessageDeletedEx += store_OnMessageDeletedEx;
+            store.OnMessageMoved3 += store_OnMessageMoved3;
+        }
+
+        /// <summary>
+        /// Watches each Outlook store of the settings once, unless the NoStoreWatcher file lies in
+        /// the program folder or policy turns realtime Outlook indexing off. Every change becomes an
+        /// entry of the main change list, which the next run takes in (IndexOutlookChanges); a move
+        /// removes the old entry id and inserts the new one.
+        /// </summary>
+        public static void WatchStores(StoreSyncInfo root)
+        {
+            if (System.IO.File.Exists(System.IO.Path.Combine(ApplicationBase._startupPath, MajorSettings.FILE_NOSTOREWATCHER)) || ApplicationBase.Ply.DisableRTIOutlook == BoolValue.True)
+                return;
+            foreach (StoreSyncInfo info in root.SubFolders)
+            {
+                if (info.StoreType != StoreType.MAPI || _watchedStores.Contains(info.StoreEntryID))
+                    continue;
+                _watchedStores.Add(info.StoreEntryID);
+                new StoreWatcherRDO(ApplicationBase.RedemptionSessionCOM.GetStoreFromID(info.StoreEntryID, System.Reflection.Missing.Value)).MessageModified += delegate (object sender, StoreMessageModifiedEventArgs e)
+                {
+                    if (e.Reason == StoreMessageModifiedEventArgs.ModifiedType.Moved)
+                        ApplicationBase.MainChangeList.AddToChangeList(new ChangeListItem(e.EntryOldId, e.StoreId, e.OldParentId, ChangeListItemType.Remove, e.Reason.ToString()));
+                    ApplicationBase.MainChangeList.AddToChangeList(new ChangeListItem(e.EntryId, e.StoreId, e.ParentId ?? string.Empty,
+                        e.Reason == StoreMessageModifiedEventArgs.ModifiedType.Deleted ? ChangeListItemType.Remove : e.Reason == StoreMessageModifiedEventArgs.ModifiedType.Modified ? ChangeListItemType.Modified : ChangeListItemType.Insert, e.Reason.ToString()));
+                };
+            }
+        }
+
         private void store_OnMessageDeleted(string EntryID)
         {
             Log("RDO store - Message Deleted");

@@ -150,13 +150,13 @@ namespace Belmetra
         }
 
         /// <summary>
-        /// Categories is called and then the item is saved. Failures are logged, not thrown.
+        /// Outlook's category dialog is shown and then the item is saved. Failures are logged, not thrown.
         /// </summary>
         public void Categorize()
         {
             try
             {
-                CallCOM("Categories");
+                CallCOM("ShowCategoriesDialog");
                 CallCOM("Save");
             }
             catch (Exception x)

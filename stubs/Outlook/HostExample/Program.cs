@@ -4,10 +4,11 @@
 // ribbon, the command bar, the keyboard shortcuts and the form region as clickable controls in one
 // window. Closing the window raises AddinBeginShutdown and AddinFinalize.
 //
-// Usage: HostExample [--list] [--exit] [caption | caption=text] ...
+// Usage: HostExample [--list] [--exit] [--version=12.0] [caption | caption=text] ...
 //   caption       clicks the ribbon (then command-bar) button with that caption
 //   caption=text  types text into the combo box with that caption and presses Enter
-//   --list        prints the clickable controls      --exit  shuts down after the clicks, without a window
+//   --list        prints the clickable controls      --exit  shuts down 3 s after the clicks, without a window
+//   --version=V   the Outlook version handed to the add-in (below 14 it shows the command bar instead of the ribbon)
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -22,13 +23,15 @@ namespace HostExample
     {
         private static Belmetra.AddinModule _module;
         private static List<Component> _controls;
+        private static bool _ribbon;
 
         [STAThread]
         private static int Main(string[] args)
         {
             object app = Microsoft.VisualBasic.Interaction.CreateObject("Outlook.Application");
-            string version = ((Microsoft.Office.Interop.Outlook._Application)app).Version;
+            string version = args.FirstOrDefault(a => a.StartsWith("--version="))?.Substring(10) ?? ((Microsoft.Office.Interop.Outlook._Application)app).Version;
 
+            _ribbon = int.Parse(version.Split('.')[0]) >= 14;
             _module = new Belmetra.AddinModule();
             _module.RaiseAddinInitialize(app, version);
             _module.RaiseAddinStartupComplete();
@@ -54,16 +57,19 @@ namespace HostExample
 
             if (!args.Contains("--exit"))
                 Application.Run(new HostWindow());
+            else // the user waits a moment before quitting: what the clicks started gets to run
+                for (DateTime end = DateTime.Now.AddSeconds(3); DateTime.Now < end; System.Threading.Thread.Sleep(20))
+                    Application.DoEvents();
             _module.RaiseAddinBeginShutdown();
             _module.RaiseAddinFinalize();
             return 0;
         }
 
-        /// <summary>The controls a user could click: the ribbon's, the command bar's (when shown) and the enabled shortcuts.</summary>
+        /// <summary>The controls a user could click: the ribbon's (Outlook 2010 and later), the command bar's (when shown) and the enabled shortcuts.</summary>
         private static IEnumerable<Component> Clickable()
         {
             bool bar = _controls.OfType<ADXOlExplorerCommandBar>().Any(b => b.Visible);
-            return _controls.Where(c => (c is ADXRibbonButton || c is ADXRibbonComboBox) && ((ADXRibbonControl)c).Visible)
+            return _controls.Where(c => _ribbon && (c is ADXRibbonButton || c is ADXRibbonComboBox) && ((ADXRibbonControl)c).Visible)
                 .Concat(_controls.Where(c => bar && (c is ADXCommandBarButton || c is ADXCommandBarComboBox) && ((ADXCommandBarControl)c).Visible))
                 .Concat(_controls.OfType<ADXKeyboardShortcut>().Where(k => k.Enabled && _module.HandleShortcuts));
         }
@@ -98,6 +104,7 @@ namespace HostExample
                 Height = 300;
                 Controls.Add(_bar);
                 Controls.Add(_region);
+                Load += (s, e) => Refill();
                 Activated += (s, e) => Refill();
             }
 

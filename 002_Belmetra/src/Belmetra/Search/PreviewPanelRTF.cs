@@ -103,6 +103,7 @@ namespace Belmetra.Search {
                 for (int i = lower.IndexOf(t, start); i >= 0; i = lower.IndexOf(t, i + t.Length)) {
                     _text.Select(i, t.Length);
                     _text.SelectionBackColor = Color.Yellow;
+                    _text.SelectionColor = Color.Red;
                 }
             }
         }
