@@ -112,7 +112,8 @@ public class HostForm : Form
 
     /// <summary>
     /// The page comes to the front so it fills the space above the buttons. Next is enabled
-    /// before the page's handlers run, since they may disable it.
+    /// before the page's handlers run, since they may disable it; the page shows (and loads) after
+    /// them, so Next is not clicked while it loads.
     /// </summary>
     private void ShowPage(int index)
     {
@@ -120,11 +121,11 @@ public class HostForm : Form
             _pages[_current].Visible = false;
         _current = index;
         BaseForm page = _pages[index];
-        page.BringToFront();
-        page.Visible = true;
         NextButton.Enabled = true;
         NextButton.Text = LanguageService.GetResourceString(index == _pages.Count - 1 ? "WIZFinish" : "WIZNext");
         page.RaiseShown();
+        page.BringToFront();
+        page.Visible = true;
         _backButton.Enabled = index > 0 && page.Result != FormResult.NextWithoutBack;
     }
 

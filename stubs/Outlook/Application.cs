@@ -140,7 +140,8 @@ namespace OutlookStub
                 if (select.Count > 0)
                 {
                     // The stand-in lists a folder's messages in ordinal order of their file names.
-                    List<string> names = Directory.GetFiles(Path.Combine(ApplicationStandIn.Root, ApplicationStandIn.Setting("folder")[0]), "*.eml")
+                    string path = ApplicationStandIn.Setting("folder").FirstOrDefault() ?? _app.FolderPaths().First(p => _app.FolderAt(p).EntryID == folder.EntryID);
+                    List<string> names = Directory.GetFiles(Path.Combine(ApplicationStandIn.Root, path), "*.eml")
                         .Select(Path.GetFileName).Where(n => !n.StartsWith(".")).OrderBy(n => n, StringComparer.Ordinal).ToList();
                     items.AddRange(select.Select(n => new MailItemStandIn(_app.Session, mails.Item(names.IndexOf(n) + 1), false)));
                 }

@@ -571,8 +571,15 @@ namespace Belmetra
         public static void ActionCorrespondenceToSelectedMail(bool desktopMode)
         {
             Outlook.MailItem mail = GetSelectedMail();
-            if (mail != null)
-                GetSearchDialog().ActionShowConversation(mail.SenderEmailAddress + ";" + mail.To, true, true);
+            if (mail == null)
+                return;
+            // Outlook's To holds display names; the owner is known by address, so the recipients'
+            // addresses are read from the message itself.
+            string persons = mail.SenderEmailAddress;
+            RDOMail message = RedemptionSessionCOM.GetMessageFromID(mail.EntryID, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+            for (int i = 1; i <= message.Recipients.Count; i++)
+                persons += ";" + message.Recipients.Item(i).Address;
+            GetSearchDialog().ActionShowConversation(persons, true, true);
         }
 
         public static void ActionShortCutCorrespondence(bool desktopMode)
