@@ -22,7 +22,10 @@ namespace Belmetra.Tests
 
             TestEnv.Run("activatesearch", "invoice");
 
-            Assert.True(TestEnv.WaitFor(() => Dialog() != null && Dialog().GetListviewSizeCrossThreading() > 0));
+            // The search job runs in a thread of its own: the list counts once it has ended.
+            var searching = typeof(SearchDialog).GetField("_searching", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            Assert.NotNull(Dialog());
+            Assert.True(TestEnv.WaitFor(() => !(bool)searching.GetValue(null)));
             // The invoice mail, the reply to it and the invoice's text attachment.
             Assert.Equal(3, Dialog().GetListviewSizeCrossThreading());
         }

@@ -7,8 +7,9 @@ using Belmetra;
 using Microsoft.Win32;
 using Xunit;
 
-// The program keeps its state in statics (ApplicationBase, IndexerJob): the tests run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
+// The program keeps its state in statics (ApplicationBase, IndexerJob): the tests run one at a time,
+// all on one thread (its forms and timers get their messages only from the thread that made them).
+[assembly: CollectionBehavior(DisableTestParallelization = true, MaxParallelThreads = 1)]
 
 namespace Belmetra.Tests
 {
@@ -70,6 +71,8 @@ namespace Belmetra.Tests
         /// <summary>Runs IndexerJob.StartIndexing as `indexupdateinstant` does and waits for its end.</summary>
         public static void IndexNow(bool rebuild = false)
         {
+            // A run the program's index timer started would refuse this one and miss what the test just wrote.
+            WaitFor(() => IndexerJob.GetProgressState() != IndexProgressState.Running);
             if (rebuild) IndexerJob.StartIndexing(false, true, true); else Run("indexupdateinstant");
             WaitFor(() => IndexerJob.GetProgressState() != IndexProgressState.Running);
         }
