@@ -1,15 +1,15 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Belmetra;
 using Microsoft.Win32;
 using Xunit;
 
-// The program keeps its state in statics (ApplicationBase, IndexerJob): the tests run one at a time,
-// all on one thread (its forms and timers get their messages only from the thread that made them).
-[assembly: CollectionBehavior(DisableTestParallelization = true, MaxParallelThreads = 1)]
+// The program keeps its state in statics (ApplicationBase, IndexerJob): the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Belmetra.Tests
 {
@@ -26,6 +26,10 @@ namespace Belmetra.Tests
 
         public static void Start()
         {
+            // xUnit may run a test on another thread than the one before: a search dialog made there gets no
+            // messages here (its search job reports through Invoke), so it goes and the next command makes it anew.
+            foreach (SearchDialog d in Application.OpenForms.OfType<SearchDialog>().Where(f => f.InvokeRequired).ToList())
+                d.Dispose();
             if (_started) return;
             _started = true;
             Root = Path.Combine(Path.GetTempPath(), "belmetra-tests-" + Guid.NewGuid().ToString("N").Substring(0, 8));
