@@ -2312,13 +2312,13 @@ namespace Belmetra
 
             try
             {
-                worker.Dispose();
+                ((BackgroundWorker)sender).Dispose();
             }
             catch (Exception)
             {
             }
 
-            worker = null;
+            if (worker == sender) worker = null;
         }
 
         private static void OnDoWork(object sender, DoWorkEventArgs e)
