@@ -123,7 +123,9 @@ namespace Belmetra {
             }
         }
         public void MyUpdate() {
-            // Replaces the designer placeholder items.
+            // Replaces the designer placeholder items. The fill is not the user's ticking: Mono raises
+            // ItemChecked for it (Windows does not before the handle exists), so the handler is off.
+            listView1.ItemChecked-=new ItemCheckedEventHandler(listView1_ItemChecked);
             listView1.Items.Clear();
             for ( var i=0 ; i<AvailableColumns.Count ; i++ ) {
                 var col=(ColumnInfo) AvailableColumns[i];
@@ -131,8 +133,6 @@ namespace Belmetra {
                 // ItemType is never listed, so it cannot be toggled here.
                 if ( col.Property!=ViewerItemProperty.ItemType ) {
                     var item=listView1.Items.Add(ColumnInfo.GetColumnName(col.Property));
-                    // Tag is set before Checked because changing Checked can raise ItemChecked,
-                    // whose handler reads Tag.
                     item.Tag=col;
                     if ( s!=null ) {
                         // A column already in the setting takes the setting's own entry as Tag.
@@ -144,6 +144,7 @@ namespace Belmetra {
                     }
                 }
             }
+            listView1.ItemChecked+=new ItemCheckedEventHandler(listView1_ItemChecked);
         }
         // Event handlers
         // ----------
