@@ -211,6 +211,7 @@ namespace Belmetra
 			this.extendedtoolStripLabelExtension.Text = LanguageService.GetResourceString("SearchLVColumnExtension");
 			// This order sets the left-to-right layout of the filters. The customize button is
 			// created but not added to this toolbar.
+			this.toolStripExtended.SuspendLayout();
 			this.toolStripExtended.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.extendedtoolStripButtonDate,
             this.extendedtoolStripTextBoxDate,
@@ -237,6 +238,10 @@ namespace Belmetra
             this.extendedtoolStripLabelLocation,
             this.extendedtoolStripComboBoxLocation,
             this.toolStripButtonClear2});
+			// Mono sizes a text box by its text (none: zero wide); the minimum keeps the width set above.
+			foreach (ToolStripItem item in this.toolStripExtended.Items)
+				if (item is ToolStripTextBox) ((ToolStripTextBox)item).TextBox.MinimumSize = new Size(item.Width, 0);
+			this.toolStripExtended.ResumeLayout();
         }
 
 		private void UpdateExtendedContextMenu() {
