@@ -639,14 +639,14 @@ namespace Belmetra
 
 
         /// <summary>
-        /// Subtracting Day days goes one day past the first of the month onto the last day of the
-        /// month before, and minutes and seconds are kept. For example, 14.03 15:20 gives 28.02 or
-        /// 29.02 00:20 as the start and one month later as the end.
+        /// From the first of the month to the first of the next month; minutes and seconds are
+        /// kept, the query takes the day only. For example, 14.03 15:20 gives 01.03 00:20 TO
+        /// 01.04 00:20.
         /// </summary>
         private string GetQuerySameMonth(DateTime d1)
         {
             DateTime start = d1;
-            start = start.Subtract(new TimeSpan(start.Day, start.Hour, 0, 0));
+            start = start.Subtract(new TimeSpan(start.Day - 1, start.Hour, 0, 0));
             DateTime end = start;
             end = end.AddMonths(1);
             return "date:[" + Support.MyDateToShortString(start) + " TO " + Support.MyDateToShortString(end) + "]";
