@@ -70,10 +70,11 @@ namespace OutlookStub
             return Answer(string.Join("; ", to.Where(a => a != "")));
         }
 
-        /// <summary>A copy of the whole message (with its attachments) in Drafts, addressed to nobody.</summary>
+        /// <summary>A copy of the whole message (with its attachments) in Drafts, addressed to nobody, as a new message (a Message-ID of its own).</summary>
         public object Forward()
         {
             RDOMail forward = _mail.CopyTo(_mail.Store.GetDefaultFolder(rdoDefaultFolders.olFolderDrafts));
+            forward.Msg.MessageId = MimeKit.Utils.MimeUtils.GenerateMessageId();
             forward.To = "";
             forward.Subject = "FW: " + _mail.Subject;
             return new MailItemStandIn(_session, forward, true);
