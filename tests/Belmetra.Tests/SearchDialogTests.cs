@@ -117,6 +117,8 @@ namespace Belmetra.Tests
             Ready();
             Click("toolStripButtonShowDetails");
             Assert.True(F<ToolStrip>("toolStripExtended").Visible);
+            Application.DoEvents();
+            Assert.Equal(75, F<ToolStripTextBox>("extendedtoolStripComboBoxFrom").TextBox.Width);
             F<ToolStripComboBox>("toolStripComboBox1").Text = "";
             F<ToolStripItem>("extendedtoolStripComboBoxFrom").Text = "alice";
             List<string> hits = Hits(() => Call("extended_KeyDown", F<ToolStripItem>("extendedtoolStripComboBoxFrom"), new KeyEventArgs(Keys.Enter)));
@@ -165,7 +167,25 @@ namespace Belmetra.Tests
             List<string> today = Hits(() => Click("toolStripButtonDay"));
             Assert.Contains("Kestrel budget today", today);
             Assert.DoesNotContain("Lunch on Friday?", today);
-            Assert.Equal(today, Hits(() => Click("MenuItemthisMonth")));
+
+            // A mail of the first day of this month and one of the last day of the month before.
+            DateTime first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1, 12, 0, 0, DateTimeKind.Utc);
+            OwnMail("0007-first.eml", "Dana Wren <dana@example.org>", "Sam Owner <sam@example.com>", "Osprey first of the month", first);
+            OwnMail("0008-last.eml", "Dana Wren <dana@example.org>", "Sam Owner <sam@example.com>", "Osprey last of the month before", first.AddDays(-1));
+            try
+            {
+                TestEnv.IndexNow();
+                List<string> month = Hits(() => Click("MenuItemthisMonth"));
+                Assert.Contains("Kestrel budget today", month);
+                Assert.Contains("Osprey first of the month", month);
+                Assert.DoesNotContain("Osprey last of the month before", month);
+            }
+            finally
+            {
+                File.Delete(Mail("Inbox/0007-first.eml"));
+                File.Delete(Mail("Inbox/0008-last.eml"));
+                TestEnv.IndexNow(true);
+            }
         }
 
         [Fact]
@@ -202,14 +222,30 @@ namespace Belmetra.Tests
         {
             Ready();
             Search("invoice");
-            using (WhenShown<DialogSimpleColumns>(d =>
+            Func<ViewerItemProperty[]> shown = () => F<SearchTab>("_currentSearchTab").GetListview().Columns.Cast<ColumnHeader>().Select(c => (ViewerItemProperty)c.Tag).ToArray();
+            ViewerItemProperty[] before = shown();
+            List<string> ticked = null;
+            // Each time To, Size and Store are clicked: OK, then Cancel, then OK again (back as before).
+            Action<DialogResult> customize = answer =>
             {
-                ListView l = d.Controls.OfType<ListView>().Single();
-                l.Items.Cast<ListViewItem>().First(i => i.Text == ColumnInfo.GetColumnName(ViewerItemProperty.To)).Checked = true;
-                d.DialogResult = DialogResult.OK;
-            }))
-                Click("MenuItemcustomizeColumns");
-            Assert.Contains(F<SearchTab>("_currentSearchTab").GetListview().Columns.Cast<ColumnHeader>(), c => (ViewerItemProperty)c.Tag == ViewerItemProperty.To);
+                using (WhenShown<DialogSimpleColumns>(d =>
+                {
+                    List<ListViewItem> items = d.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().ToList();
+                    ticked = items.Where(i => i.Checked).Select(i => i.Text).OrderBy(t => t).ToList();
+                    foreach (ListViewItem i in items.Where(i => new[] { ViewerItemProperty.To, ViewerItemProperty.Size, ViewerItemProperty.Store }.Select(ColumnInfo.GetColumnName).Contains(i.Text)))
+                        i.Checked = !i.Checked;
+                    d.DialogResult = answer;
+                }))
+                    Click("MenuItemcustomizeColumns");
+            };
+            ViewerItemProperty[] after = { ViewerItemProperty.Subject, ViewerItemProperty.From, ViewerItemProperty.Date, ViewerItemProperty.Folder, ViewerItemProperty.To, ViewerItemProperty.Size };
+            customize(DialogResult.OK);
+            Assert.Equal(after, shown());
+            customize(DialogResult.Cancel);
+            Assert.Equal(after.Select(ColumnInfo.GetColumnName).OrderBy(t => t), ticked);
+            Assert.Equal(after, shown());
+            customize(DialogResult.OK);
+            Assert.Equal(before, shown());
         }
 
         [Fact]
@@ -255,10 +291,10 @@ namespace Belmetra.Tests
         static string[] Drafts() { return DraftFiles().Select(File.ReadAllText).ToArray(); }
 
         /// <summary>A mail of this test's own in the Inbox (the sample mails stay as the other tests find them).</summary>
-        static void OwnMail(string file, string from, string to, string subject)
+        static void OwnMail(string file, string from, string to, string subject, DateTime? date = null)
         {
             File.WriteAllText(Mail("Inbox/" + file), "From: " + from + "\r\nTo: " + to + "\r\nSubject: " + subject
-                + "\r\nDate: Sat, 04 Mar 2023 10:00:00 +0100\r\nMessage-ID: <" + file + "@example.org>\r\nContent-Type: text/plain\r\n\r\n" + subject + "\r\n");
+                + "\r\nDate: " + (date == null ? "Sat, 04 Mar 2023 10:00:00 +0100" : date.Value.ToString("r")) + "\r\nMessage-ID: <" + file + "@example.org>\r\nContent-Type: text/plain\r\n\r\n" + subject + "\r\n");
         }
 
         [Fact]
@@ -282,6 +318,11 @@ namespace Belmetra.Tests
                 Assert.Contains(Drafts(), m => m.Contains("Subject: RE: Heron count on Sunday?") && m.Contains("cora@example.org"));
                 Assert.Contains(Drafts(), m => m.Contains("Subject: FW: Heron count on Sunday?"));
                 Assert.Contains("Keywords: Food", File.ReadAllText(Mail("Inbox/0005-heron.eml")));
+                // The indexed forward draft leaves the original in the index.
+                TestEnv.IndexNow();
+                List<string> hits = Search("heron OR egret");
+                Assert.Contains("Heron count on Sunday?", hits);
+                Assert.Contains("FW: Heron count on Sunday?", hits);
 
                 // Two mails forwarded as attachments of one new mail (the context menu's forward).
                 Select("Heron count on Sunday?", "Egret photos");
@@ -301,9 +342,10 @@ namespace Belmetra.Tests
             finally
             {
                 File.WriteAllText(Path.Combine(TestEnv.Stores, "explorer.txt"), "");
-                // Its drafts and mails go again, so that no later index run takes them in.
+                // Its drafts and mails go again, and the index is rebuilt without them.
                 foreach (string f in DraftFiles().Except(before).Concat(new[] { "Inbox/0005-heron.eml", "Inbox/0006-egret.eml", "Inbox/Herons/0005-heron.eml", "Deleted Items/0006-egret.eml" }.Select(Mail)).Where(File.Exists))
                     File.Delete(f);
+                TestEnv.IndexNow(true);
             }
         }
 
