@@ -206,12 +206,19 @@ namespace Belmetra.Tests
             TestEnv.AddOutlookStores();
             MajorSettings settings = ApplicationBase.Settings;
             OutlookOpenMode mode = settings.MyOutlookOpenMode;
-            settings.MyOutlookOpenMode = OutlookOpenMode.OutlookOpenModeAsk;
             OutlookConnector.UnconnectApplication();
             Environment.SetEnvironmentVariable("MAPI_STORES", TestEnv.Stores + "-gone");
-            bool asked = false, retried = false;
+            bool set = false, asked = false, retried = false;
             try
             {
+                // Options: the middle state of "Start Outlook before action" is Ask.
+                WithTimer(() =>
+                {
+                    DialogOptions options = Open<DialogOptions>();
+                    if (options != null && !set) { set = true; Field<CheckBox>(options, "_startOutlook").CheckState = CheckState.Indeterminate; Click((Control)options.AcceptButton); }
+                }, () => TestEnv.Run("belmetraconfig"));
+                Assert.Equal(OutlookOpenMode.OutlookOpenModeAsk, settings.MyOutlookOpenMode);
+
                 WithTimer(() =>
                 {
                     OutlookOpenDialog ask = Open<OutlookOpenDialog>();
@@ -228,13 +235,14 @@ namespace Belmetra.Tests
 
                 Assert.True(asked);
                 Assert.True(retried);
-                Assert.Equal(OutlookOpenMode.OutlookOpenModeAlways, settings.MyOutlookOpenMode);
+                Assert.Equal(OutlookOpenMode.OutlookOpenModeAlways, MajorSettings.LoadFromFile(ApplicationBase.GetSettingsPath()).MyOutlookOpenMode);
                 Assert.True(OutlookConnector._IsOutlookConnected);
                 Assert.Equal(string.Empty, IndexerJob.StartupError);
             }
             finally
             {
                 settings.MyOutlookOpenMode = mode;
+                settings.Save(ApplicationBase.GetSettingsPath());
                 Environment.SetEnvironmentVariable("MAPI_STORES", TestEnv.Stores);
             }
         }

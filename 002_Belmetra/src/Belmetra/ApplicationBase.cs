@@ -142,7 +142,7 @@ namespace Belmetra
         public static string GetLogPathServer() { return InRoot("BelmetraServer.log"); }
         public static string GetAddressBookPath() { return InRoot("AddressBook.xml"); }
         public static string GetSearchDialogSettingsPath() { return InRoot("SearchDialogSettings.xml"); }
-        private static string GetSettingsPath() { return InRoot(UseXMLSettings ? MajorSettings.BELMETRA_SETTINGS_XML : MajorSettings.BELMETRA_SETTINGS_BIN); }
+        public static string GetSettingsPath() { return InRoot(UseXMLSettings ? MajorSettings.BELMETRA_SETTINGS_XML : MajorSettings.BELMETRA_SETTINGS_BIN); }
 
         public static string GetTempPath()
         {

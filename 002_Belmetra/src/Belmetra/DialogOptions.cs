@@ -19,7 +19,7 @@ namespace Belmetra
         private readonly TabControl _tabs = new TabControl { Dock = DockStyle.Fill };
         private readonly CheckableTreeView _tree = new CheckableTreeView { Height = 200 };
         private readonly ComboBox _language, _logLevel, _scOpen, _scFolder, _scCorrespondence;
-        private readonly CheckBox _systray, _balloon, _updates, _proxyDefault, _proxyAsk, _preview, _history, _windows, _scInDialog, _attachments, _categories, _autoIndex, _skipEncrypted;
+        private readonly CheckBox _systray, _balloon, _startOutlook, _updates, _proxyDefault, _proxyAsk, _preview, _history, _windows, _scInDialog, _attachments, _categories, _autoIndex, _skipEncrypted;
         private readonly TextBox _indexPath, _owner;
         private readonly NumericUpDown _maxResults, _previewChars, _speed;
 
@@ -38,6 +38,9 @@ namespace Belmetra
             _language = Row(t, "OptionslableLanguage", Choice(Enum.GetValues(typeof(LanguageCode)), s.Language));
             _systray = Check(t, "OptionsCheckBoxSystray", s.ShowNotifyIcon, _ply.DisableNotificationIcon);
             _balloon = Check(t, "OptionsCheckBoxBallon", s.ShowNotifyIconBallon, _ply.DisableSystrayPopups);
+            // Ticked: Outlook is always started when it cannot be reached; unticked: never; the middle state: ask.
+            _startOutlook = Add(t, new CheckBox { Text = Txt("OptionscheckBoxServiceStartOutlook"), AutoSize = true, ThreeState = true,
+                CheckState = s.MyOutlookOpenMode == OutlookOpenMode.OutlookOpenModeAlways ? CheckState.Checked : s.MyOutlookOpenMode == OutlookOpenMode.OutlookOpenModeAsk ? CheckState.Indeterminate : CheckState.Unchecked });
             _updates = Check(t, "OptionsCheckBoxCheckForUpdates", s.CheckUpdates, _ply.DisableUpdates);
             _proxyDefault = Check(t, "OptionsCheckBoxProxy", s.UseProxy, BoolValue.Unknown);
             _proxyAsk = Check(t, "OptionscheckBoxAskForCustomProxySettings", s.UseProxyCustom, BoolValue.Unknown);
@@ -105,6 +108,7 @@ namespace Belmetra
             s.Language = (LanguageCode)_language.SelectedItem;
             s.ShowNotifyIcon = _systray.Checked;
             s.ShowNotifyIconBallon = _balloon.Checked;
+            s.MyOutlookOpenMode = _startOutlook.CheckState == CheckState.Checked ? OutlookOpenMode.OutlookOpenModeAlways : _startOutlook.CheckState == CheckState.Indeterminate ? OutlookOpenMode.OutlookOpenModeAsk : OutlookOpenMode.OutlookOpenModeNever;
             s.CheckUpdates = _updates.Checked;
             s.UseProxy = _proxyDefault.Checked;
             s.UseProxyCustom = _proxyAsk.Checked;

@@ -151,6 +151,7 @@ namespace Belmetra
                     {
                         bool open = dialog.ShowDialog(owner) == DialogResult.Yes;
                         ApplicationBase.Settings.MyOutlookOpenMode = dialog.OpenMode;
+                        ApplicationBase.Settings.Save(ApplicationBase.GetSettingsPath());
                         mode = open ? OutlookOpenMode.OutlookOpenModeAlways : OutlookOpenMode.OutlookOpenModeNever;
                     }
                 }
