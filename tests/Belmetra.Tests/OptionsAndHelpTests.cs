@@ -88,6 +88,30 @@ namespace Belmetra.Tests
         }
 
         [Fact]
+        public void BelmetraConfig_UntickedTrayIconGoesAtOnce()
+        {
+            TestEnv.Start();
+            Assert.NotNull(ApplicationBase.MainInvisibleDialog.NotifyIcon);
+            try
+            {
+                using (OnForm(f => f is DialogOptions, f =>
+                {
+                    Find<CheckBox>(f, c => c.Text == LanguageService.GetResourceString("OptionsCheckBoxSystray")).Checked = false;
+                    ((Button)f.AcceptButton).PerformClick();
+                }))
+                    TestEnv.Run("belmetraconfig");
+
+                Assert.Null(ApplicationBase.MainInvisibleDialog.NotifyIcon);
+            }
+            finally
+            {
+                ApplicationBase.Settings.ShowNotifyIcon = true;
+                ApplicationBase.Settings.Save(ApplicationBase.GetSettingsPath());
+                ApplicationBase.MainInvisibleDialog.InitNotifyIcon(true);
+            }
+        }
+
+        [Fact]
         public void BelmetraConfig_IndexPageShowsTheIndexedStoresChecked()
         {
             TestEnv.Start();

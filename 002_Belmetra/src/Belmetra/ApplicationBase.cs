@@ -253,7 +253,7 @@ namespace Belmetra
             LSPR.LL();
 
             if (MainInvisibleDialog != null)
-                MainInvisibleDialog.InitNotifyIcon(Ply.DisableNotificationIcon != BoolValue.True);
+                MainInvisibleDialog.InitNotifyIcon(Ply.DisableNotificationIcon != BoolValue.True && Settings.ShowNotifyIcon);
             Application.ApplicationExit += (s, e) => ShutDownCommon(false);
 
             _initTime = DateTime.Now;
@@ -501,6 +501,8 @@ namespace Belmetra
                     GlobalLogLevel = Settings.LogLevel;
                     if (HostToolbar != null)
                         HostToolbar.SetShortcut(Settings.ShortCutTextOpenDialog, Settings.ShortCutTextSelectedFolder, Settings.ShortCutTextCorrespondence);
+                    if (MainInvisibleDialog != null)
+                        MainInvisibleDialog.InitNotifyIcon(Ply.DisableNotificationIcon != BoolValue.True && Settings.ShowNotifyIcon);
                 }
                 return result;
             }
