@@ -112,13 +112,55 @@ namespace Belmetra.Tests
         }
 
         [Fact]
+        public void BelmetraConfig_AddressBookPage_TurnsTheBookOnExportsAndClearsIt()
+        {
+            TestEnv.Start();
+            bool use = ApplicationBase.Settings.UseAddressBook;
+            string export = Path.Combine(TestEnv.Root, "addresses.txt");
+            Func<string, string> txt = LanguageService.GetResourceString;
+            AddressBookItem[] entries = ApplicationBase.MyAddressBook.Entries;
+            ApplicationBase.MyAddressBook.AddItem(new AddressBookItem("Ibis Keeper", "ibis.keeper@example.org"));
+            try
+            {
+                using (OnForm(f => f is DialogOptions && !File.Exists(export), f =>
+                {
+                    Find<TabControl>(f, c => true).SelectedIndex = 2;
+                    Find<CheckBox>(f, c => c.Text == txt("OptionscheckBoxUseAdressbook")).Checked = true;
+                    f.BeginInvoke((Action)Find<Button>(f, c => c.Text == txt("OptionsAddressBookExport")).PerformClick);
+                }))
+                using (OnForm(f => f.GetType().Name == "DialogForm", f =>
+                {
+                    Find<ComboBox>(f, c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = export;
+                    f.BeginInvoke((Action)((Button)f.AcceptButton).PerformClick);
+                }))
+                using (OnForm(f => f is DialogOptions && File.Exists(export), f =>
+                {
+                    Find<Button>(f, c => c.Text == txt("OptionsAddressbookClear")).PerformClick();
+                    ((Button)f.AcceptButton).PerformClick();
+                }))
+                    TestEnv.Run("belmetraconfig");
+
+                Assert.True(ApplicationBase.Settings.UseAddressBook);
+                Assert.Contains("ibis.keeper@example.org", File.ReadAllText(export));
+                Assert.Empty(AddressBook.LoadFromFile(ApplicationBase.GetAddressBookPath()).Entries);
+            }
+            finally
+            {
+                ApplicationBase.Settings.UseAddressBook = use;
+                ApplicationBase.Settings.Save(ApplicationBase.GetSettingsPath());
+                ApplicationBase.MyAddressBook.Entries = entries;
+                ApplicationBase.MyAddressBook.SaveToFile(ApplicationBase.GetAddressBookPath());
+            }
+        }
+
+        [Fact]
         public void BelmetraConfig_IndexPageShowsTheIndexedStoresChecked()
         {
             TestEnv.Start();
             TestEnv.AddOutlookStores();
             int[] images = null;
             using (OnForm(f => f is DialogOptions,
-                f => Find<TabControl>(f, c => true).SelectedIndex = 2,
+                f => Find<TabControl>(f, c => true).SelectedIndex = 3,
                 f =>
                 {
                     images = Find<CheckableTreeView>(f, c => true).Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.StateImageIndex).ToArray();

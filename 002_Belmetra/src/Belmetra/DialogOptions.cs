@@ -19,7 +19,7 @@ namespace Belmetra
         private readonly TabControl _tabs = new TabControl { Dock = DockStyle.Fill };
         private readonly CheckableTreeView _tree = new CheckableTreeView { Height = 200 };
         private readonly ComboBox _language, _logLevel, _scOpen, _scFolder, _scCorrespondence;
-        private readonly CheckBox _systray, _balloon, _startOutlook, _updates, _proxyDefault, _proxyAsk, _preview, _history, _windows, _scInDialog, _attachments, _categories, _autoIndex, _skipEncrypted;
+        private readonly CheckBox _systray, _balloon, _startOutlook, _updates, _proxyDefault, _proxyAsk, _preview, _history, _windows, _scInDialog, _attachments, _categories, _autoIndex, _skipEncrypted, _addressBook;
         private readonly TextBox _indexPath, _owner;
         private readonly NumericUpDown _maxResults, _previewChars, _speed;
 
@@ -59,6 +59,12 @@ namespace Belmetra
             _scCorrespondence = Row(t, "OptionscheckBoxShortcutCorrespondence", ShortcutBox(s.ShortCutTextCorrespondence));
             _owner = Row(t, "OptionsOwnAddress", new TextBox { Text = s.OwnerAddresses, Multiline = true, Height = 60 });
 
+            // The address book is offered unless its policy (ADDRBOOK) is false.
+            t = Page("OptionsTabAddressbook");
+            _addressBook = Check(t, "OptionscheckBoxUseAdressbook", s.UseAddressBook, BoolValue.Unknown);
+            Add(t, Buttons(MakeButton("OptionsAddressBookExport", ExportAddressBook, true), MakeButton("OptionsAddressbookClear", ClearAddressBook, true)));
+            t.Enabled = _ply.AllowAddressBook != BoolValue.False;
+
             t = Page("OptionsTabPageIndex");
             bool pathLocked = Is(_ply.DisableIndexPathChange);
             _indexPath = Row(t, "OptionsIndexPath", new TextBox { Text = s.IndexPath, ReadOnly = pathLocked });
@@ -79,6 +85,7 @@ namespace Belmetra
 
             if (!fullOptions)
             {
+                _tabs.TabPages.RemoveAt(0);
                 _tabs.TabPages.RemoveAt(0);
                 _tabs.TabPages.RemoveAt(0);
             }
@@ -129,6 +136,7 @@ namespace Belmetra
             s.IndexCategories = _categories.Checked;
             s.AutoRegularIndexActive = _autoIndex.Checked;
             s.SkipEncryptedItems = _skipEncrypted.Checked;
+            s.UseAddressBook = _addressBook.Checked;
             s.SpeedLevel = (int)_speed.Value;
             s.Root = _root;
             s.ApplyChanges();
@@ -141,6 +149,21 @@ namespace Belmetra
                 if (d.ShowDialog(this) == DialogResult.OK)
                     _indexPath.Text = d.SelectedPath;
             }
+        }
+
+        private void ExportAddressBook(object sender, EventArgs e)
+        {
+            using (SaveFileDialog d = new SaveFileDialog())
+            {
+                if (d.ShowDialog(this) == DialogResult.OK)
+                    ApplicationBase.MyAddressBook.ExportToFile(d.FileName);
+            }
+        }
+
+        private void ClearAddressBook(object sender, EventArgs e)
+        {
+            ApplicationBase.MyAddressBook.Entries = new AddressBookItem[0];
+            ApplicationBase.MyAddressBook.SaveToFile(ApplicationBase.GetAddressBookPath());
         }
 
         private void AddOutlookStores(object sender, EventArgs e)
