@@ -235,27 +235,36 @@ namespace Belmetra.Tests
         }
 
         [Fact]
-        public void ActivatePatch_AsksTheVersionPageAndOffersTheUpdaterForANewerVersion()
+        public void ActivatePatch_OffersTheUpdaterForANewerVersion_AndSaysSoForTheSameAnOlderOrNoVersion()
         {
             TestEnv.Start();
             string versions = MajorSettings.CONST_VERSION_URI, updater = MajorSettings.CONST_WebLinkUpdater;
-            using (UpdateServer.VersionServer server = new UpdateServer.VersionServer("3.0.2.0"))
+            Func<string, string> txt = LanguageService.GetResourceString;
+            var said = new System.Collections.Generic.List<string>();
+            try
             {
-                try
-                {
-                    MajorSettings.CONST_VERSION_URI = server.Uri;
-                    MajorSettings.CONST_WebLinkUpdater = Page("updater-page");
-                    using (OnForm(f => f.GetType().Name == "MessageBoxForm", f => f.DialogResult = DialogResult.Yes))
-                        TestEnv.Run("activatepatch");
+                MajorSettings.CONST_WebLinkUpdater = Page("updater-page");
+                foreach (string answer in new[] { "3.0.2.0", ApplicationBase.PRODUCTVERSION, "2.9.0.0", "<html>moved</html>" })
+                    using (UpdateServer.VersionServer server = new UpdateServer.VersionServer(answer))
+                    {
+                        MajorSettings.CONST_VERSION_URI = server.Uri;
+                        using (OnForm(f => f.GetType().Name == "MessageBoxForm", f =>
+                        {
+                            said.Add((string)f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f));
+                            f.DialogResult = DialogResult.Yes;
+                        }))
+                            TestEnv.Run("activatepatch");
+                        Assert.Equal(1, server.Requests);
+                    }
 
-                    Assert.Equal(1, server.Requests);
-                    Assert.True(Started("updater-page"));
-                }
-                finally
-                {
-                    MajorSettings.CONST_VERSION_URI = versions;
-                    MajorSettings.CONST_WebLinkUpdater = updater;
-                }
+                Assert.True(Started("updater-page"));
+                Assert.Equal(new[] { string.Format(txt("ApplicationUpdate"), "3.0.2.0", ApplicationBase.PRODUCTVERSION), txt("RunningCurrentVersion"),
+                    txt("RunningInternalVersion"), txt("WizzardVersionCanceled") }, said);
+            }
+            finally
+            {
+                MajorSettings.CONST_VERSION_URI = versions;
+                MajorSettings.CONST_WebLinkUpdater = updater;
             }
         }
 

@@ -659,7 +659,7 @@ namespace Belmetra
 
         /// <summary>
         /// Reads the latest version from CONST_VERSION_URI and offers the updater page when it
-        /// differs from this one.
+        /// is newer than this one; an answer that is no version counts as a failed connection.
         /// </summary>
         public static void StartUpdating(bool desktopMode)
         {
@@ -677,7 +677,12 @@ namespace Belmetra
                         client.Proxy = null;
                     latest = client.DownloadString(MajorSettings.CONST_VERSION_URI).Trim();
                 }
-                if (latest != PRODUCTVERSION && DialogResult.Yes == MessageBox.Show(string.Format(LanguageService.GetResourceString("ApplicationUpdate"), latest, PRODUCTVERSION), ApplicationName, MessageBoxButtons.YesNo))
+                int compared = new Version(latest).CompareTo(new Version(PRODUCTVERSION));
+                if (compared == 0)
+                    MessageBox.Show(LanguageService.GetResourceString("RunningCurrentVersion"), ApplicationName);
+                else if (compared < 0)
+                    MessageBox.Show(LanguageService.GetResourceString("RunningInternalVersion"), ApplicationName);
+                else if (DialogResult.Yes == MessageBox.Show(string.Format(LanguageService.GetResourceString("ApplicationUpdate"), latest, PRODUCTVERSION), ApplicationName, MessageBoxButtons.YesNo))
                     Support.VisitLink(MajorSettings.CONST_WebLinkUpdater);
             }
             catch (Exception e)
