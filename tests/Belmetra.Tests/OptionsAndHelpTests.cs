@@ -88,13 +88,79 @@ namespace Belmetra.Tests
         }
 
         [Fact]
+        public void BelmetraConfig_UntickedTrayIconGoesAtOnce()
+        {
+            TestEnv.Start();
+            Assert.NotNull(ApplicationBase.MainInvisibleDialog.NotifyIcon);
+            try
+            {
+                using (OnForm(f => f is DialogOptions, f =>
+                {
+                    Find<CheckBox>(f, c => c.Text == LanguageService.GetResourceString("OptionsCheckBoxSystray")).Checked = false;
+                    ((Button)f.AcceptButton).PerformClick();
+                }))
+                    TestEnv.Run("belmetraconfig");
+
+                Assert.Null(ApplicationBase.MainInvisibleDialog.NotifyIcon);
+            }
+            finally
+            {
+                ApplicationBase.Settings.ShowNotifyIcon = true;
+                ApplicationBase.Settings.Save(ApplicationBase.GetSettingsPath());
+                ApplicationBase.MainInvisibleDialog.InitNotifyIcon(true);
+            }
+        }
+
+        [Fact]
+        public void BelmetraConfig_AddressBookPage_TurnsTheBookOnExportsAndClearsIt()
+        {
+            TestEnv.Start();
+            bool use = ApplicationBase.Settings.UseAddressBook;
+            string export = Path.Combine(TestEnv.Root, "addresses.txt");
+            Func<string, string> txt = LanguageService.GetResourceString;
+            AddressBookItem[] entries = ApplicationBase.MyAddressBook.Entries;
+            ApplicationBase.MyAddressBook.AddItem(new AddressBookItem("Ibis Keeper", "ibis.keeper@example.org"));
+            try
+            {
+                using (OnForm(f => f is DialogOptions && !File.Exists(export), f =>
+                {
+                    Find<TabControl>(f, c => true).SelectedIndex = 2;
+                    Find<CheckBox>(f, c => c.Text == txt("OptionscheckBoxUseAdressbook")).Checked = true;
+                    f.BeginInvoke((Action)Find<Button>(f, c => c.Text == txt("OptionsAddressBookExport")).PerformClick);
+                }))
+                using (OnForm(f => f.GetType().Name == "DialogForm", f =>
+                {
+                    Find<ComboBox>(f, c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = export;
+                    f.BeginInvoke((Action)((Button)f.AcceptButton).PerformClick);
+                }))
+                using (OnForm(f => f is DialogOptions && File.Exists(export), f =>
+                {
+                    Find<Button>(f, c => c.Text == txt("OptionsAddressbookClear")).PerformClick();
+                    ((Button)f.AcceptButton).PerformClick();
+                }))
+                    TestEnv.Run("belmetraconfig");
+
+                Assert.True(ApplicationBase.Settings.UseAddressBook);
+                Assert.Contains("ibis.keeper@example.org", File.ReadAllText(export));
+                Assert.Empty(AddressBook.LoadFromFile(ApplicationBase.GetAddressBookPath()).Entries);
+            }
+            finally
+            {
+                ApplicationBase.Settings.UseAddressBook = use;
+                ApplicationBase.Settings.Save(ApplicationBase.GetSettingsPath());
+                ApplicationBase.MyAddressBook.Entries = entries;
+                ApplicationBase.MyAddressBook.SaveToFile(ApplicationBase.GetAddressBookPath());
+            }
+        }
+
+        [Fact]
         public void BelmetraConfig_IndexPageShowsTheIndexedStoresChecked()
         {
             TestEnv.Start();
             TestEnv.AddOutlookStores();
             int[] images = null;
             using (OnForm(f => f is DialogOptions,
-                f => Find<TabControl>(f, c => true).SelectedIndex = 2,
+                f => Find<TabControl>(f, c => true).SelectedIndex = 3,
                 f =>
                 {
                     images = Find<CheckableTreeView>(f, c => true).Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.StateImageIndex).ToArray();
@@ -169,27 +235,36 @@ namespace Belmetra.Tests
         }
 
         [Fact]
-        public void ActivatePatch_AsksTheVersionPageAndOffersTheUpdaterForANewerVersion()
+        public void ActivatePatch_OffersTheUpdaterForANewerVersion_AndSaysSoForTheSameAnOlderOrNoVersion()
         {
             TestEnv.Start();
             string versions = MajorSettings.CONST_VERSION_URI, updater = MajorSettings.CONST_WebLinkUpdater;
-            using (UpdateServer.VersionServer server = new UpdateServer.VersionServer("3.0.2.0"))
+            Func<string, string> txt = LanguageService.GetResourceString;
+            var said = new System.Collections.Generic.List<string>();
+            try
             {
-                try
-                {
-                    MajorSettings.CONST_VERSION_URI = server.Uri;
-                    MajorSettings.CONST_WebLinkUpdater = Page("updater-page");
-                    using (OnForm(f => f.GetType().Name == "MessageBoxForm", f => f.DialogResult = DialogResult.Yes))
-                        TestEnv.Run("activatepatch");
+                MajorSettings.CONST_WebLinkUpdater = Page("updater-page");
+                foreach (string answer in new[] { "3.0.2.0", ApplicationBase.PRODUCTVERSION, "2.9.0.0", "<html>moved</html>" })
+                    using (UpdateServer.VersionServer server = new UpdateServer.VersionServer(answer))
+                    {
+                        MajorSettings.CONST_VERSION_URI = server.Uri;
+                        using (OnForm(f => f.GetType().Name == "MessageBoxForm", f =>
+                        {
+                            said.Add((string)f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f));
+                            f.DialogResult = DialogResult.Yes;
+                        }))
+                            TestEnv.Run("activatepatch");
+                        Assert.Equal(1, server.Requests);
+                    }
 
-                    Assert.Equal(1, server.Requests);
-                    Assert.True(Started("updater-page"));
-                }
-                finally
-                {
-                    MajorSettings.CONST_VERSION_URI = versions;
-                    MajorSettings.CONST_WebLinkUpdater = updater;
-                }
+                Assert.True(Started("updater-page"));
+                Assert.Equal(new[] { string.Format(txt("ApplicationUpdate"), "3.0.2.0", ApplicationBase.PRODUCTVERSION), txt("RunningCurrentVersion"),
+                    txt("RunningInternalVersion"), txt("WizzardVersionCanceled") }, said);
+            }
+            finally
+            {
+                MajorSettings.CONST_VERSION_URI = versions;
+                MajorSettings.CONST_WebLinkUpdater = updater;
             }
         }
 

@@ -142,7 +142,7 @@ namespace Belmetra
         public static string GetLogPathServer() { return InRoot("BelmetraServer.log"); }
         public static string GetAddressBookPath() { return InRoot("AddressBook.xml"); }
         public static string GetSearchDialogSettingsPath() { return InRoot("SearchDialogSettings.xml"); }
-        private static string GetSettingsPath() { return InRoot(UseXMLSettings ? MajorSettings.BELMETRA_SETTINGS_XML : MajorSettings.BELMETRA_SETTINGS_BIN); }
+        public static string GetSettingsPath() { return InRoot(UseXMLSettings ? MajorSettings.BELMETRA_SETTINGS_XML : MajorSettings.BELMETRA_SETTINGS_BIN); }
 
         public static string GetTempPath()
         {
@@ -253,7 +253,7 @@ namespace Belmetra
             LSPR.LL();
 
             if (MainInvisibleDialog != null)
-                MainInvisibleDialog.InitNotifyIcon(Ply.DisableNotificationIcon != BoolValue.True);
+                MainInvisibleDialog.InitNotifyIcon(Ply.DisableNotificationIcon != BoolValue.True && Settings.ShowNotifyIcon);
             Application.ApplicationExit += (s, e) => ShutDownCommon(false);
 
             _initTime = DateTime.Now;
@@ -501,6 +501,8 @@ namespace Belmetra
                     GlobalLogLevel = Settings.LogLevel;
                     if (HostToolbar != null)
                         HostToolbar.SetShortcut(Settings.ShortCutTextOpenDialog, Settings.ShortCutTextSelectedFolder, Settings.ShortCutTextCorrespondence);
+                    if (MainInvisibleDialog != null)
+                        MainInvisibleDialog.InitNotifyIcon(Ply.DisableNotificationIcon != BoolValue.True && Settings.ShowNotifyIcon);
                 }
                 return result;
             }
@@ -657,7 +659,7 @@ namespace Belmetra
 
         /// <summary>
         /// Reads the latest version from CONST_VERSION_URI and offers the updater page when it
-        /// differs from this one.
+        /// is newer than this one; an answer that is no version counts as a failed connection.
         /// </summary>
         public static void StartUpdating(bool desktopMode)
         {
@@ -675,7 +677,12 @@ namespace Belmetra
                         client.Proxy = null;
                     latest = client.DownloadString(MajorSettings.CONST_VERSION_URI).Trim();
                 }
-                if (latest != PRODUCTVERSION && DialogResult.Yes == MessageBox.Show(string.Format(LanguageService.GetResourceString("ApplicationUpdate"), latest, PRODUCTVERSION), ApplicationName, MessageBoxButtons.YesNo))
+                int compared = new Version(latest).CompareTo(new Version(PRODUCTVERSION));
+                if (compared == 0)
+                    MessageBox.Show(LanguageService.GetResourceString("RunningCurrentVersion"), ApplicationName);
+                else if (compared < 0)
+                    MessageBox.Show(LanguageService.GetResourceString("RunningInternalVersion"), ApplicationName);
+                else if (DialogResult.Yes == MessageBox.Show(string.Format(LanguageService.GetResourceString("ApplicationUpdate"), latest, PRODUCTVERSION), ApplicationName, MessageBoxButtons.YesNo))
                     Support.VisitLink(MajorSettings.CONST_WebLinkUpdater);
             }
             catch (Exception e)

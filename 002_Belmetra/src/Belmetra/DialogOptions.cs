@@ -19,7 +19,7 @@ namespace Belmetra
         private readonly TabControl _tabs = new TabControl { Dock = DockStyle.Fill };
         private readonly CheckableTreeView _tree = new CheckableTreeView { Height = 200 };
         private readonly ComboBox _language, _logLevel, _scOpen, _scFolder, _scCorrespondence;
-        private readonly CheckBox _systray, _balloon, _updates, _proxyDefault, _proxyAsk, _preview, _history, _windows, _scInDialog, _attachments, _categories, _autoIndex, _skipEncrypted;
+        private readonly CheckBox _systray, _balloon, _startOutlook, _updates, _proxyDefault, _proxyAsk, _preview, _history, _windows, _scInDialog, _attachments, _categories, _autoIndex, _skipEncrypted, _addressBook;
         private readonly TextBox _indexPath, _owner;
         private readonly NumericUpDown _maxResults, _previewChars, _speed;
 
@@ -38,6 +38,9 @@ namespace Belmetra
             _language = Row(t, "OptionslableLanguage", Choice(Enum.GetValues(typeof(LanguageCode)), s.Language));
             _systray = Check(t, "OptionsCheckBoxSystray", s.ShowNotifyIcon, _ply.DisableNotificationIcon);
             _balloon = Check(t, "OptionsCheckBoxBallon", s.ShowNotifyIconBallon, _ply.DisableSystrayPopups);
+            // Ticked: Outlook is always started when it cannot be reached; unticked: never; the middle state: ask.
+            _startOutlook = Add(t, new CheckBox { Text = Txt("OptionscheckBoxServiceStartOutlook"), AutoSize = true, ThreeState = true,
+                CheckState = s.MyOutlookOpenMode == OutlookOpenMode.OutlookOpenModeAlways ? CheckState.Checked : s.MyOutlookOpenMode == OutlookOpenMode.OutlookOpenModeAsk ? CheckState.Indeterminate : CheckState.Unchecked });
             _updates = Check(t, "OptionsCheckBoxCheckForUpdates", s.CheckUpdates, _ply.DisableUpdates);
             _proxyDefault = Check(t, "OptionsCheckBoxProxy", s.UseProxy, BoolValue.Unknown);
             _proxyAsk = Check(t, "OptionscheckBoxAskForCustomProxySettings", s.UseProxyCustom, BoolValue.Unknown);
@@ -55,6 +58,12 @@ namespace Belmetra
             _scFolder = Row(t, "OptionsCheckBoxShortcutShowFolder", ShortcutBox(s.ShortCutTextSelectedFolder));
             _scCorrespondence = Row(t, "OptionscheckBoxShortcutCorrespondence", ShortcutBox(s.ShortCutTextCorrespondence));
             _owner = Row(t, "OptionsOwnAddress", new TextBox { Text = s.OwnerAddresses, Multiline = true, Height = 60 });
+
+            // The address book is offered unless its policy (ADDRBOOK) is false.
+            t = Page("OptionsTabAddressbook");
+            _addressBook = Check(t, "OptionscheckBoxUseAdressbook", s.UseAddressBook, BoolValue.Unknown);
+            Add(t, Buttons(MakeButton("OptionsAddressBookExport", ExportAddressBook, true), MakeButton("OptionsAddressbookClear", ClearAddressBook, true)));
+            t.Enabled = _ply.AllowAddressBook != BoolValue.False;
 
             t = Page("OptionsTabPageIndex");
             bool pathLocked = Is(_ply.DisableIndexPathChange);
@@ -76,6 +85,7 @@ namespace Belmetra
 
             if (!fullOptions)
             {
+                _tabs.TabPages.RemoveAt(0);
                 _tabs.TabPages.RemoveAt(0);
                 _tabs.TabPages.RemoveAt(0);
             }
@@ -105,6 +115,7 @@ namespace Belmetra
             s.Language = (LanguageCode)_language.SelectedItem;
             s.ShowNotifyIcon = _systray.Checked;
             s.ShowNotifyIconBallon = _balloon.Checked;
+            s.MyOutlookOpenMode = _startOutlook.CheckState == CheckState.Checked ? OutlookOpenMode.OutlookOpenModeAlways : _startOutlook.CheckState == CheckState.Indeterminate ? OutlookOpenMode.OutlookOpenModeAsk : OutlookOpenMode.OutlookOpenModeNever;
             s.CheckUpdates = _updates.Checked;
             s.UseProxy = _proxyDefault.Checked;
             s.UseProxyCustom = _proxyAsk.Checked;
@@ -125,6 +136,7 @@ namespace Belmetra
             s.IndexCategories = _categories.Checked;
             s.AutoRegularIndexActive = _autoIndex.Checked;
             s.SkipEncryptedItems = _skipEncrypted.Checked;
+            s.UseAddressBook = _addressBook.Checked;
             s.SpeedLevel = (int)_speed.Value;
             s.Root = _root;
             s.ApplyChanges();
@@ -137,6 +149,21 @@ namespace Belmetra
                 if (d.ShowDialog(this) == DialogResult.OK)
                     _indexPath.Text = d.SelectedPath;
             }
+        }
+
+        private void ExportAddressBook(object sender, EventArgs e)
+        {
+            using (SaveFileDialog d = new SaveFileDialog())
+            {
+                if (d.ShowDialog(this) == DialogResult.OK)
+                    ApplicationBase.MyAddressBook.ExportToFile(d.FileName);
+            }
+        }
+
+        private void ClearAddressBook(object sender, EventArgs e)
+        {
+            ApplicationBase.MyAddressBook.Entries = new AddressBookItem[0];
+            ApplicationBase.MyAddressBook.SaveToFile(ApplicationBase.GetAddressBookPath());
         }
 
         private void AddOutlookStores(object sender, EventArgs e)
