@@ -326,6 +326,12 @@ namespace Belmetra
         {
             if (MainInvisibleDialog == null)
                 return;
+            // The indexer reports from its own thread; the tray icon belongs to the UI thread (Mono paints it there).
+            if (MainInvisibleDialog.IsHandleCreated && MainInvisibleDialog.InvokeRequired)
+            {
+                MainInvisibleDialog.BeginInvoke((Action)(() => IndexerJobIndexerJobStateChanged(args)));
+                return;
+            }
             MainInvisibleDialog.SetNotifyIconStateIndexing(IndexerJob.GetProgressState() == IndexProgressState.Running);
             MainInvisibleDialog.ShowProgressInSystray(IndexerJob.StatusMessage ?? string.Empty);
         }
