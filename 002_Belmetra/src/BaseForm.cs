@@ -38,6 +38,9 @@ public class BaseForm : UserControl
 
     internal void RaiseShown()
     {
+        // The handle comes first, made while the page is hidden: a worker that the page starts
+        // when it shows (the store reader) calls back on it from then on.
+        if (!IsHandleCreated) CreateHandle();
         if (UserClosing != null) UserClosing(this, new CancelEventArgs());
     }
 

@@ -411,13 +411,16 @@ public sealed class FolderSyncForm : BaseForm, ISyncView
     }
     /// <summary>
     /// Any exception from setting the label is discarded, so status updates never interrupt the
-    /// caller.
+    /// caller. Called from the worker thread as well: the label is then set on the page's thread.
     /// </summary>
     public void SetStatus(string text)
     {
         try
         {
-            statusLabel.Text = text;
+            if (InvokeRequired)
+                BeginInvoke(new System.Action<string>(SetStatus), text);
+            else
+                statusLabel.Text = text;
         }
         catch (System.Exception ex)
         {

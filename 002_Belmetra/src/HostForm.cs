@@ -49,6 +49,8 @@ public class HostForm : Form
     public static bool ShowStartWizard()
     {
         StoreSyncInfo root = ApplicationBase.Settings.Root;
+        // The address page shows the addresses of the profile's session.
+        ApplicationBase.MyOutlookConnector.EnsureOL(null, false, "ShowStartWizard", true);
         using (HostForm host = new HostForm())
         {
             host.Controls.Add(new AboutPanel(host));
@@ -64,7 +66,10 @@ public class HostForm : Form
                 return false;
             }
             if (host._userInformation != null)
+            {
                 ApplicationBase.Settings.OwnerAddresses = host._userInformation;
+                ApplicationBase.Settings.ApplyChanges();
+            }
             if (host._autoStart)
                 IndexerJob.StartIndexing(false, false, false);
             return true;

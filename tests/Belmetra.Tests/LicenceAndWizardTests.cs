@@ -122,14 +122,20 @@ namespace Belmetra.Tests
         }
 
         [Fact]
-        public void StartWizard_NextToFinish_StoresTheChosenStoresAndStartsIndexing()
+        public void StartWizard_NextToFinish_StoresTheProfilesAddressAndTheChosenStoresAndStartsIndexing()
         {
             TestEnv.Start();
             MajorSettings settings = ApplicationBase.Settings;
             StoreSyncInfo root = settings.Root;
             string owners = settings.OwnerAddresses;
+            OutlookConnector connector = ApplicationBase.MyOutlookConnector;
             try
             {
+                // As on a first start: no session open yet, and the (empty) owner list already read.
+                ApplicationBase.MyOutlookConnector = new OutlookConnector(ApplicationBase.BASENAME);
+                settings.OwnerAddresses = "";
+                settings.ApplyChanges();
+                Assert.False(settings.IsOwner("sam@example.com"));
                 bool finished = false;
                 DateTime start = DateTime.Now;
                 WithTimer(() =>
@@ -153,11 +159,15 @@ namespace Belmetra.Tests
                 Assert.True(ApplicationBase.IndexerProperties.LastRegularIndexingEnded >= start);
                 Assert.Contains(settings.Root.SubFolders, s => s.StoreType == StoreType.MAPI && s.MarkedAsIndexPlainContent);
                 Assert.DoesNotContain(settings.Root.SubFolders, s => s.StoreType == StoreType.LocalFolder && s.MarkedAsIndexPlainContent);
+                // The address page showed the profile's address, and it counts as the owner's at once.
+                Assert.True(settings.IsOwner("sam@example.com"));
             }
             finally
             {
+                ApplicationBase.MyOutlookConnector = connector;
                 settings.Root = root;
                 settings.OwnerAddresses = owners;
+                settings.ApplyChanges();
                 TestEnv.IndexNow(); // the index again holds what the other tests put into the stores
             }
         }
@@ -200,18 +210,31 @@ namespace Belmetra.Tests
         }
 
         [Fact]
-        public void IndexUpdate_OutlookUnreachable_AsksThenTheRetryFormReconnectsOnceItIsBack()
+        public void IndexUpdate_OutlookUnreachable_EndsTheRunWithItsMessage_AsksThenTheRetryFormReconnectsOnceItIsBack()
         {
             TestEnv.Start();
             TestEnv.AddOutlookStores();
             MajorSettings settings = ApplicationBase.Settings;
             OutlookOpenMode mode = settings.MyOutlookOpenMode;
-            settings.MyOutlookOpenMode = OutlookOpenMode.OutlookOpenModeAsk;
+            StoreSyncInfo root = settings.Root;
             OutlookConnector.UnconnectApplication();
             Environment.SetEnvironmentVariable("MAPI_STORES", TestEnv.Stores + "-gone");
             bool asked = false, retried = false;
+            string said = null;
             try
             {
+                // Outlook not to be opened, with a store not watched yet: the run ends with the
+                // program's Outlook message, and no error box.
+                settings.MyOutlookOpenMode = OutlookOpenMode.OutlookOpenModeNever;
+                settings.Root = root.CopyDeep();
+                settings.Root.AddSubFolder(new StoreSyncInfo("", "not-watched-yet", "", "Archive", StoreType.MAPI, MAPIStoreKind.skUnknown));
+                WithTimer(() => { if (MessageBoxShown() is Form box) { said = box.Text; box.Close(); } }, () => TestEnv.IndexNow());
+                Assert.Null(said);
+                Assert.Equal(IndexProgressState.Idle, IndexerJob.GetProgressState());
+                Assert.NotEqual(string.Empty, IndexerJob.StartupError);
+                settings.Root = root;
+
+                settings.MyOutlookOpenMode = OutlookOpenMode.OutlookOpenModeAsk;
                 WithTimer(() =>
                 {
                     OutlookOpenDialog ask = Open<OutlookOpenDialog>();
@@ -235,6 +258,7 @@ namespace Belmetra.Tests
             finally
             {
                 settings.MyOutlookOpenMode = mode;
+                settings.Root = root;
                 Environment.SetEnvironmentVariable("MAPI_STORES", TestEnv.Stores);
             }
         }

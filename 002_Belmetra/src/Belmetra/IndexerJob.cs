@@ -2239,8 +2239,10 @@ namespace Belmetra
                 {
                     StartupError = LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120047083));
                 }
-
-                StoreWatcherRDO.WatchStores(ApplicationBase.Settings.Root);
+                else
+                {
+                    StoreWatcherRDO.WatchStores(ApplicationBase.Settings.Root);
+                }
             }
 
             Logger.LogToFile(global::ResourceStrings.bxz(-2120046594) + ApplicationBase.Tags);
