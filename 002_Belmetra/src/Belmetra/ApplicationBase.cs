@@ -247,13 +247,13 @@ namespace Belmetra
             IndexerProperties = IndexProperties.LoadFromFile(Settings.GetIndexingPropertiesPath()) ?? new IndexProperties();
             MainChangeList = MyChangeList.LoadFromFile(Settings.GetChangeListPath()) ?? new MyChangeList();
             MyAddressBook = AddressBook.LoadFromFile(GetAddressBookPath()) ?? new AddressBook();
-            App.SearchHistory = SearchKeyList.LoadFromFile(InRoot("SearchHistory.xml")) ?? new SearchKeyList();
-            App.SearchFavorites = SearchKeyList.LoadFromFile(InRoot("SearchFavorites.xml")) ?? new SearchKeyList();
+            App.SearchHistory = SearchKeyList.LoadFromFile(InRoot("SearchHistory.xml"));
+            App.SearchFavorites = SearchKeyList.LoadFromFile(InRoot("SearchFavorites.xml"));
             App.LoadSearchDialogSettings();
             LSPR.LL();
 
             if (MainInvisibleDialog != null)
-                MainInvisibleDialog.InitNotifyIcon(Ply.DisableNotificationIcon != BoolValue.True && Settings.ShowNotifyIcon);
+                MainInvisibleDialog.InitNotifyIcon(TrayIconWanted());
             Application.ApplicationExit += (s, e) => ShutDownCommon(false);
 
             _initTime = DateTime.Now;
@@ -317,6 +317,12 @@ namespace Belmetra
         public static void CallLDS(string command)
         {
             Process.Start(Path.Combine(_startupPath, "Belmetra.exe"), command);
+        }
+
+        /// <summary>The tray icon shows unless its policy or the user's setting turns it off.</summary>
+        static bool TrayIconWanted()
+        {
+            return Ply.DisableNotificationIcon != BoolValue.True && Settings.ShowNotifyIcon;
         }
 
         /// <summary>
@@ -508,7 +514,7 @@ namespace Belmetra
                     if (HostToolbar != null)
                         HostToolbar.SetShortcut(Settings.ShortCutTextOpenDialog, Settings.ShortCutTextSelectedFolder, Settings.ShortCutTextCorrespondence);
                     if (MainInvisibleDialog != null)
-                        MainInvisibleDialog.InitNotifyIcon(Ply.DisableNotificationIcon != BoolValue.True && Settings.ShowNotifyIcon);
+                        MainInvisibleDialog.InitNotifyIcon(TrayIconWanted());
                 }
                 return result;
             }

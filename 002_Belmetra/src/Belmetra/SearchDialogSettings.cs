@@ -1,7 +1,5 @@
 using System;
 using System.Drawing;
-using System.IO;
-using System.Runtime.Serialization.Formatters.Binary;
 
 namespace Belmetra
 {
@@ -34,31 +32,13 @@ namespace Belmetra
 
         public void SaveToFile(string path)
         {
-            try
-            {
-                using (Stream stream = new FileStream(path, FileMode.Create))
-                    new BinaryFormatter().Serialize(stream, this);
-            }
-            catch (Exception ex)
-            {
-                Logger.LogToFile("Saving " + path, ex);
-            }
+            Support.SaveBinary(this, path);
         }
 
         /// <summary>The standard settings when the file is missing or unreadable.</summary>
         public static SearchDialogSettings LoadFromFile(string path)
         {
-            try
-            {
-                if (File.Exists(path))
-                    using (Stream stream = new FileStream(path, FileMode.Open))
-                        return (SearchDialogSettings)new BinaryFormatter().Deserialize(stream);
-            }
-            catch (Exception ex)
-            {
-                Logger.LogToFile("Loading " + path, ex);
-            }
-            return new SearchDialogSettings();
+            return Support.LoadBinary<SearchDialogSettings>(path);
         }
     }
 

@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using System.IO;
-using System.Runtime.Serialization.Formatters.Binary;
 
 namespace Belmetra
 {
@@ -87,31 +85,13 @@ namespace Belmetra
 
         public void SaveToFile(string path)
         {
-            try
-            {
-                using (Stream stream = new FileStream(path, FileMode.Create))
-                    new BinaryFormatter().Serialize(stream, this);
-            }
-            catch (Exception ex)
-            {
-                Logger.LogToFile("Saving " + path, ex);
-            }
+            Support.SaveBinary(this, path);
         }
 
         /// <summary>An empty list when the file is missing or unreadable.</summary>
         public static SearchKeyList LoadFromFile(string path)
         {
-            try
-            {
-                if (File.Exists(path))
-                    using (Stream stream = new FileStream(path, FileMode.Open))
-                        return (SearchKeyList)new BinaryFormatter().Deserialize(stream);
-            }
-            catch (Exception ex)
-            {
-                Logger.LogToFile("Loading " + path, ex);
-            }
-            return new SearchKeyList();
+            return Support.LoadBinary<SearchKeyList>(path);
         }
     }
 }

@@ -59,6 +59,36 @@ namespace Belmetra
 			GC.WaitForPendingFinalizers();
 		}
 
+		/// <summary>Writes the object to the file with the BinaryFormatter; a failure is logged.</summary>
+		public static void SaveBinary(object o, string path)
+		{
+			try
+			{
+				using (Stream stream = new FileStream(path, FileMode.Create))
+					new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, o);
+			}
+			catch (Exception ex)
+			{
+				Logger.LogToFile("Saving " + path, ex);
+			}
+		}
+
+		/// <summary>Reads what SaveBinary wrote; a new T when the file is missing or unreadable (logged).</summary>
+		public static T LoadBinary<T>(string path) where T : new()
+		{
+			try
+			{
+				if (File.Exists(path))
+					using (Stream stream = new FileStream(path, FileMode.Open))
+						return (T)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(stream);
+			}
+			catch (Exception ex)
+			{
+				Logger.LogToFile("Loading " + path, ex);
+			}
+			return new T();
+		}
+
 		public static void VisitLink(string url) { VisitLink(url, true); }
 
 		/// <summary>
