@@ -236,5 +236,30 @@ namespace Belmetra.Tests
             }
             Assert.Equal(0, Hits("axolotl"));
         }
+
+        [Fact]
+        public void DeleteThenAdd_ByHexKeys_AsTheFolderRunDoes_KeepsEveryDocumentOfAMergedIndex()
+        {
+            Start();
+            string dir = Path.Combine(TestEnv.Root, "keys-" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            PathHasher.DisposeWriterAndReader();
+            var random = new Random(17);
+            string Hex(int length) => string.Concat(Enumerable.Range(0, length).Select(_ => "0123456789ABCDEF"[random.Next(16)]));
+            const int count = 400;
+            for (int i = 0; i < count; i++)
+            {
+                string entryKey = Hex(40 + random.Next(51)), searchKey = Hex(40 + random.Next(51));
+                PathHasher.DeleteDocumentsByTerm(dir, ResourceStrings.Get(-2120059844), entryKey);
+                PathHasher.DeleteDocumentsByTerm(dir, ResourceStrings.Get(-2120059896), searchKey);
+                var doc = new Lucene.Net.Documents.Document();
+                doc.Add(new Lucene.Net.Documents.Field(ResourceStrings.Get(-2120059844), entryKey, Lucene.Net.Documents.Field.Store.YES, Lucene.Net.Documents.Field.Index.NOT_ANALYZED));
+                doc.Add(new Lucene.Net.Documents.Field(ResourceStrings.Get(-2120059896), searchKey, Lucene.Net.Documents.Field.Store.YES, Lucene.Net.Documents.Field.Index.NOT_ANALYZED_NO_NORMS));
+                doc.Add(new Lucene.Net.Documents.Field(ResourceStrings.Get(-2120218766), "item " + i, Lucene.Net.Documents.Field.Store.NO, Lucene.Net.Documents.Field.Index.ANALYZED));
+                PathHasher.AddDocument(dir, doc);
+            }
+            PathHasher.DisposeWriterAndReader();
+            using (var reader = Lucene_Core.GetNewIndexReader(dir, true))
+                Assert.Equal(count, reader.NumDocs);
+        }
     }
 }
