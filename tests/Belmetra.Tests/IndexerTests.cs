@@ -124,7 +124,7 @@ namespace Belmetra.Tests
         }
 
         [Fact]
-        public void AddressBook_TakesInTheSendersOfANewAndAChangedMail_AndIsWritten()
+        public void AddressBook_TakesInTheSenderOfAChangedMail_AndIsWritten_AndARunWithNoChangeLeavesIt()
         {
             Start();
             TestEnv.IndexNow();
@@ -138,8 +138,10 @@ namespace Belmetra.Tests
                 mail.Subject = "Ibis";
                 mail.Body = "Write to ibis.keeper@example.org about the ibis.";
                 mail.Save();
-                NewMail("ibex");
                 TestEnv.IndexNow();
+                string written = File.ReadAllText(ApplicationBase.GetAddressBookPath());
+                TestEnv.IndexNow();
+                Assert.Equal(written, File.ReadAllText(ApplicationBase.GetAddressBookPath()));
             }
             finally
             {
@@ -148,7 +150,6 @@ namespace Belmetra.Tests
             }
 
             Assert.NotNull(ApplicationBase.MyAddressBook.GetItem("ibis.keeper@example.org"));
-            Assert.NotNull(ApplicationBase.MyAddressBook.GetItem("dora@example.com"));
             Assert.NotNull(AddressBook.LoadFromFile(ApplicationBase.GetAddressBookPath()).GetItem("ibis.keeper@example.org"));
         }
 

@@ -120,8 +120,20 @@ namespace Belmetra.Tests
             Func<string, string> txt = LanguageService.GetResourceString;
             AddressBookItem[] entries = ApplicationBase.MyAddressBook.Entries;
             ApplicationBase.MyAddressBook.AddItem(new AddressBookItem("Ibis Keeper", "ibis.keeper@example.org"));
+            BoolValue allow = ApplicationBase.Ply.AllowAddressBook;
             try
             {
+                // Without the policy the indexer fills no book: the page is greyed.
+                bool offered = true;
+                using (OnForm(f => f is DialogOptions, f =>
+                {
+                    offered = Find<CheckBox>(f, c => c.Text == txt("OptionscheckBoxUseAdressbook")).Enabled;
+                    f.Close();
+                }))
+                    TestEnv.Run("belmetraconfig");
+                Assert.False(offered);
+
+                ApplicationBase.Ply.AllowAddressBook = BoolValue.True;
                 using (OnForm(f => f is DialogOptions && !File.Exists(export), f =>
                 {
                     Find<TabControl>(f, c => true).SelectedIndex = 2;
@@ -146,6 +158,7 @@ namespace Belmetra.Tests
             }
             finally
             {
+                ApplicationBase.Ply.AllowAddressBook = allow;
                 ApplicationBase.Settings.UseAddressBook = use;
                 ApplicationBase.Settings.Save(ApplicationBase.GetSettingsPath());
                 ApplicationBase.MyAddressBook.Entries = entries;

@@ -59,11 +59,11 @@ namespace Belmetra
             _scCorrespondence = Row(t, "OptionscheckBoxShortcutCorrespondence", ShortcutBox(s.ShortCutTextCorrespondence));
             _owner = Row(t, "OptionsOwnAddress", new TextBox { Text = s.OwnerAddresses, Multiline = true, Height = 60 });
 
-            // The address book is offered unless its policy (ADDRBOOK) is false.
+            // The address book is offered only when its policy (ADDRBOOK) is true, as the indexer fills it only then.
             t = Page("OptionsTabAddressbook");
             _addressBook = Check(t, "OptionscheckBoxUseAdressbook", s.UseAddressBook, BoolValue.Unknown);
             Add(t, Buttons(MakeButton("OptionsAddressBookExport", ExportAddressBook, true), MakeButton("OptionsAddressbookClear", ClearAddressBook, true)));
-            t.Enabled = _ply.AllowAddressBook != BoolValue.False;
+            t.Enabled = Is(_ply.AllowAddressBook);
 
             t = Page("OptionsTabPageIndex");
             bool pathLocked = Is(_ply.DisableIndexPathChange);
