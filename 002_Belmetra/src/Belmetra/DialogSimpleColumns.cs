@@ -123,9 +123,7 @@ namespace Belmetra {
             }
         }
         public void MyUpdate() {
-            // Replaces the designer placeholder items. The fill is not the user's ticking: Mono raises
-            // ItemChecked for it (Windows does not before the handle exists), so the handler is off.
-            listView1.ItemChecked-=new ItemCheckedEventHandler(listView1_ItemChecked);
+            // Replaces the designer placeholder items.
             listView1.Items.Clear();
             for ( var i=0 ; i<AvailableColumns.Count ; i++ ) {
                 var col=(ColumnInfo) AvailableColumns[i];
@@ -133,6 +131,8 @@ namespace Belmetra {
                 // ItemType is never listed, so it cannot be toggled here.
                 if ( col.Property!=ViewerItemProperty.ItemType ) {
                     var item=listView1.Items.Add(ColumnInfo.GetColumnName(col.Property));
+                    // Tag is set before Checked because changing Checked can raise ItemChecked,
+                    // whose handler reads Tag.
                     item.Tag=col;
                     if ( s!=null ) {
                         // A column already in the setting takes the setting's own entry as Tag.
@@ -144,7 +144,6 @@ namespace Belmetra {
                     }
                 }
             }
-            listView1.ItemChecked+=new ItemCheckedEventHandler(listView1_ItemChecked);
         }
         // Event handlers
         // ----------
@@ -156,7 +155,9 @@ namespace Belmetra {
             if ( doCheck ) {
                 // Checking adds the standard definition for the property. Unchecking removes by
                 // property.
-                _settings.Columns.Add(ColumnInfo.GetStandardColumn(col.Property).Copy());
+                if ( _settings.GetColumn(col.Property)==null ) {
+                    _settings.Columns.Add(ColumnInfo.GetStandardColumn(col.Property).Copy());
+                }
             }
             else {
                 _settings.RemoveColumn(col.Property);
