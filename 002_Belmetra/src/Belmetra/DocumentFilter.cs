@@ -170,7 +170,7 @@ namespace Belmetra
             // Case and surrounding dots are removed, so ".PDF" becomes "pdf".
             string s = ext.ToLower().Trim('.');
 
-            bool b = (_cached + "@").Contains(s + "@");
+            bool b = ("@" + _cached.Trim('@') + "@").Contains("@" + s + "@");
 
             return b;
         }
@@ -211,7 +211,7 @@ namespace Belmetra
             if (_cached.Contains("*"))
                 return true;
 
-            bool b = (_cached + "@").Contains(s + "@");
+            bool b = ("@" + _cached.Trim('@') + "@").Contains("@" + s + "@");
 
             return b;
         }
@@ -226,7 +226,7 @@ namespace Belmetra
             if (_cached.Contains("*"))
                 return true;
 
-            bool b = (_cached + "@").Contains(s + "@");
+            bool b = ("@" + _cached.Trim('@') + "@").Contains("@" + s + "@");
 
             return b;
         }
