@@ -193,7 +193,7 @@ namespace Belmetra
             if (end == DateTime.MinValue) end = di.end;
 
             // Example: 10:00–11:00 merged with 09:30–10:30 gives 09:30–11:00.
-            if (start > di.start) start = di.start;
+            if (di.start != DateTime.MinValue && start > di.start) start = di.start;
             if (end < di.end) end = di.end;
         }
 
