@@ -166,7 +166,7 @@ namespace Belmetra
             if (fast)
                 return row == null;
 
-            return ii <= 1;
+            return ii < 1;
         }
     }
 }
