@@ -1206,7 +1206,7 @@ namespace Belmetra
                 itemDelay = 0;
 
             if (itemDelay == 1)
-                itemDelay = 2000;
+                itemDelay = 1;
 
             if (itemDelay == 2)
                 itemDelay = 1000;
