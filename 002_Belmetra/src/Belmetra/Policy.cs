@@ -396,6 +396,7 @@ namespace Belmetra
                 p.INDEXONLYEND = RS.DefuscateInt(RS.GetValueRegistry(C_POLICY_INDEXONLYEND));
                 p.DISABLE_MANUAL_START = RS.DefuscateBool(RS.GetValueRegistry(C_POLICY_DISABLE_MANUAL_START));
                 p.DISABLE_MANUAL_STOP = RS.DefuscateBool(RS.GetValueRegistry(C_POLICY_DISABLE_MANUAL_STOP));
+                p.DISABLE_MANUAL_PAUSE = RS.DefuscateBool(RS.GetValueRegistry(C_POLICY_DISABLE_MANUAL_PAUSE));
                 p.RESULT_COUNT = RS.DefuscateInt(RS.GetValueRegistry(C_POLICY_RESULT_COUNT));
 
                 p.DisableUpdates = RS.DefuscateBool(RS.GetValueRegistry(C_POLICY_DisableUpdates));
@@ -652,7 +653,7 @@ namespace Belmetra
             }
             if (mode == MAPIExchangeMode.olCachedDisconnected)
             {
-                if (isTrue(this.DisableMAPIIndexingDisconnected)) return false;
+                if (isTrue(this.DisableMAPIIndexingCachedDisconnected)) return false;
             }
             if (mode == MAPIExchangeMode.olCachedOffline)
             {
