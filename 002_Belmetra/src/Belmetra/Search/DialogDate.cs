@@ -89,7 +89,8 @@ namespace Belmetra.Search {
         internal void SetDate(DateTime minDate, DateTime maxDate) {
             try {
                 // End before start, as in the constructor. If one assignment throws, the rest is
-                // skipped silently.
+                // skipped silently. The end's lower bound is reset so an earlier end is accepted.
+                dateTimePickerMax2.MinDate=DateTimePicker.MinimumDateTime;
                 dateTimePickerMax2.Value=maxDate;
                 dateTimePickerMin2.Value=minDate;
             }
