@@ -428,7 +428,7 @@ namespace Belmetra.Search
             this.lvAttachments.Clear();
 
 
-            IconPanel.BackgroundImage = _BaseVi.GetIcon();
+            IconPanel.BackgroundImage = (_BaseVi != null) ? _BaseVi.GetIcon() : null;
 
             this.panel1.Visible = true;
             this.panel1.BringToFront();
