@@ -408,8 +408,8 @@ namespace Belmetra
 
 		internal void Clear()
 		{
-			// TableTotal is not cleared here, so the "all" item keeps its running totals across a
-			// Clear while every other table starts empty.
+			// TableTotal is cleared with the other tables, so the "all" item starts empty too.
+			TableTotal.Clear();
 			TableYears.Clear();
 			TableDays.Clear();
 			TableDaysOfWeek.Clear();
