@@ -937,7 +937,7 @@ namespace Belmetra
 				return !MarkedAsIndexPlainContent;
 			}
 			// An empty Path is a prefix of every path, so such a node claims every file.
-			if (uncfilepath.StartsWith(Path.ToLower()))
+			if (IsUnderPath(uncfilepath, Path.ToLower()))
 			{
 				bool found = false;
 
@@ -953,7 +953,7 @@ namespace Belmetra
 
 							return !sf.MarkedAsIndexPlainContent;
 						}
-						if (uncfilepath.StartsWith(sf.Path.ToLower()))
+						if (IsUnderPath(uncfilepath, sf.Path.ToLower()))
 						{
 							//rekursive call with current store as base
 							return sf.IsFilePathExcluded(uncfilepath);
@@ -968,6 +968,21 @@ namespace Belmetra
 			}
 
 			return true;
+		}
+
+		private static bool IsUnderPath(string filePath, string basePath)
+		{
+			if (!filePath.StartsWith(basePath))
+			{
+				return false;
+			}
+			if (basePath.Length == 0 || basePath.Length == filePath.Length ||
+				basePath.EndsWith("\\") || basePath.EndsWith("/"))
+			{
+				return true;
+			}
+			char next = filePath[basePath.Length];
+			return next == '\\' || next == '/';
 		}
 
 		/// <summary>
