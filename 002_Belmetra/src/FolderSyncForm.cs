@@ -451,6 +451,11 @@ public sealed class FolderSyncForm : BaseForm, ISyncView
             OnSyncFinished();
             return;
         }
+        if ((string)syncLink.Tag != ResourceStrings.Get(-2120081085))
+        {
+            CancelSync();
+            return;
+        }
         if (Belmetra.OutlookConnector.isOutlookInstalled())
         {
             // Loops until the client connects or the user declines. Each "Yes" waits 2 seconds and
