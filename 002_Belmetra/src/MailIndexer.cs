@@ -193,10 +193,9 @@ public sealed class MailIndexer
                 }
                 finally
                 {
-                    // oApp is released inside the per-exception finally block, so it is released
-                    // once for every exception, and the caller's reference is released here too.
-                    // Code added after this method must not use the appointment object again.
-                    ComGuard.Release(oApp, ResourceStrings.Get(-2120172626));
+                    // Each exception's appointment and exception objects are released at the end
+                    // of its iteration; the caller's appointment object is left to the caller.
+                    ComGuard.Release(itemAppointment, ResourceStrings.Get(-2120172626));
                     ComGuard.Release(itemException, ResourceStrings.Get(-2120172626));
                 }
 
@@ -837,9 +836,9 @@ public sealed class MailIndexer
             {
                 title = Support.GetContent(info.Subject);
                 doc.Add(new Field(ResourceStrings.Get(-2120074161), Support.GetContent(info.SenderName), Field.Store.YES, Field.Index.ANALYZED));
-                doc.Add(new Field(ResourceStrings.Get(-2120074190), Support.GetContent(info.SenderName), Field.Store.YES, Field.Index.ANALYZED));
+                doc.Add(new Field(ResourceStrings.Get(-2120074190), Support.GetContent(info.RecipientNames), Field.Store.YES, Field.Index.ANALYZED));
                 doc.Add(new Field(ResourceStrings.Get(-2120074196), Support.GetContent(info.SenderAddress), Field.Store.YES, Field.Index.ANALYZED));
-                doc.Add(new Field(ResourceStrings.Get(-2120074219), Support.GetContent(info.SenderAddress), Field.Store.YES, Field.Index.ANALYZED));
+                doc.Add(new Field(ResourceStrings.Get(-2120074219), Support.GetContent(info.Recipients), Field.Store.YES, Field.Index.ANALYZED));
                 AddDateField(doc, info.SentTime, ResourceStrings.Get(-2120060595));
                 AddDateField(doc, info.ReceivedTime, ResourceStrings.Get(-2120060624));
             }

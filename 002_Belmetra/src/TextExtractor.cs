@@ -43,6 +43,8 @@ public static class TextExtractor
                     info.Subject = mail.Subject ?? string.Empty;
                     info.SenderName = from == null ? string.Empty : from.Name ?? string.Empty;
                     info.SenderAddress = from == null ? string.Empty : from.Address ?? string.Empty;
+                    info.Recipients = string.Join("; ", mail.To.Mailboxes.Select(m => m.Address));
+                    info.RecipientNames = string.Join("; ", mail.To.Mailboxes.Select(m => m.Name));
                     info.SentTime = info.ReceivedTime = mail.Date == DateTimeOffset.MinValue ? DateTime.MinValue : mail.Date.LocalDateTime;
                     text = mail.TextBody ?? StripTags(mail.HtmlBody ?? string.Empty);
                     break;
