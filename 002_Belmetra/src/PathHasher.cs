@@ -524,9 +524,16 @@ public static class PathHasher
             IndexSearcher searcher = Lucene_Core.GetNewIndexSearcher(theIndexDir);
             if (searcher != null)
             {
-                Query query = new TermQuery(new Term(theLooked, theSearchFor));
-                TopDocs hits = searcher.Search(query, Lucene_Core.MaxHits);
-                return hits.TotalHits;
+                try
+                {
+                    Query query = new TermQuery(new Term(theLooked, theSearchFor));
+                    TopDocs hits = searcher.Search(query, Lucene_Core.MaxHits);
+                    return hits.TotalHits;
+                }
+                finally
+                {
+                    searcher.IndexReader.Dispose();
+                }
             }
         } catch (Exception ex) { Logger.LogDeep(ex.Message ?? String.Empty, true); }
 
@@ -677,7 +684,7 @@ public static class PathHasher
             // This is an exact match on the absolute path, unlike the analysed content query in
             // the other branch.
             TopDocs hits = mSearcher.Search(new TermQuery(new Term(Support.INDX_FLD_ABSPATH, a_PlainContent)), 100000);
-            for (int i = 0; i < hits.TotalHits; i++)
+            for (int i = 0; i < hits.ScoreDocs.Length; i++)
             {
                 ScoreDoc match = hits.ScoreDocs[i];
                 Lucene.Net.Documents.Document doc = mSearcher.Doc(match.Doc);
@@ -697,7 +704,7 @@ public static class PathHasher
 
             // Execute search
             TopDocs hits = mSearcher.Search(query, 100000);
-            for (int i = 0; i < hits.TotalHits; i++)
+            for (int i = 0; i < hits.ScoreDocs.Length; i++)
             {
                 ScoreDoc match = hits.ScoreDocs[i];
                 Lucene.Net.Documents.Document doc = mSearcher.Doc(match.Doc);
