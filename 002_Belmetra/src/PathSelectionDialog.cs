@@ -53,6 +53,7 @@ public sealed class PathSelectionDialog : System.Windows.Forms.Form
         okButton.TabIndex = 0;
         okButton.Text = ResourceStrings.Get(-2120086877);
         okButton.UseVisualStyleBackColor = true;
+        okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
         cancelButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
         cancelButton.Location = new System.Drawing.Point(477,139);
         cancelButton.Name = ResourceStrings.Get(-2120046026);
@@ -60,6 +61,7 @@ public sealed class PathSelectionDialog : System.Windows.Forms.Form
         cancelButton.TabIndex = 1;
         cancelButton.Text = ResourceStrings.Get(-2120059317);
         cancelButton.UseVisualStyleBackColor = true;
+        cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
         sourceComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
         sourceComboBox.FormattingEnabled = true;
         sourceComboBox.Location = new System.Drawing.Point(12,30);
