@@ -128,6 +128,11 @@ namespace Belmetra.Tests
 
             // The invoice mail, its reply and its attachment.
             Assert.True(TestEnv.WaitFor(() => Dialog() != null && Dialog().Statistic.TableDays.Values.Cast<StatItem>().Sum(i => i.Total) == 3));
+
+            // Run again, the total counts the three once, as the other tables do.
+            Control<ADXRibbonButton>("adxRibbonButtonAnalytics").PerformClick();
+            Assert.True(TestEnv.WaitFor(() => Dialog().Statistic.TableDays.Values.Cast<StatItem>().Sum(i => i.Total) == 3
+                && Dialog().Statistic.TableTotal.Values.Cast<StatItem>().Sum(i => i.Total) == 3));
         }
 
         [Fact]

@@ -10,11 +10,11 @@ namespace Belmetra.Tests
     /// <summary>The indexer's jobs (IndexerJob and what it runs through) as the program starts them.</summary>
     public class IndexerTests
     {
-        /// <summary>Documents whose searchable text (the content field MailIndexer writes) holds the word.</summary>
-        static int Hits(string word)
+        /// <summary>Documents whose field (by default the searchable text MailIndexer writes) holds the word.</summary>
+        static int Hits(string word, int field = -2120218766)
         {
             var searcher = Lucene_Core.GetNewIndexSearcher(ApplicationBase.Settings.GetIndexReaderPath());
-            try { return searcher.Search(new Lucene.Net.Search.TermQuery(new Lucene.Net.Index.Term(ResourceStrings.Get(-2120218766), word)), 100).TotalHits; }
+            try { return searcher.Search(new Lucene.Net.Search.TermQuery(new Lucene.Net.Index.Term(ResourceStrings.Get(field), word)), 100).TotalHits; }
             finally { searcher.IndexReader.Dispose(); }
         }
 
@@ -74,6 +74,9 @@ namespace Belmetra.Tests
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "a.txt"), "quokka");
             File.WriteAllText(Path.Combine(dir, "b.html"), "<html><head><style>p { color: fuchsia }</style></head><body><p>wombat</p></body></html>");
+            // An extension that is only the tail of a listed one ("doc") is not indexed.
+            File.WriteAllText(Path.Combine(dir, "ocelot.c"), "int main;");
+            File.WriteAllText(Path.Combine(dir, "c.eml"), "From: Dora Vance <dora@example.com>\r\nTo: Nell Quist <nell@example.org>\r\nSubject: Tapir\r\n\r\ntapir\r\n");
             System.Collections.ArrayList stores = StoreSyncInfo.CreateLocalStores(dir);
             ApplicationBase.Settings.Root.AddSubFolderRange(stores);
             try
@@ -82,6 +85,12 @@ namespace Belmetra.Tests
                 Assert.Equal(1, Hits("quokka"));
                 Assert.Equal(1, Hits("wombat"));
                 Assert.Equal(0, Hits("fuchsia"));
+                Assert.Equal(0, Hits("ocelot", -2120066699));
+                // A mail file's recipient fields hold its To, not its sender.
+                Assert.Equal(1, Hits("nell@example.org", -2120074219));
+                Assert.Equal(1, Hits("quist", -2120074190));
+                File.Delete(Path.Combine(dir, "ocelot.c"));
+                File.Delete(Path.Combine(dir, "c.eml"));
 
                 File.Delete(Path.Combine(dir, "a.txt"));
                 File.WriteAllText(Path.Combine(dir, "b.html"), "<html><body>numbat</body></html>");

@@ -155,6 +155,11 @@ namespace Belmetra.Tests
                 d.DialogResult = DialogResult.Yes;
             }))
                 hits = Hits(() => Click("extendedtoolStripButtonDate"));
+            // Opened again, the dialog offers the range chosen before.
+            DateTime[] shown = null;
+            using (WhenShown<Belmetra.Search.DialogDate>(d => { shown = new[] { d.MinDate.Date, d.MaxDate.Date }; d.DialogResult = DialogResult.Cancel; }))
+                Click("extendedtoolStripButtonDate");
+            Assert.Equal(new[] { new DateTime(2024, 3, 5), new DateTime(2024, 3, 6) }, shown);
             F<ToolStripTextBox>("extendedtoolStripTextBoxDate").Text = "";
             Click("toolStripButtonHideDetails");
             Assert.Equal(new[] { "Invoice 2024-117", "Lunch on Friday?", "Re: Invoice 2024-117", "invoice-2024-117.txt" }, hits);
