@@ -16,7 +16,7 @@ public sealed class EnglishLanguageProvider : LanguageProvider
     /// </summary>
     private static string Text(int id)
     {
-        return ResourceStrings.bxz(id);
+        return ResourceStrings.Get(id);
     }
 
     /// <summary>

@@ -91,7 +91,7 @@ namespace Belmetra
         private static BackgroundWorker worker = new BackgroundWorker();
 
         private static OutlookConnector connector =
-            new OutlookConnector(global::ResourceStrings.bxz(-2120052522));
+            new OutlookConnector(global::ResourceStrings.Get(-2120052522));
 
         private static ArrayList memoryBallast = new ArrayList();
 
@@ -108,7 +108,7 @@ namespace Belmetra
             // are left untouched.
             if (GetSettings().RealtimeIndexingForOL == false)
             {
-                Logger.LogToFile(global::ResourceStrings.bxz(-2120045388));
+                Logger.LogToFile(global::ResourceStrings.Get(-2120045388));
 
                 return true;
             }
@@ -117,7 +117,7 @@ namespace Belmetra
 
             try
             {
-                SetStatus(LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120045423)));
+                SetStatus(LanguageService.GetResourceString(global::ResourceStrings.Get(-2120045423)));
 
                 string indexPath = GetSettings().GetIndexReaderPath();
 
@@ -168,7 +168,7 @@ namespace Belmetra
                                 // type is checked. A Remove leaves nothing behind, and an Insert
                                 // or Modified item that later fails or yields no documents also
                                 // leaves no stale copy.
-                                global::PathHasher.DeleteDocumentsByTerm(indexPath, global::ResourceStrings.bxz(-2120059844), changeListItem.EntryID);
+                                global::PathHasher.DeleteDocumentsByTerm(indexPath, global::ResourceStrings.Get(-2120059844), changeListItem.EntryID);
 
                                 if (changeListItem.ItemType == ChangeListItemType.Remove)
                                 {
@@ -251,7 +251,7 @@ namespace Belmetra
                                 {
                                     if (ApplicationBase.RTI_DEBUG_FLAG)
                                     {
-                                        Logger.LogToFile(global::ResourceStrings.bxz(-2120045452) + changeListItem.EntryID);
+                                        Logger.LogToFile(global::ResourceStrings.Get(-2120045452) + changeListItem.EntryID);
                                     }
 
                                     continue;
@@ -261,13 +261,13 @@ namespace Belmetra
                                 // reported before the new ones are added. Re-indexing an item
                                 // therefore replaces its documents instead of duplicating them.
                                 // The secondary key is used only when the extractor filled it.
-                                deletedCount += global::PathHasher.DeleteDocumentsByTerm(indexPath, global::ResourceStrings.bxz(-2120059692), primaryKey);
+                                deletedCount += global::PathHasher.DeleteDocumentsByTerm(indexPath, global::ResourceStrings.Get(-2120059692), primaryKey);
 
-                                deletedCount += global::PathHasher.DeleteDocumentsByTerm(indexPath, global::ResourceStrings.bxz(-2120059844), entryKey);
+                                deletedCount += global::PathHasher.DeleteDocumentsByTerm(indexPath, global::ResourceStrings.Get(-2120059844), entryKey);
 
                                 if (secondaryKey != string.Empty)
                                 {
-                                    deletedCount += global::PathHasher.DeleteDocumentsByTerm(indexPath, global::ResourceStrings.bxz(-2120059896), secondaryKey);
+                                    deletedCount += global::PathHasher.DeleteDocumentsByTerm(indexPath, global::ResourceStrings.Get(-2120059896), secondaryKey);
                                 }
 
                                 removedCount += deletedCount;
@@ -289,13 +289,13 @@ namespace Belmetra
                                         // The sort field is stored but not indexed. Its number
                                         // parts keep the documents of one change in item order and
                                         // then in document order.
-                                        document.Add(new Field(global::ResourceStrings.bxz(-2120045484),
-                                                               BuildSortKey(global::ResourceStrings.bxz(-2120045480) + changeListItem.Desc, itemNumber, documentIndex),
+                                        document.Add(new Field(global::ResourceStrings.Get(-2120045484),
+                                                               BuildSortKey(global::ResourceStrings.Get(-2120045480) + changeListItem.Desc, itemNumber, documentIndex),
                                                                Field.Store.YES, Field.Index.NO));
 
                                         global::PathHasher.AddDocument(indexPath, document);
 
-                                        global::PathHasher.CountMatchingDocuments(indexPath, global::ResourceStrings.bxz(-2120059692), primaryKey);
+                                        global::PathHasher.CountMatchingDocuments(indexPath, global::ResourceStrings.Get(-2120059692), primaryKey);
                                     }
 
                                     documents.Clear();
@@ -310,7 +310,7 @@ namespace Belmetra
                                 // Only the cancellation exception raised by CheckCancellation
                                 // leaves the loop. Any other failure of a single item is dropped,
                                 // and the next item is processed.
-                                if (e.Message == global::ResourceStrings.bxz(-2120045501))
+                                if (e.Message == global::ResourceStrings.Get(-2120045501))
                                 {
                                     throw;
                                 }
@@ -321,25 +321,25 @@ namespace Belmetra
 
                 global::PathHasher.DisposeWriterAndReader();
 
-                Logger.LogToFile(global::ResourceStrings.bxz(-2120045505) + processed + global::ResourceStrings.bxz(-2120045540) + indexed + global::ResourceStrings.bxz(-2120045565) + skippedCount);
+                Logger.LogToFile(global::ResourceStrings.Get(-2120045505) + processed + global::ResourceStrings.Get(-2120045540) + indexed + global::ResourceStrings.Get(-2120045565) + skippedCount);
             }
             catch (Exception ex)
             {
                 if (ApplicationBase.RTI_DEBUG_FLAG)
                 {
-                    Logger.LogToFile(global::ResourceStrings.bxz(-2120045060) + ex.Message);
+                    Logger.LogToFile(global::ResourceStrings.Get(-2120045060) + ex.Message);
                 }
 
                 success = false;
 
                 // Cancellation is rethrown after success is cleared. The finally block still saves
                 // the indexer properties and clears the status.
-                if (ex.Message == global::ResourceStrings.bxz(-2120045501))
+                if (ex.Message == global::ResourceStrings.Get(-2120045501))
                 {
                     throw;
                 }
 
-                Logger.LogToFile(global::ResourceStrings.bxz(-2120045091), ex);
+                Logger.LogToFile(global::ResourceStrings.Get(-2120045091), ex);
             }
             finally
             {
@@ -360,7 +360,7 @@ namespace Belmetra
                 {
                     if (ApplicationBase.RTI_DEBUG_FLAG)
                     {
-                        Logger.LogToFile(global::ResourceStrings.bxz(-2120045148) + ex.Message);
+                        Logger.LogToFile(global::ResourceStrings.Get(-2120045148) + ex.Message);
                     }
                 }
 
@@ -384,7 +384,7 @@ namespace Belmetra
             {
                 mail = GetMailItem(outlookConnector, changeListItem);
 
-                global::ComGuard.bnq(mail, global::ResourceStrings.bxz(-2120045179));
+                global::ComGuard.bnq(mail, global::ResourceStrings.Get(-2120045179));
 
                 // Returns null when the message or its folder cannot be opened. Any later
                 // exception is swallowed, and the partly filled new info is returned, possibly
@@ -396,7 +396,7 @@ namespace Belmetra
 
                 folder = mail.Parent as RDOFolder;
 
-                global::ComGuard.bnq(folder, global::ResourceStrings.bxz(-2120045179));
+                global::ComGuard.bnq(folder, global::ResourceStrings.Get(-2120045179));
 
                 if (folder == null)
                 {
@@ -421,7 +421,7 @@ namespace Belmetra
 
                 store = mail.Store;
 
-                global::ComGuard.bnq(store, global::ResourceStrings.bxz(-2120045179));
+                global::ComGuard.bnq(store, global::ResourceStrings.Get(-2120045179));
 
                 MAPIStoreKind storeKind;
 
@@ -460,15 +460,15 @@ namespace Belmetra
             {
                 // COM objects are released in the reverse order of acquisition, whichever way the
                 // method exits.
-                global::ComGuard.bnt(store, global::ResourceStrings.bxz(-2120045179));
+                global::ComGuard.bnt(store, global::ResourceStrings.Get(-2120045179));
 
                 store = null;
 
-                global::ComGuard.bnt(folder, global::ResourceStrings.bxz(-2120045179));
+                global::ComGuard.bnt(folder, global::ResourceStrings.Get(-2120045179));
 
                 folder = null;
 
-                global::ComGuard.bnt(mail, global::ResourceStrings.bxz(-2120045179));
+                global::ComGuard.bnt(mail, global::ResourceStrings.Get(-2120045179));
 
                 mail = null;
             }
@@ -498,14 +498,14 @@ namespace Belmetra
                 cachedInfo = (StoreSyncInfo)cachedFolderInfo._hash[folder.EntryID];
 
                 parentFolderIdList = cachedInfo._cachedCmpleteParentFolderIDlist +
-                                     global::ResourceStrings.bxz(-2120079297);
+                                     global::ResourceStrings.Get(-2120079297);
 
                 return cachedInfo.Path;
             }
 
             string folderPath = folder.Name;
 
-            parentFolderIdList = parentFolderIdList + folder.EntryID + global::ResourceStrings.bxz(-2120079297);
+            parentFolderIdList = parentFolderIdList + folder.EntryID + global::ResourceStrings.Get(-2120079297);
 
             RDOFolder parentFolder = null;
 
@@ -513,19 +513,19 @@ namespace Belmetra
             {
                 parentFolder = folder.Parent;
 
-                global::ComGuard.bnq(parentFolder, global::ResourceStrings.bxz(-2120045185));
+                global::ComGuard.bnq(parentFolder, global::ResourceStrings.Get(-2120045185));
 
                 string parentIdList = string.Empty;
 
                 string parentPath = BuildFolderPath(parentFolder, cachedFolderInfo, out parentIdList);
 
-                parentFolderIdList = parentFolderIdList + parentIdList + global::ResourceStrings.bxz(-2120079297);
+                parentFolderIdList = parentFolderIdList + parentIdList + global::ResourceStrings.Get(-2120079297);
 
                 // A parent with an empty path adds nothing, so the top of the chain contributes
                 // only its own name.
                 if (parentPath != string.Empty)
                 {
-                    folderPath = parentPath + global::ResourceStrings.bxz(-2120061196) + folder.Name;
+                    folderPath = parentPath + global::ResourceStrings.Get(-2120061196) + folder.Name;
                 }
             }
             catch (Exception)
@@ -533,7 +533,7 @@ namespace Belmetra
             }
             finally
             {
-                global::ComGuard.bnt(parentFolder, global::ResourceStrings.bxz(-2120045185));
+                global::ComGuard.bnt(parentFolder, global::ResourceStrings.Get(-2120045185));
 
                 parentFolder = null;
             }
@@ -637,13 +637,13 @@ namespace Belmetra
             }
             catch (Exception)
             {
-                if (storeLocationPath.EndsWith(global::ResourceStrings.bxz(-2120067341)))
+                if (storeLocationPath.EndsWith(global::ResourceStrings.Get(-2120067341)))
                 {
                     completeFolder = storeLocationPath + folder.FolderName;
                 }
                 else
                 {
-                    completeFolder = storeLocationPath + global::ResourceStrings.bxz(-2120067341) + folder.FolderName;
+                    completeFolder = storeLocationPath + global::ResourceStrings.Get(-2120067341) + folder.FolderName;
                 }
             }
 
@@ -651,7 +651,7 @@ namespace Belmetra
 
             if (allowPhysicalFolder == false)
             {
-                Logger.LogToFile(global::ResourceStrings.bxz(-2120045225) + source.FolderName);
+                Logger.LogToFile(global::ResourceStrings.Get(-2120045225) + source.FolderName);
 
                 // For a folder that policy disallows, the original object is returned, not the
                 // copy, and the flag stays false. The parent therefore counts this folder as a
@@ -663,24 +663,24 @@ namespace Belmetra
 
             for (int level = 0; level < depth; level++)
             {
-                indent += global::ResourceStrings.bxz(-2120078620);
+                indent += global::ResourceStrings.Get(-2120078620);
             }
 
             Storemarker storemarker = GetIndexerProperties().GetStoreMarker(folder.GetFolderID());
 
             if (storemarker == null)
             {
-                Logger.LogDeep(global::ResourceStrings.bxz(-2120045263), true);
+                Logger.LogDeep(global::ResourceStrings.Get(-2120045263), true);
 
                 storemarker = GetIndexerProperties().CreateStoreMarker(folder, parent, folder.FolderName);
             }
 
-            Logger.LogToFile(indent + folder.FolderName + global::ResourceStrings.bxz(-2120073807) +
-                             Support.DescBool(folder.MarkedAsIndexPlainContent, global::ResourceStrings.bxz(-2120045268), string.Empty) + global::ResourceStrings.bxz(-2120073807) +
-                             Support.DescBool(storemarker._completedPlainIndexOnLastRun, global::ResourceStrings.bxz(-2120045293), string.Empty) + global::ResourceStrings.bxz(-2120073807) +
-                             Support.DescBool(storemarker._completedExploringOnLastRun, global::ResourceStrings.bxz(-2120045299), string.Empty) + global::ResourceStrings.bxz(-2120073807) +
-                             Support.DescBool(storemarker.Watermark != DateTime.MinValue, global::ResourceStrings.bxz(-2120044802) + Support.GetMyTime(storemarker.Watermark), string.Empty) + global::ResourceStrings.bxz(-2120073807) +
-                             Support.DescBool(folder.SubFolders.Length > 0, global::ResourceStrings.bxz(-2120044830) + folder.SubFolders.Length.ToString(), string.Empty));
+            Logger.LogToFile(indent + folder.FolderName + global::ResourceStrings.Get(-2120073807) +
+                             Support.DescBool(folder.MarkedAsIndexPlainContent, global::ResourceStrings.Get(-2120045268), string.Empty) + global::ResourceStrings.Get(-2120073807) +
+                             Support.DescBool(storemarker._completedPlainIndexOnLastRun, global::ResourceStrings.Get(-2120045293), string.Empty) + global::ResourceStrings.Get(-2120073807) +
+                             Support.DescBool(storemarker._completedExploringOnLastRun, global::ResourceStrings.Get(-2120045299), string.Empty) + global::ResourceStrings.Get(-2120073807) +
+                             Support.DescBool(storemarker.Watermark != DateTime.MinValue, global::ResourceStrings.Get(-2120044802) + Support.GetMyTime(storemarker.Watermark), string.Empty) + global::ResourceStrings.Get(-2120073807) +
+                             Support.DescBool(folder.SubFolders.Length > 0, global::ResourceStrings.Get(-2120044830) + folder.SubFolders.Length.ToString(), string.Empty));
 
             storemarker.MessageIndexing = string.Empty;
 
@@ -692,7 +692,7 @@ namespace Belmetra
             {
                 useCachedData = true;
 
-                storemarker.MessageExploring = global::ResourceStrings.bxz(-2120044841);
+                storemarker.MessageExploring = global::ResourceStrings.Get(-2120044841);
 
                 GetIndexerProperties().SaveToFile(GetSettings().GetIndexingPropertiesPath());
 
@@ -703,9 +703,9 @@ namespace Belmetra
                 folder.FolderEntryID != string.Empty &&
                 IsJunkFolder(folder.FolderEntryID, folder.FolderName))
             {
-                Logger.LogToFile(indent + global::ResourceStrings.bxz(-2120044856) + folder.FolderName);
+                Logger.LogToFile(indent + global::ResourceStrings.Get(-2120044856) + folder.FolderName);
 
-                storemarker.MessageExploring = global::ResourceStrings.bxz(-2120044884);
+                storemarker.MessageExploring = global::ResourceStrings.Get(-2120044884);
 
                 GetIndexerProperties().SaveToFile(GetSettings().GetIndexingPropertiesPath());
 
@@ -735,7 +735,7 @@ namespace Belmetra
                     // itself.
                     if (depth != 0)
                     {
-                        SetStatus(LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120044921)) + global::ResourceStrings.bxz(-2120077461) + Support.TrimInMiddle(completeFolder.Replace(global::ResourceStrings.bxz(-2120044938), global::ResourceStrings.bxz(-2120061196)), 100));
+                        SetStatus(LanguageService.GetResourceString(global::ResourceStrings.Get(-2120044921)) + global::ResourceStrings.Get(-2120077461) + Support.TrimInMiddle(completeFolder.Replace(global::ResourceStrings.Get(-2120044938), global::ResourceStrings.Get(-2120061196)), 100));
 
                         IndexFolder(currentPath, folder, storemarker, indent);
                     }
@@ -747,15 +747,15 @@ namespace Belmetra
                     // detailed log record why.
                     if (!GetIndexerProperties().LatestRunWithoutCancel && storemarker._completedExploringOnLastRun)
                     {
-                        Logger.LogToFile(indent + global::ResourceStrings.bxz(-2120044929));
+                        Logger.LogToFile(indent + global::ResourceStrings.Get(-2120044929));
 
                         useCachedData = true;
 
-                        lastError = global::ResourceStrings.bxz(-2120044993);
+                        lastError = global::ResourceStrings.Get(-2120044993);
                     }
                     else
                     {
-                        SetStatus(LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120045016)) + global::ResourceStrings.bxz(-2120077461) + Support.TrimInMiddle(completeFolder.Replace(global::ResourceStrings.bxz(-2120044938), global::ResourceStrings.bxz(-2120061196)), 100));
+                        SetStatus(LanguageService.GetResourceString(global::ResourceStrings.Get(-2120045016)) + global::ResourceStrings.Get(-2120077461) + Support.TrimInMiddle(completeFolder.Replace(global::ResourceStrings.Get(-2120044938), global::ResourceStrings.Get(-2120061196)), 100));
 
                         // The flag is cleared before the subfolders are walked. A cancel part-way
                         // through therefore leaves it false, and the next run explores this folder
@@ -814,10 +814,10 @@ namespace Belmetra
 
                 useCachedData = false;
 
-                Logger.LogToFile(indent + global::ResourceStrings.bxz(-2120045032) + folder.FolderName +
-                                 global::ResourceStrings.bxz(-2120044557) + ex.Message);
+                Logger.LogToFile(indent + global::ResourceStrings.Get(-2120045032) + folder.FolderName +
+                                 global::ResourceStrings.Get(-2120044557) + ex.Message);
 
-                if (ex.Message == global::ResourceStrings.bxz(-2120045501))
+                if (ex.Message == global::ResourceStrings.Get(-2120045501))
                 {
                     throw;
                 }
@@ -827,34 +827,34 @@ namespace Belmetra
                 storemarker.MessageExploring = lastError;
 
                 string subFolderText = Support.DescBool(subFolders.Count > 0,
-                                                        global::ResourceStrings.bxz(-2120044564) + subFolders.Count, string.Empty);
+                                                        global::ResourceStrings.Get(-2120044564) + subFolders.Count, string.Empty);
 
                 string configuredText = Support.DescBool(source.SubFolderCount() > 0,
-                                                         global::ResourceStrings.bxz(-2120082568) + source.SubFolderCount().ToString(), string.Empty);
+                                                         global::ResourceStrings.Get(-2120082568) + source.SubFolderCount().ToString(), string.Empty);
 
                 string errorText = Support.DescBool(errors > 0,
-                                                    global::ResourceStrings.bxz(-2120044577) + errors.ToString(), string.Empty);
+                                                    global::ResourceStrings.Get(-2120044577) + errors.ToString(), string.Empty);
 
                 string failedText = Support.DescBool(failedSubFolders > 0,
-                                                     global::ResourceStrings.bxz(-2120044622) + failedSubFolders.ToString(), string.Empty);
+                                                     global::ResourceStrings.Get(-2120044622) + failedSubFolders.ToString(), string.Empty);
 
                 string foundText = Support.DescBool(subFolders.Count > 0,
-                                                    global::ResourceStrings.bxz(-2120044649) + subFolders.Count, string.Empty);
+                                                    global::ResourceStrings.Get(-2120044649) + subFolders.Count, string.Empty);
 
-                string summary = foundText + global::ResourceStrings.bxz(-2120073807) + configuredText + global::ResourceStrings.bxz(-2120073807) + errorText + global::ResourceStrings.bxz(-2120073807) + failedText;
+                string summary = foundText + global::ResourceStrings.Get(-2120073807) + configuredText + global::ResourceStrings.Get(-2120073807) + errorText + global::ResourceStrings.Get(-2120073807) + failedText;
 
-                summary = Support.DescBool(summary.Trim() != string.Empty, summary, global::ResourceStrings.bxz(-2120082409));
+                summary = Support.DescBool(summary.Trim() != string.Empty, summary, global::ResourceStrings.Get(-2120082409));
 
                 Logger.LogToFile(indent + summary);
 
                 string folderTitle = Support.DescBool(depth != 0,
-                                                      global::ResourceStrings.bxz(-2120079321) + folder.FolderName + global::ResourceStrings.bxz(-2120079321), string.Empty);
+                                                      global::ResourceStrings.Get(-2120079321) + folder.FolderName + global::ResourceStrings.Get(-2120079321), string.Empty);
 
                 if (errors > 0 || failedSubFolders > 0 ||
                     lastError != string.Empty)
                 {
-                    Logger.WriteDetailedIndexerLog(indent + folderTitle + global::ResourceStrings.bxz(-2120073807) + subFolderText + global::ResourceStrings.bxz(-2120073807) +
-                                                   configuredText + global::ResourceStrings.bxz(-2120073807) + errorText + global::ResourceStrings.bxz(-2120073807) + failedText + global::ResourceStrings.bxz(-2120073807) + lastError, true);
+                    Logger.WriteDetailedIndexerLog(indent + folderTitle + global::ResourceStrings.Get(-2120073807) + subFolderText + global::ResourceStrings.Get(-2120073807) +
+                                                   configuredText + global::ResourceStrings.Get(-2120073807) + errorText + global::ResourceStrings.Get(-2120073807) + failedText + global::ResourceStrings.Get(-2120073807) + lastError, true);
                 }
             }
 
@@ -875,7 +875,7 @@ namespace Belmetra
             // parent count the exploration as incomplete.
             if (folder.StoreType == StoreType.MAPI && connector._cachedRDOAvailable == false)
             {
-                lastError = LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120044671));
+                lastError = LanguageService.GetResourceString(global::ResourceStrings.Get(-2120044671));
 
                 return new ArrayList();
             }
@@ -884,7 +884,7 @@ namespace Belmetra
 
             if (source.SubFolderCount() > 0)
             {
-                Logger.LogDeep(indent + global::ResourceStrings.bxz(-2120044699) + source.SubFolderCount(), true);
+                Logger.LogDeep(indent + global::ResourceStrings.Get(-2120044699) + source.SubFolderCount(), true);
 
                 if (folder.FolderName != string.Empty && folder.MarkedAsIndexPlainContent)
                 {
@@ -908,7 +908,7 @@ namespace Belmetra
                         }
                         else
                         {
-                            subFolder.Path = folder.Path + global::ResourceStrings.bxz(-2120067341) + subFolder.FolderName;
+                            subFolder.Path = folder.Path + global::ResourceStrings.Get(-2120067341) + subFolder.FolderName;
                         }
                     }
 
@@ -922,7 +922,7 @@ namespace Belmetra
             }
             else if (folder.MarkedAsIndexPlainContent)
             {
-                Logger.LogDeep(indent + global::ResourceStrings.bxz(-2120044710), true);
+                Logger.LogDeep(indent + global::ResourceStrings.Get(-2120044710), true);
 
                 if (folder.StoreType == StoreType.MAPI)
                 {
@@ -941,9 +941,9 @@ namespace Belmetra
 
                         mapiFolders = mapiFolder.Folders;
 
-                        global::ComGuard.bnq(mapiFolders, global::ResourceStrings.bxz(-2120044738));
+                        global::ComGuard.bnq(mapiFolders, global::ResourceStrings.Get(-2120044738));
 
-                        Logger.LogDeep(global::ResourceStrings.bxz(-2120044758) + mapiFolders.Count, true);
+                        Logger.LogDeep(global::ResourceStrings.Get(-2120044758) + mapiFolders.Count, true);
 
                         for (int index = 0; index < mapiFolders.Count; index++)
                         {
@@ -966,7 +966,7 @@ namespace Belmetra
 
                                 Support.DoEvents();
 
-                                global::ComGuard.bnq(childFolder, global::ResourceStrings.bxz(-2120044738));
+                                global::ComGuard.bnq(childFolder, global::ResourceStrings.Get(-2120044738));
 
                                 childName = childFolder.Name;
 
@@ -985,7 +985,7 @@ namespace Belmetra
 
                                 if (folder.Path != string.Empty)
                                 {
-                                    storeSyncInfo.Path = folder.Path + global::ResourceStrings.bxz(-2120067341) + childName;
+                                    storeSyncInfo.Path = folder.Path + global::ResourceStrings.Get(-2120067341) + childName;
                                 }
 
                                 storeSyncInfo.UNCPSTPath = folder.UNCPSTPath;
@@ -1007,20 +1007,20 @@ namespace Belmetra
                             }
                             catch (Exception ex)
                             {
-                                if (ex.Message == global::ResourceStrings.bxz(-2120045501))
+                                if (ex.Message == global::ResourceStrings.Get(-2120045501))
                                 {
                                     throw;
                                 }
 
                                 errors++;
 
-                                Logger.LogToFile(global::ResourceStrings.bxz(-2120044798) + index + global::ResourceStrings.bxz(-2120078142) + childName + global::ResourceStrings.bxz(-2120078393));
+                                Logger.LogToFile(global::ResourceStrings.Get(-2120044798) + index + global::ResourceStrings.Get(-2120078142) + childName + global::ResourceStrings.Get(-2120078393));
 
-                                Logger.LogToFile(global::ResourceStrings.bxz(-2120048413), ex);
+                                Logger.LogToFile(global::ResourceStrings.Get(-2120048413), ex);
                             }
                             finally
                             {
-                                global::ComGuard.bnt(childFolder, global::ResourceStrings.bxz(-2120044738));
+                                global::ComGuard.bnt(childFolder, global::ResourceStrings.Get(-2120044738));
 
                                 childFolder = null;
                             }
@@ -1028,22 +1028,22 @@ namespace Belmetra
                     }
                     catch (Exception ex2)
                     {
-                        if (ex2.Message == global::ResourceStrings.bxz(-2120045501))
+                        if (ex2.Message == global::ResourceStrings.Get(-2120045501))
                         {
                             throw;
                         }
 
-                        Logger.LogToFile(global::ResourceStrings.bxz(-2120048442), ex2);
+                        Logger.LogToFile(global::ResourceStrings.Get(-2120048442), ex2);
 
                         errors++;
                     }
                     finally
                     {
-                        global::ComGuard.bnt(mapiFolders, global::ResourceStrings.bxz(-2120044738));
+                        global::ComGuard.bnt(mapiFolders, global::ResourceStrings.Get(-2120044738));
 
                         mapiFolders = null;
 
-                        global::ComGuard.bnt(mapiFolder, global::ResourceStrings.bxz(-2120044738));
+                        global::ComGuard.bnt(mapiFolder, global::ResourceStrings.Get(-2120044738));
 
                         mapiFolder = null;
                     }
@@ -1075,7 +1075,7 @@ namespace Belmetra
 
                                 // Local subdirectories whose lowercased name contains this
                                 // resource text are left out.
-                                if (!name.ToLower().Contains(global::ResourceStrings.bxz(-2120048484)))
+                                if (!name.ToLower().Contains(global::ResourceStrings.Get(-2120048484)))
                                 {
                                     StoreSyncInfo localInfo = new StoreSyncInfo(folder.StoreName, name,
                                                                                 fullName, StoreType.LocalFolder);
@@ -1089,14 +1089,14 @@ namespace Belmetra
                             }
                             catch (Exception ex3)
                             {
-                                if (ex3.Message == global::ResourceStrings.bxz(-2120045501))
+                                if (ex3.Message == global::ResourceStrings.Get(-2120045501))
                                 {
                                     throw;
                                 }
 
                                 errors++;
 
-                                Logger.LogToFile(global::ResourceStrings.bxz(-2120048509) + fullName + global::ResourceStrings.bxz(-2120069738) + ex3.Message);
+                                Logger.LogToFile(global::ResourceStrings.Get(-2120048509) + fullName + global::ResourceStrings.Get(-2120069738) + ex3.Message);
                             }
                         }
                     }
@@ -1106,14 +1106,14 @@ namespace Belmetra
                     }
                     catch (Exception ex)
                     {
-                        if (ex.Message == global::ResourceStrings.bxz(-2120045501))
+                        if (ex.Message == global::ResourceStrings.Get(-2120045501))
                         {
                             throw;
                         }
 
-                        Logger.LogToFile(global::ResourceStrings.bxz(-2120048556) + folder.FolderName);
+                        Logger.LogToFile(global::ResourceStrings.Get(-2120048556) + folder.FolderName);
 
-                        Logger.LogToFile(global::ResourceStrings.bxz(-2120048580), ex);
+                        Logger.LogToFile(global::ResourceStrings.Get(-2120048580), ex);
 
                         lastError = ex.Message;
                     }
@@ -1137,11 +1137,11 @@ namespace Belmetra
                 return true;
             }
 
-            if (folderName.ToLower().Contains(global::ResourceStrings.bxz(-2120048636)) ||
-                folderName.ToLower().StartsWith(global::ResourceStrings.bxz(-2120048625)) ||
-                folderName.ToLower() == global::ResourceStrings.bxz(-2120048141) ||
-                folderName.ToLower().Contains(global::ResourceStrings.bxz(-2120048154)) ||
-                folderName.ToLower().Contains(global::ResourceStrings.bxz(-2120048172)))
+            if (folderName.ToLower().Contains(global::ResourceStrings.Get(-2120048636)) ||
+                folderName.ToLower().StartsWith(global::ResourceStrings.Get(-2120048625)) ||
+                folderName.ToLower() == global::ResourceStrings.Get(-2120048141) ||
+                folderName.ToLower().Contains(global::ResourceStrings.Get(-2120048154)) ||
+                folderName.ToLower().Contains(global::ResourceStrings.Get(-2120048172)))
             {
                 return true;
             }
@@ -1156,17 +1156,17 @@ namespace Belmetra
                 return false;
             }
 
-            if (ApplicationBase.Tags.Contains(global::ResourceStrings.bxz(-2120048165)) && count > 1)
+            if (ApplicationBase.Tags.Contains(global::ResourceStrings.Get(-2120048165)) && count > 1)
             {
                 return true;
             }
 
-            if (ApplicationBase.Tags.Contains(global::ResourceStrings.bxz(-2120048181)) && count > 10)
+            if (ApplicationBase.Tags.Contains(global::ResourceStrings.Get(-2120048181)) && count > 10)
             {
                 return true;
             }
 
-            if (ApplicationBase.Tags.Contains(global::ResourceStrings.bxz(-2120048197)) && count > 100)
+            if (ApplicationBase.Tags.Contains(global::ResourceStrings.Get(-2120048197)) && count > 100)
             {
                 return true;
             }
@@ -1184,13 +1184,13 @@ namespace Belmetra
             // untouched.
             if (GetSettings().RealtimeIndexingForFiles == false)
             {
-                Logger.LogToFile(global::ResourceStrings.bxz(-2120048213));
+                Logger.LogToFile(global::ResourceStrings.Get(-2120048213));
                 return;
             }
 
-            Logger.LogToFile(global::ResourceStrings.bxz(-2120048281));
+            Logger.LogToFile(global::ResourceStrings.Get(-2120048281));
 
-            SetStatus(LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120048330)));
+            SetStatus(LanguageService.GetResourceString(global::ResourceStrings.Get(-2120048330)));
 
             int processed = 0;
 
@@ -1230,11 +1230,11 @@ namespace Belmetra
 
                                 // Files whose names begin with either prefix are skipped without
                                 // being counted.
-                                if (fileInfo.Name.StartsWith(global::ResourceStrings.bxz(-2120068511)))
+                                if (fileInfo.Name.StartsWith(global::ResourceStrings.Get(-2120068511)))
                                 {
                                     continue;
                                 }
-                                if (fileInfo.Name.StartsWith(global::ResourceStrings.bxz(-2120068503)))
+                                if (fileInfo.Name.StartsWith(global::ResourceStrings.Get(-2120068503)))
                                 {
                                     continue;
                                 }
@@ -1305,8 +1305,8 @@ namespace Belmetra
                                     if (ApplicationBase.IsFreeByDesign &&
                                         Support.IsAllowedInFree(fileInfo.Directory.FullName, true))
                                     {
-                                        document.Add(new Field(global::ResourceStrings.bxz(-2120063079),
-                                                               global::ResourceStrings.bxz(-2120048341), Field.Store.NO,
+                                        document.Add(new Field(global::ResourceStrings.Get(-2120063079),
+                                                               global::ResourceStrings.Get(-2120048341), Field.Store.NO,
                                                                Field.Index.NOT_ANALYZED));
                                     }
 
@@ -1327,13 +1327,13 @@ namespace Belmetra
                             }
                             catch (Exception ex)
                             {
-                                if (ex.Message == global::ResourceStrings.bxz(-2120045501))
+                                if (ex.Message == global::ResourceStrings.Get(-2120045501))
                                 {
-                                    Logger.LogToFile(global::ResourceStrings.bxz(-2120048355));
+                                    Logger.LogToFile(global::ResourceStrings.Get(-2120048355));
                                     throw;
                                 }
 
-                                Logger.LogToFile(global::ResourceStrings.bxz(-2120048375), ex);
+                                Logger.LogToFile(global::ResourceStrings.Get(-2120048375), ex);
 
                                 skippedCount++;
                             }
@@ -1343,7 +1343,7 @@ namespace Belmetra
             }
             catch (Exception ex2)
             {
-                Logger.LogToFile(global::ResourceStrings.bxz(-2120047904), ex2);
+                Logger.LogToFile(global::ResourceStrings.Get(-2120047904), ex2);
             }
             finally
             {
@@ -1352,7 +1352,7 @@ namespace Belmetra
                 global::PathHasher.DisposeWriterAndReader();
             }
 
-            Logger.LogToFile(global::ResourceStrings.bxz(-2120047934) + processed + global::ResourceStrings.bxz(-2120045540) + added + global::ResourceStrings.bxz(-2120045565) + skippedCount);
+            Logger.LogToFile(global::ResourceStrings.Get(-2120047934) + processed + global::ResourceStrings.Get(-2120045540) + added + global::ResourceStrings.Get(-2120045565) + skippedCount);
 
             Support.CCollect();
 
@@ -1432,8 +1432,8 @@ namespace Belmetra
             bool hadErrors = false;
 
             Logger.WriteDetailedIndexerLog(
-                indent + global::ResourceStrings.bxz(-2120079321) + folder.FolderName +
-                global::ResourceStrings.bxz(-2120079321), false);
+                indent + global::ResourceStrings.Get(-2120079321) + folder.FolderName +
+                global::ResourceStrings.Get(-2120079321), false);
 
             storeMarker.MessageIndexing = string.Empty;
 
@@ -1446,9 +1446,9 @@ namespace Belmetra
                                     storeMarker._completedPlainIndexOnLastRun;
             if (alreadyCompleted)
             {
-                Logger.LogToFile(indent + global::ResourceStrings.bxz(-2120047963));
+                Logger.LogToFile(indent + global::ResourceStrings.Get(-2120047963));
 
-                Logger.WriteDetailedIndexerLog(global::ResourceStrings.bxz(-2120048028), false);
+                Logger.WriteDetailedIndexerLog(global::ResourceStrings.Get(-2120048028), false);
 
                 GetIndexerProperties().SaveToFile(GetSettings().GetIndexingPropertiesPath());
 
@@ -1457,7 +1457,7 @@ namespace Belmetra
 
             if (folder.MarkedAsIndexPlainContent == false)
             {
-                Logger.WriteDetailedIndexerLog(global::ResourceStrings.bxz(-2120048046), false);
+                Logger.WriteDetailedIndexerLog(global::ResourceStrings.Get(-2120048046), false);
 
                 GetIndexerProperties().SaveToFile(GetSettings().GetIndexingPropertiesPath());
 
@@ -1467,9 +1467,9 @@ namespace Belmetra
             if (connector._cachedRDOAvailable == false &&
                 folder.StoreType == StoreType.MAPI)
             {
-                Logger.WriteDetailedIndexerLog(global::ResourceStrings.bxz(-2120048050), false);
+                Logger.WriteDetailedIndexerLog(global::ResourceStrings.Get(-2120048050), false);
 
-                storeMarker.MessageIndexing = global::ResourceStrings.bxz(-2120048092);
+                storeMarker.MessageIndexing = global::ResourceStrings.Get(-2120048092);
 
                 GetIndexerProperties().SaveToFile(GetSettings().GetIndexingPropertiesPath());
 
@@ -1527,14 +1527,14 @@ namespace Belmetra
                     lastError = ex.Message;
                 }
 
-                Logger.WriteDetailedIndexerLog(global::ResourceStrings.bxz(-2120048104) + ex.Message, false);
+                Logger.WriteDetailedIndexerLog(global::ResourceStrings.Get(-2120048104) + ex.Message, false);
 
-                if (ex.Message == global::ResourceStrings.bxz(-2120045501))
+                if (ex.Message == global::ResourceStrings.Get(-2120045501))
                 {
                     throw;
                 }
 
-                Logger.LogToFile(indent + global::ResourceStrings.bxz(-2120047625) + folder.FolderName + global::ResourceStrings.bxz(-2120073807) + ex.Message);
+                Logger.LogToFile(indent + global::ResourceStrings.Get(-2120047625) + folder.FolderName + global::ResourceStrings.Get(-2120073807) + ex.Message);
             }
             finally
             {
@@ -1542,31 +1542,31 @@ namespace Belmetra
 
                 GetIndexerProperties().SaveToFile(GetSettings().GetIndexingPropertiesPath());
 
-                string failedText = Support.DescBool(failed > 0, global::ResourceStrings.bxz(-2120047634) + failed, string.Empty);
+                string failedText = Support.DescBool(failed > 0, global::ResourceStrings.Get(-2120047634) + failed, string.Empty);
 
                 // For local folders the indexed and found counts rise together, so the extra count
                 // shows only for MAPI items that produced more than one document.
-                string extraText = Support.DescBool(indexed - found > 0, global::ResourceStrings.bxz(-2120047650) + (indexed - found).ToString(),
+                string extraText = Support.DescBool(indexed - found > 0, global::ResourceStrings.Get(-2120047650) + (indexed - found).ToString(),
                                                     string.Empty);
 
-                string countText = Support.DescBool(total == found, global::ResourceStrings.bxz(-2120047669) + total.ToString(),
+                string countText = Support.DescBool(total == found, global::ResourceStrings.Get(-2120047669) + total.ToString(),
                                                     string.Empty);
 
                 countText = Support.DescBool(total > found,
-                                             global::ResourceStrings.bxz(-2120047669) + found.ToString() +
-                                             global::ResourceStrings.bxz(-2120082568) + total.ToString(), countText);
+                                             global::ResourceStrings.Get(-2120047669) + found.ToString() +
+                                             global::ResourceStrings.Get(-2120082568) + total.ToString(), countText);
 
                 // The texts override each other in order: the count equals the total, then the
                 // count is below the total, then nothing was found.
-                countText = Support.DescBool(found == 0, global::ResourceStrings.bxz(-2120082409), countText);
+                countText = Support.DescBool(found == 0, global::ResourceStrings.Get(-2120082409), countText);
 
                 Logger.LogToFile(
-                    indent + global::ResourceStrings.bxz(-2120047687) +
-                    Support.DescBool(hadErrors, global::ResourceStrings.bxz(-2120047702), string.Empty)
-                    + global::ResourceStrings.bxz(-2120073807) + countText + global::ResourceStrings.bxz(-2120073807) + extraText);
+                    indent + global::ResourceStrings.Get(-2120047687) +
+                    Support.DescBool(hadErrors, global::ResourceStrings.Get(-2120047702), string.Empty)
+                    + global::ResourceStrings.Get(-2120073807) + countText + global::ResourceStrings.Get(-2120073807) + extraText);
 
                 Logger.WriteDetailedIndexerLog(
-                    global::ResourceStrings.bxz(-2120073807) + countText + global::ResourceStrings.bxz(-2120073807) + extraText + global::ResourceStrings.bxz(-2120073807) + failedText + global::ResourceStrings.bxz(-2120073807) + lastError + global::ResourceStrings.bxz(-2120079358),
+                    global::ResourceStrings.Get(-2120073807) + countText + global::ResourceStrings.Get(-2120073807) + extraText + global::ResourceStrings.Get(-2120073807) + failedText + global::ResourceStrings.Get(-2120073807) + lastError + global::ResourceStrings.Get(-2120079358),
                     false);
             }
         }
@@ -1618,12 +1618,12 @@ namespace Belmetra
                     {
                         // The folder document is replaced, not added twice, by deleting under its
                         // path key first.
-                        global::PathHasher.DeleteDocumentsByTerm(indexPath, global::ResourceStrings.bxz(-2120047720), global::PathHasher.AppendIndexSuffix(folder.Path));
+                        global::PathHasher.DeleteDocumentsByTerm(indexPath, global::ResourceStrings.Get(-2120047720), global::PathHasher.AppendIndexSuffix(folder.Path));
 
                         if (allowedInFree)
                         {
-                            folderDocument.Add(new Field(global::ResourceStrings.bxz(-2120063079),
-                                                         global::ResourceStrings.bxz(-2120048341), Field.Store.NO,
+                            folderDocument.Add(new Field(global::ResourceStrings.Get(-2120063079),
+                                                         global::ResourceStrings.Get(-2120048341), Field.Store.NO,
                                                          Field.Index.NOT_ANALYZED));
                         }
 
@@ -1685,20 +1685,20 @@ namespace Belmetra
 
                         string fullName = fileInfo.FullName;
 
-                        if (fileInfo.Name.StartsWith(global::ResourceStrings.bxz(-2120068511)))
+                        if (fileInfo.Name.StartsWith(global::ResourceStrings.Get(-2120068511)))
                         {
                             continue;
                         }
-                        if (fileInfo.Name.StartsWith(global::ResourceStrings.bxz(-2120068503)))
+                        if (fileInfo.Name.StartsWith(global::ResourceStrings.Get(-2120068503)))
                         {
                             continue;
                         }
 
                         // A file with this lowercased name raises an exception that the per-file
                         // catch counts as a failed item.
-                        if (fileInfo.Name.ToLower() == global::ResourceStrings.bxz(-2120047741))
+                        if (fileInfo.Name.ToLower() == global::ResourceStrings.Get(-2120047741))
                         {
-                            throw new Exception(global::ResourceStrings.bxz(-2120047750));
+                            throw new Exception(global::ResourceStrings.Get(-2120047750));
                         }
 
                         DateTime originalWriteTime = fileInfo.LastWriteTime;
@@ -1736,8 +1736,8 @@ namespace Belmetra
 
                             if (allowedInFree && document != null)
                             {
-                                document.Add(new Field(global::ResourceStrings.bxz(-2120063079),
-                                                       global::ResourceStrings.bxz(-2120048341), Field.Store.NO,
+                                document.Add(new Field(global::ResourceStrings.Get(-2120063079),
+                                                       global::ResourceStrings.Get(-2120048341), Field.Store.NO,
                                                        Field.Index.NOT_ANALYZED));
                             }
 
@@ -1773,7 +1773,7 @@ namespace Belmetra
                                 // that was indexed under another path.
                                 if (fileInfo.Length > 0 && creationTime > DateTime.MinValue)
                                 {
-                                    deletedCount += global::PathHasher.DeleteDocumentsByTerm(indexPath, global::ResourceStrings.bxz(-2120047720), fileSignature);
+                                    deletedCount += global::PathHasher.DeleteDocumentsByTerm(indexPath, global::ResourceStrings.Get(-2120047720), fileSignature);
                                 }
 
                                 if (global::PathHasher.AddDocument(indexPath, document))
@@ -1793,7 +1793,7 @@ namespace Belmetra
                     }
                     catch (Exception ex)
                     {
-                        Logger.LogToFile(global::ResourceStrings.bxz(-2120047787), ex);
+                        Logger.LogToFile(global::ResourceStrings.Get(-2120047787), ex);
 
                         // Memory and stack exhaustion are rethrown rather than counted as a failed
                         // file.
@@ -1802,9 +1802,9 @@ namespace Belmetra
                             throw;
                         }
 
-                        if (ex.Message == global::ResourceStrings.bxz(-2120045501))
+                        if (ex.Message == global::ResourceStrings.Get(-2120045501))
                         {
-                            Logger.LogToFile(global::ResourceStrings.bxz(-2120047820));
+                            Logger.LogToFile(global::ResourceStrings.Get(-2120047820));
                             throw;
                         }
 
@@ -1818,13 +1818,13 @@ namespace Belmetra
             {
                 lastIndexingError = ex2.Message;
 
-                if (ex2.Message == global::ResourceStrings.bxz(-2120045501))
+                if (ex2.Message == global::ResourceStrings.Get(-2120045501))
                 {
-                    Logger.LogToFile(global::ResourceStrings.bxz(-2120047855));
+                    Logger.LogToFile(global::ResourceStrings.Get(-2120047855));
                     throw;
                 }
 
-                Logger.LogToFile(global::ResourceStrings.bxz(-2120047362), ex2);
+                Logger.LogToFile(global::ResourceStrings.Get(-2120047362), ex2);
 
                 return false;
             }
@@ -1848,10 +1848,10 @@ namespace Belmetra
             if (storeMarker._OldPath.Trim() != string.Empty && folder.Path != storeMarker._OldPath)
             {
                 // path has changed, we need to reindex this folder
-                Logger.LogToFile(global::ResourceStrings.bxz(-2120047394) + folder.Path + global::ResourceStrings.bxz(-2120047431) + storeMarker._OldPath);
+                Logger.LogToFile(global::ResourceStrings.Get(-2120047394) + folder.Path + global::ResourceStrings.Get(-2120047431) + storeMarker._OldPath);
 
                 global::PathHasher.DeleteDocumentsByTerm(GetSettings().GetIndexReaderPath(),
-                                                         global::ResourceStrings.bxz(-2120047442),
+                                                         global::ResourceStrings.Get(-2120047442),
                                                          folder.FolderEntryID);
 
                 storeMarker.Watermark = DateTime.MinValue;
@@ -1869,7 +1869,7 @@ namespace Belmetra
 
             if (connector._cachedRDOAvailable == false)
             {
-                lastIndexingError = LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120048092));
+                lastIndexingError = LanguageService.GetResourceString(global::ResourceStrings.Get(-2120048092));
 
                 return false;
             }
@@ -1885,9 +1885,9 @@ namespace Belmetra
                 folder.FolderEntryID != string.Empty &&
                 IsJunkFolder(folder.FolderEntryID, folder.FolderName))
             {
-                Logger.LogToFile(indent + global::ResourceStrings.bxz(-2120044856) + folder.FolderName);
+                Logger.LogToFile(indent + global::ResourceStrings.Get(-2120044856) + folder.FolderName);
 
-                lastIndexingError = LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120044884));
+                lastIndexingError = LanguageService.GetResourceString(global::ResourceStrings.Get(-2120044884));
 
                 // A skipped junk folder returns success, so IndexFolder marks it completed with
                 // the skip note as its message.
@@ -1900,9 +1900,9 @@ namespace Belmetra
 
             if (extractor.cfm(connector.RedemptionSessionCOM, folder.FolderEntryID, folder.StoreEntryID, out itemCount) == false)
             {
-                Logger.LogToFile(indent + global::ResourceStrings.bxz(-2120047459));
+                Logger.LogToFile(indent + global::ResourceStrings.Get(-2120047459));
 
-                lastIndexingError = LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120047499));
+                lastIndexingError = LanguageService.GetResourceString(global::ResourceStrings.Get(-2120047499));
 
                 return false;
             }
@@ -1915,10 +1915,10 @@ namespace Belmetra
                 if (GetIndexerProperties().LatestRunWithoutCancel == false &&
                     storeMarker._completedPlainIndexOnLastRun == false)
                 {
-                    Logger.LogToFile(global::ResourceStrings.bxz(-2120047529));
+                    Logger.LogToFile(global::ResourceStrings.Get(-2120047529));
 
                     global::PathHasher.DeleteDocumentsByTerm(GetSettings().GetIndexReaderPath(),
-                                                             global::ResourceStrings.bxz(-2120047442),
+                                                             global::ResourceStrings.Get(-2120047442),
                                                              folder.FolderEntryID);
 
                     global::PathHasher.DisposeWriterAndReader();
@@ -1988,7 +1988,7 @@ namespace Belmetra
                             {
                                 if (connector.IsRDOConnected() == false)
                                 {
-                                    throw new Exception(global::ResourceStrings.bxz(-2120047560));
+                                    throw new Exception(global::ResourceStrings.Get(-2120047560));
                                 }
 
                                 failedItems = failedItems + 1;
@@ -2021,7 +2021,7 @@ namespace Belmetra
 
                                 documents = null;
 
-                                lastIndexingError = LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120047571)) + Support.GetMyTime(watermark);
+                                lastIndexingError = LanguageService.GetResourceString(global::ResourceStrings.Get(-2120047571)) + Support.GetMyTime(watermark);
 
                                 break;
                             }
@@ -2029,7 +2029,7 @@ namespace Belmetra
                             if (firstItem)
                             {
                                 Logger.LogDeep(
-                                    global::ResourceStrings.bxz(-2120047603) + itemTime.ToShortTimeString() + global::ResourceStrings.bxz(-2120073807) +
+                                    global::ResourceStrings.Get(-2120047603) + itemTime.ToShortTimeString() + global::ResourceStrings.Get(-2120073807) +
                                     watermark.ToShortTimeString(), true);
                             }
 
@@ -2039,9 +2039,9 @@ namespace Belmetra
 
                             int deletedCount = 0;
 
-                            deletedCount += global::PathHasher.DeleteDocumentsByTerm(indexPath, global::ResourceStrings.bxz(-2120059844), entryKey);
+                            deletedCount += global::PathHasher.DeleteDocumentsByTerm(indexPath, global::ResourceStrings.Get(-2120059844), entryKey);
 
-                            deletedCount += global::PathHasher.DeleteDocumentsByTerm(indexPath, global::ResourceStrings.bxz(-2120059692), primaryKey);
+                            deletedCount += global::PathHasher.DeleteDocumentsByTerm(indexPath, global::ResourceStrings.Get(-2120059692), primaryKey);
 
                             int documentCount = documents.Count;
 
@@ -2052,8 +2052,8 @@ namespace Belmetra
                                 Document document = documents[documentIndex] as Document;
 
                                 document.Add(new Field(
-                                    global::ResourceStrings.bxz(-2120045484),
-                                    BuildSortKey(global::ResourceStrings.bxz(-2120047106), itemNumber, documentIndex),
+                                    global::ResourceStrings.Get(-2120045484),
+                                    BuildSortKey(global::ResourceStrings.Get(-2120047106), itemNumber, documentIndex),
                                     Field.Store.YES, Field.Index.NO));
 
                                 if (global::PathHasher.AddDocument(indexPath, document))
@@ -2066,14 +2066,14 @@ namespace Belmetra
 
                             documents = null;
 
-                            Logger.LogDeep(global::ResourceStrings.bxz(-2120082394), false);
+                            Logger.LogDeep(global::ResourceStrings.Get(-2120082394), false);
                         }
                     }
                     catch (Exception ex)
                     {
-                        if (ex.Message == global::ResourceStrings.bxz(-2120045501))
+                        if (ex.Message == global::ResourceStrings.Get(-2120045501))
                         {
-                            Logger.LogToFile(global::ResourceStrings.bxz(-2120047129));
+                            Logger.LogToFile(global::ResourceStrings.Get(-2120047129));
 
                             throw;
                         }
@@ -2085,16 +2085,16 @@ namespace Belmetra
 
                         // The connection-lost exception ends the item loop. The outer catch turns
                         // it into a false return with the message as the last error.
-                        if (ex.Message == global::ResourceStrings.bxz(-2120047560))
+                        if (ex.Message == global::ResourceStrings.Get(-2120047560))
                         {
-                            Logger.LogToFile(global::ResourceStrings.bxz(-2120047179));
+                            Logger.LogToFile(global::ResourceStrings.Get(-2120047179));
 
                             throw;
                         }
 
                         failedItems = failedItems + 1;
 
-                        Logger.LogToFile(global::ResourceStrings.bxz(-2120047218), ex);
+                        Logger.LogToFile(global::ResourceStrings.Get(-2120047218), ex);
                     }
                 }
             }
@@ -2102,14 +2102,14 @@ namespace Belmetra
             {
                 lastIndexingError = ex2.Message;
 
-                if (ex2.Message == global::ResourceStrings.bxz(-2120045501))
+                if (ex2.Message == global::ResourceStrings.Get(-2120045501))
                 {
-                    Logger.LogToFile(global::ResourceStrings.bxz(-2120047250));
+                    Logger.LogToFile(global::ResourceStrings.Get(-2120047250));
 
                     throw;
                 }
 
-                Logger.LogToFile(global::ResourceStrings.bxz(-2120047300) + folder.FolderName, ex2);
+                Logger.LogToFile(global::ResourceStrings.Get(-2120047300) + folder.FolderName, ex2);
 
                 return false;
             }
@@ -2160,7 +2160,7 @@ namespace Belmetra
         {
             progressState = value;
 
-            Logger.LogToFile(global::ResourceStrings.bxz(-2120047356) + progressState);
+            Logger.LogToFile(global::ResourceStrings.Get(-2120047356) + progressState);
         }
 
         internal static void StartIndexing(bool indexRealtime, bool fromUser, bool rebuild)
@@ -2169,44 +2169,44 @@ namespace Belmetra
             // it.
             if (fromUser && RS.AsBool(ApplicationBase.Ply.DISABLE_MANUAL_START))
             {
-                MessageBox.Show(LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120046849)));
+                MessageBox.Show(LanguageService.GetResourceString(global::ResourceStrings.Get(-2120046849)));
 
                 return;
             }
 
-            Logger.LogToFile(global::ResourceStrings.bxz(-2120046869) +
-                             Support.DescBool(rebuildIndex, global::ResourceStrings.bxz(-2120046910), string.Empty)
-                             + global::ResourceStrings.bxz(-2120073807) +
-                             Support.DescBool(realtimeRun, global::ResourceStrings.bxz(-2120046927), string.Empty)
-                             + global::ResourceStrings.bxz(-2120073807) +
-                             Support.DescBool(fromUser, global::ResourceStrings.bxz(-2120046943), string.Empty));
+            Logger.LogToFile(global::ResourceStrings.Get(-2120046869) +
+                             Support.DescBool(rebuildIndex, global::ResourceStrings.Get(-2120046910), string.Empty)
+                             + global::ResourceStrings.Get(-2120073807) +
+                             Support.DescBool(realtimeRun, global::ResourceStrings.Get(-2120046927), string.Empty)
+                             + global::ResourceStrings.Get(-2120073807) +
+                             Support.DescBool(fromUser, global::ResourceStrings.Get(-2120046943), string.Empty));
 
             // Runs are not started while the options dialog is open or during startup. Both cases
             // write the same log line.
             if (ApplicationBase._optionsDialogOn)
             {
-                Logger.LogToFile(global::ResourceStrings.bxz(-2120046960));
+                Logger.LogToFile(global::ResourceStrings.Get(-2120046960));
 
                 return;
             }
 
             if (ApplicationBase._initializing)
             {
-                Logger.LogToFile(global::ResourceStrings.bxz(-2120046960));
+                Logger.LogToFile(global::ResourceStrings.Get(-2120046960));
 
                 return;
             }
 
             if (RS.isTrue(ApplicationBase.Ply.DisableIndexing))
             {
-                Logger.LogToFile(global::ResourceStrings.bxz(-2120046980));
+                Logger.LogToFile(global::ResourceStrings.Get(-2120046980));
 
                 return;
             }
 
             if (GetProgressState() == IndexProgressState.Running)
             {
-                Logger.LogToFile(global::ResourceStrings.bxz(-2120047017));
+                Logger.LogToFile(global::ResourceStrings.Get(-2120047017));
 
                 return;
             }
@@ -2230,14 +2230,14 @@ namespace Belmetra
             if (ApplicationBase.Settings.Root.IsMAPISStoreToIndex())
             {
                 bool outlookReady = ApplicationBase.MyOutlookConnector.EnsureOL(null, indexRealtime == false,
-                                                                                global::ResourceStrings.bxz(-2120047026),
+                                                                                global::ResourceStrings.Get(-2120047026),
                                                                                 false);
 
-                Logger.LogToFile(global::ResourceStrings.bxz(-2120047045) + outlookReady.ToString());
+                Logger.LogToFile(global::ResourceStrings.Get(-2120047045) + outlookReady.ToString());
 
                 if (outlookReady == false)
                 {
-                    StartupError = LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120047083));
+                    StartupError = LanguageService.GetResourceString(global::ResourceStrings.Get(-2120047083));
                 }
                 else
                 {
@@ -2245,7 +2245,7 @@ namespace Belmetra
                 }
             }
 
-            Logger.LogToFile(global::ResourceStrings.bxz(-2120046594) + ApplicationBase.Tags);
+            Logger.LogToFile(global::ResourceStrings.Get(-2120046594) + ApplicationBase.Tags);
 
             worker = new BackgroundWorker();
 
@@ -2257,7 +2257,7 @@ namespace Belmetra
 
             worker.RunWorkerAsync();
 
-            Logger.LogToFile(global::ResourceStrings.bxz(-2120046639));
+            Logger.LogToFile(global::ResourceStrings.Get(-2120046639));
         }
 
         internal static void StopIndexing(bool dontDisconnect, bool fromUser)
@@ -2271,8 +2271,8 @@ namespace Belmetra
                     SetPaused(false, false, fromUser);
                 }
 
-                Logger.LogToFile(global::ResourceStrings.bxz(-2120046644) + Support.DescBool(stopByShutdown, global::ResourceStrings.bxz(-2120046684), string.Empty)
-                                 + global::ResourceStrings.bxz(-2120073807) + Support.DescBool(fromUser, global::ResourceStrings.bxz(-2120046943), string.Empty) + global::ResourceStrings.bxz(-2120073807) +
+                Logger.LogToFile(global::ResourceStrings.Get(-2120046644) + Support.DescBool(stopByShutdown, global::ResourceStrings.Get(-2120046684), string.Empty)
+                                 + global::ResourceStrings.Get(-2120073807) + Support.DescBool(fromUser, global::ResourceStrings.Get(-2120046943), string.Empty) + global::ResourceStrings.Get(-2120073807) +
                                  GetProgressState().ToString());
 
                 if (GetProgressState() == IndexProgressState.Idle)
@@ -2282,16 +2282,16 @@ namespace Belmetra
 
                 if (fromUser && RS.AsBool(ApplicationBase.Ply.DISABLE_MANUAL_STOP))
                 {
-                    MessageBox.Show(LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120046849)));
+                    MessageBox.Show(LanguageService.GetResourceString(global::ResourceStrings.Get(-2120046849)));
 
                     return;
                 }
 
-                SetStatus(LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120046677)));
+                SetStatus(LanguageService.GetResourceString(global::ResourceStrings.Get(-2120046677)));
 
                 RaiseStateChanged(new global::StatusChangedEventArgs(global::StatusChangedEventArgs.StatusKind.IndexerStopPending));
 
-                Logger.LogToFile(global::ResourceStrings.bxz(-2120046720));
+                Logger.LogToFile(global::ResourceStrings.Get(-2120046720));
 
                 // Stored before the cancel request so that FinishRun, running on the worker, reads
                 // the shutdown reason for this stop. RunIndexJob clears it at the start of each
@@ -2310,7 +2310,7 @@ namespace Belmetra
         /// </summary>
         private static void OnWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            Logger.LogToFile(global::ResourceStrings.bxz(-2120046735));
+            Logger.LogToFile(global::ResourceStrings.Get(-2120046735));
 
             try
             {
@@ -2348,8 +2348,8 @@ namespace Belmetra
 
             try
             {
-                Logger.LogToFile(global::ResourceStrings.bxz(-2120046762) + Support.DescBool(stopByShutdown, global::ResourceStrings.bxz(-2120046774), string.Empty) + global::ResourceStrings.bxz(-2120073807) +
-                                 Support.DescBool(CancelRequested, global::ResourceStrings.bxz(-2120046791), string.Empty));
+                Logger.LogToFile(global::ResourceStrings.Get(-2120046762) + Support.DescBool(stopByShutdown, global::ResourceStrings.Get(-2120046774), string.Empty) + global::ResourceStrings.Get(-2120073807) +
+                                 Support.DescBool(CancelRequested, global::ResourceStrings.Get(-2120046791), string.Empty));
 
                 string indexPath = string.Empty;
 
@@ -2359,11 +2359,11 @@ namespace Belmetra
                 // logged. The new count becomes the reference for the next run.
                 global::PathHasher.TryGetIndexStats(GetSettings().GetIndexReaderPath(), out indexPath, out documentCount);
 
-                Logger.LogToFile(global::ResourceStrings.bxz(-2120046801) + documentCount);
+                Logger.LogToFile(global::ResourceStrings.Get(-2120046801) + documentCount);
 
                 if (lastDocumentCount > documentCount)
                 {
-                    Logger.LogToFile(global::ResourceStrings.bxz(-2120046838) + lastDocumentCount + global::ResourceStrings.bxz(-2120050452) + documentCount);
+                    Logger.LogToFile(global::ResourceStrings.Get(-2120046838) + lastDocumentCount + global::ResourceStrings.Get(-2120050452) + documentCount);
                 }
 
                 lastDocumentCount = documentCount;
@@ -2402,7 +2402,7 @@ namespace Belmetra
 
                 TimeSpan duration = DateTime.Now - runStartTime;
 
-                string resourceString = LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120050480));
+                string resourceString = LanguageService.GetResourceString(global::ResourceStrings.Get(-2120050480));
 
                 int processed = GetProcessedCount();
 
@@ -2412,17 +2412,17 @@ namespace Belmetra
 
                 if (CancelRequested)
                 {
-                    summary = summary + global::ResourceStrings.bxz(-2120050486) + LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120050509));
+                    summary = summary + global::ResourceStrings.Get(-2120050486) + LanguageService.GetResourceString(global::ResourceStrings.Get(-2120050509));
                 }
 
                 if (GetIndexerProperties().LatestIndexerLucenceError)
                 {
-                    summary = summary + global::ResourceStrings.bxz(-2120050486) + LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120050517));
+                    summary = summary + global::ResourceStrings.Get(-2120050486) + LanguageService.GetResourceString(global::ResourceStrings.Get(-2120050517));
                 }
 
                 if (GetIndexerProperties().LatestIndexerPysicalFolderError)
                 {
-                    summary = summary + global::ResourceStrings.bxz(-2120050486) + LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120050545));
+                    summary = summary + global::ResourceStrings.Get(-2120050486) + LanguageService.GetResourceString(global::ResourceStrings.Get(-2120050545));
                 }
 
                 // Realtime runs send an empty summary with the finished event.
@@ -2448,12 +2448,12 @@ namespace Belmetra
                     // The combined list is saved right after.
                     ApplicationBase.MainChangeList.AddList(pendingChanges);
 
-                    Logger.LogToFile(global::ResourceStrings.bxz(-2120050587) + pendingChanges.Items.Count);
+                    Logger.LogToFile(global::ResourceStrings.Get(-2120050587) + pendingChanges.Items.Count);
                 }
 
                 ApplicationBase.MainChangeList.SaveToFile(ApplicationBase.Settings.GetChangeListPath());
 
-                Logger.LogToFile(global::ResourceStrings.bxz(-2120050616) + ApplicationBase.MainChangeList.Items.Count);
+                Logger.LogToFile(global::ResourceStrings.Get(-2120050616) + ApplicationBase.MainChangeList.Items.Count);
 
                 GetIndexerProperties().SaveToFile(GetSettings().GetIndexingPropertiesPath());
 
@@ -2463,9 +2463,9 @@ namespace Belmetra
 
                 stopStep++;
 
-                string latestIndexingOverview = GetIndexerProperties().GetLatestIndexingOverview(realtimeRun, global::ResourceStrings.bxz(-2120073807))
-                                                + global::ResourceStrings.bxz(-2120073807)
-                                                + Support.DescBool(reportedIssueCount != 0, global::ResourceStrings.bxz(-2120050643) + reportedIssueCount, string.Empty);
+                string latestIndexingOverview = GetIndexerProperties().GetLatestIndexingOverview(realtimeRun, global::ResourceStrings.Get(-2120073807))
+                                                + global::ResourceStrings.Get(-2120073807)
+                                                + Support.DescBool(reportedIssueCount != 0, global::ResourceStrings.Get(-2120050643) + reportedIssueCount, string.Empty);
 
                 Logger.WriteIndxerLog(latestIndexingOverview);
 
@@ -2477,7 +2477,7 @@ namespace Belmetra
                 // 500 items in 49.9 s gives 500 / 50.0 = 10 items per second.
                 double itemsPerSecond = GetProcessedCount() * 1.0 / (elapsed.TotalSeconds + 0.1);
 
-                Logger.LogToFile(global::ResourceStrings.bxz(-2120050684) + itemsPerSecond.ToString(global::ResourceStrings.bxz(-2120066910)) + global::ResourceStrings.bxz(-2120050182) + GetProcessedCount().ToString() + global::ResourceStrings.bxz(-2120050210) + elapsed.TotalMinutes.ToString(global::ResourceStrings.bxz(-2120050230)) + global::ResourceStrings.bxz(-2120050243));
+                Logger.LogToFile(global::ResourceStrings.Get(-2120050684) + itemsPerSecond.ToString(global::ResourceStrings.Get(-2120066910)) + global::ResourceStrings.Get(-2120050182) + GetProcessedCount().ToString() + global::ResourceStrings.Get(-2120050210) + elapsed.TotalMinutes.ToString(global::ResourceStrings.Get(-2120050230)) + global::ResourceStrings.Get(-2120050243));
 
                 SetProgressState(IndexProgressState.Idle);
 
@@ -2498,23 +2498,23 @@ namespace Belmetra
             }
             catch (Exception ex)
             {
-                Logger.LogToFile(global::ResourceStrings.bxz(-2120050272), ex);
+                Logger.LogToFile(global::ResourceStrings.Get(-2120050272), ex);
 
-                Logger.LogToFile(global::ResourceStrings.bxz(-2120050272) + ex.Message);
+                Logger.LogToFile(global::ResourceStrings.Get(-2120050272) + ex.Message);
             }
 
             // Repeated outside the try, so the state returns to Idle even when a step above
             // throws.
             SetProgressState(IndexProgressState.Idle);
 
-            Logger.LogToFile(global::ResourceStrings.bxz(-2120050284));
+            Logger.LogToFile(global::ResourceStrings.Get(-2120050284));
         }
 
         public static void RunIndexJob()
         {
             runStep = 0;
 
-            Logger.LogToFile(global::ResourceStrings.bxz(-2120050300));
+            Logger.LogToFile(global::ResourceStrings.Get(-2120050300));
 
             bool explorationComplete = false;
 
@@ -2540,14 +2540,14 @@ namespace Belmetra
 
                 if (rebuildIndex)
                 {
-                    Logger.LogToFile(global::ResourceStrings.bxz(-2120050312));
+                    Logger.LogToFile(global::ResourceStrings.Get(-2120050312));
 
                     ApplicationBase.ClearIndexWithHistory(GetSettings(), false);
 
-                    Logger.LogToFile(global::ResourceStrings.bxz(-2120050351));
+                    Logger.LogToFile(global::ResourceStrings.Get(-2120050351));
                 }
 
-                SetStatus(LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120050355)));
+                SetStatus(LanguageService.GetResourceString(global::ResourceStrings.Get(-2120050355)));
 
                 RaiseStateChanged(new global::StatusChangedEventArgs(global::StatusChangedEventArgs.StatusKind.IndexerStatusPending, realtimeRun));
 
@@ -2565,18 +2565,18 @@ namespace Belmetra
 
                 runStep++;
 
-                if (ApplicationBase.Tags.ToLower().Contains(global::ResourceStrings.bxz(-2120050373)))
+                if (ApplicationBase.Tags.ToLower().Contains(global::ResourceStrings.Get(-2120050373)))
                 {
                     Logger.ClearLog();
                 }
 
-                Logger.LogToFile(global::ResourceStrings.bxz(-2120050386) + Support.DescBool(fullRun, global::ResourceStrings.bxz(-2120050427),
-                                                                                             global::ResourceStrings.bxz(-2120050421)));
+                Logger.LogToFile(global::ResourceStrings.Get(-2120050386) + Support.DescBool(fullRun, global::ResourceStrings.Get(-2120050427),
+                                                                                             global::ResourceStrings.Get(-2120050421)));
 
                 // A missing properties object is replaced by a new one before any marker is used.
                 if (GetIndexerProperties() == null)
                 {
-                    Logger.LogToFile(global::ResourceStrings.bxz(-2120049925));
+                    Logger.LogToFile(global::ResourceStrings.Get(-2120049925));
 
                     ApplicationBase.IndexerProperties = new IndexProperties();
                 }
@@ -2616,23 +2616,23 @@ namespace Belmetra
 
                 if (!global::PathHasher.IsIndexValid(GetSettings().GetIndexReaderPath()))
                 {
-                    Logger.LogToFile(global::ResourceStrings.bxz(-2120050000));
+                    Logger.LogToFile(global::ResourceStrings.Get(-2120050000));
 
                     if (Support.IsPathAvailable(GetSettings().GetIndexReaderPath()))
                     {
-                        Logger.LogToFile(global::ResourceStrings.bxz(-2120050005));
+                        Logger.LogToFile(global::ResourceStrings.Get(-2120050005));
 
                         ApplicationBase.ClearIndexWithHistory(GetSettings(), false);
                     }
                     else
                     {
-                        Logger.LogToFile(global::ResourceStrings.bxz(-2120050050));
+                        Logger.LogToFile(global::ResourceStrings.Get(-2120050050));
 
                         GetIndexerProperties().LatestIndexerPysicalFolderError = true;
 
                         // An index path that is not reachable aborts the run through the catch
                         // below. A reachable but invalid index is cleared and the run continues.
-                        throw new Exception(global::ResourceStrings.bxz(-2120050100));
+                        throw new Exception(global::ResourceStrings.Get(-2120050100));
                     }
                 }
 
@@ -2649,7 +2649,7 @@ namespace Belmetra
                         if (OutlookConnector._IsOutlookConnected &&
                             connector.InitRedemption(false, ApplicationBase._startupPath) == false)
                         {
-                            StartupError = LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120047083));
+                            StartupError = LanguageService.GetResourceString(global::ResourceStrings.Get(-2120047083));
                         }
                     }
                 }
@@ -2658,7 +2658,7 @@ namespace Belmetra
 
                 pendingChanges.AddList(ApplicationBase.MainChangeList);
 
-                string pendingMessage = global::ResourceStrings.bxz(-2120050154);
+                string pendingMessage = global::ResourceStrings.Get(-2120050154);
 
                 int pendingCount = ApplicationBase.MainChangeList.Items.Count;
 
@@ -2682,11 +2682,11 @@ namespace Belmetra
 
                 double indexSizeMb = GetFolderSizeMb(GetSettings().GetIndexReaderPath());
 
-                Logger.LogToFile(global::ResourceStrings.bxz(-2120050176) + indexSizeMb.ToString(global::ResourceStrings.bxz(-2120049692)));
+                Logger.LogToFile(global::ResourceStrings.Get(-2120050176) + indexSizeMb.ToString(global::ResourceStrings.Get(-2120049692)));
 
                 global::PathHasher.TryGetIndexStats(GetSettings().GetIndexReaderPath(), out indexReaderName, out documentCount);
 
-                Logger.LogToFile(global::ResourceStrings.bxz(-2120049682) + documentCount);
+                Logger.LogToFile(global::ResourceStrings.Get(-2120049682) + documentCount);
 
                 // An empty index records the time as the last automatic rebuild try.
                 if (documentCount == 0)
@@ -2704,7 +2704,7 @@ namespace Belmetra
 
                 if (ApplicationBase.Tags != string.Empty)
                 {
-                    Logger.LogToFile(global::ResourceStrings.bxz(-2120049716) + ApplicationBase.Tags);
+                    Logger.LogToFile(global::ResourceStrings.Get(-2120049716) + ApplicationBase.Tags);
                 }
 
                 runStep++;
@@ -2725,12 +2725,12 @@ namespace Belmetra
                 Logger.WriteDetailedIndexerLog(string.Empty, true);
 
                 Logger.WriteDetailedIndexerLog(
-                    Support.DescBool(fullRun, global::ResourceStrings.bxz(-2120049743), global::ResourceStrings.bxz(-2120049745))
-                    + global::ResourceStrings.bxz(-2120049785) + DateTime.Now.ToShortDateString()
-                    + global::ResourceStrings.bxz(-2120073807) + DateTime.Now.ToShortTimeString()
-                    + global::ResourceStrings.bxz(-2120049796) + documentCount, true);
+                    Support.DescBool(fullRun, global::ResourceStrings.Get(-2120049743), global::ResourceStrings.Get(-2120049745))
+                    + global::ResourceStrings.Get(-2120049785) + DateTime.Now.ToShortDateString()
+                    + global::ResourceStrings.Get(-2120073807) + DateTime.Now.ToShortTimeString()
+                    + global::ResourceStrings.Get(-2120049796) + documentCount, true);
 
-                Logger.LogToFile(Support.DescBool(GetIndexerProperties().LatestRunWithoutCancel, global::ResourceStrings.bxz(-2120049814), string.Empty));
+                Logger.LogToFile(Support.DescBool(GetIndexerProperties().LatestRunWithoutCancel, global::ResourceStrings.Get(-2120049814), string.Empty));
 
                 // Markers are reset only when the previous regular run finished without cancel.
                 // After a cancelled run they keep their completed flags, and IndexFolder and
@@ -2752,7 +2752,7 @@ namespace Belmetra
 
                 if (connector._cachedRDOAvailable == false)
                 {
-                    Logger.LogToFile(global::ResourceStrings.bxz(-2120049854));
+                    Logger.LogToFile(global::ResourceStrings.Get(-2120049854));
                 }
                 else
                 {
@@ -2782,13 +2782,13 @@ namespace Belmetra
             }
             catch (Exception ex)
             {
-                if (ex.Message == global::ResourceStrings.bxz(-2120045501))
+                if (ex.Message == global::ResourceStrings.Get(-2120045501))
                 {
-                    Logger.LogToFile(global::ResourceStrings.bxz(-2120049899) + runStep);
+                    Logger.LogToFile(global::ResourceStrings.Get(-2120049899) + runStep);
                 }
                 else
                 {
-                    Logger.LogToFile(global::ResourceStrings.bxz(-2120049424) + runStep, ex);
+                    Logger.LogToFile(global::ResourceStrings.Get(-2120049424) + runStep, ex);
                 }
 
                 // Every failure of the run, not only cancellation, is turned into a cancel
@@ -2799,7 +2799,7 @@ namespace Belmetra
 
             FinishRun(explorationComplete);
 
-            Logger.LogToFile(global::ResourceStrings.bxz(-2120049449));
+            Logger.LogToFile(global::ResourceStrings.Get(-2120049449));
         }
 
         private static void RequestCancel()
@@ -2817,9 +2817,9 @@ namespace Belmetra
 
         public static void SetPaused(bool pause, bool notify, bool applyPolicy)
         {
-            Logger.LogToFile(Support.DescBool(pause, global::ResourceStrings.bxz(-2120085566), global::ResourceStrings.bxz(-2120049469)) + global::ResourceStrings.bxz(-2120073807) +
-                             Support.DescBool(notify, global::ResourceStrings.bxz(-2120049486), string.Empty) +
-                             global::ResourceStrings.bxz(-2120073807) + Support.DescBool(applyPolicy, global::ResourceStrings.bxz(-2120046943), string.Empty));
+            Logger.LogToFile(Support.DescBool(pause, global::ResourceStrings.Get(-2120085566), global::ResourceStrings.Get(-2120049469)) + global::ResourceStrings.Get(-2120073807) +
+                             Support.DescBool(notify, global::ResourceStrings.Get(-2120049486), string.Empty) +
+                             global::ResourceStrings.Get(-2120073807) + Support.DescBool(applyPolicy, global::ResourceStrings.Get(-2120046943), string.Empty));
 
             // When policy turns off either manual start or manual stop, user-initiated pause and
             // resume are both refused.
@@ -2828,7 +2828,7 @@ namespace Belmetra
                 if (RS.AsBool(ApplicationBase.Ply.DISABLE_MANUAL_START) ||
                     RS.AsBool(ApplicationBase.Ply.DISABLE_MANUAL_STOP))
                 {
-                    MessageBox.Show(LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120046849)));
+                    MessageBox.Show(LanguageService.GetResourceString(global::ResourceStrings.Get(-2120046849)));
 
                     return;
                 }
@@ -2880,7 +2880,7 @@ namespace Belmetra
             {
                 ApplicationBase._booom = false;
 
-                Logger.LogToFile(global::ResourceStrings.bxz(-2120049492));
+                Logger.LogToFile(global::ResourceStrings.Get(-2120049492));
 
                 AllocateMemoryBallast();
             }
@@ -2892,12 +2892,12 @@ namespace Belmetra
                 // Every catch in this class compares exception messages with this text to tell
                 // cancellation apart from other errors. Changing the message here would make those
                 // catches swallow cancellation.
-                throw new Exception(global::ResourceStrings.bxz(-2120045501));
+                throw new Exception(global::ResourceStrings.Get(-2120045501));
             }
 
             if (CancelRequested)
             {
-                throw new Exception(global::ResourceStrings.bxz(-2120045501));
+                throw new Exception(global::ResourceStrings.Get(-2120045501));
             }
         }
 
@@ -2907,7 +2907,7 @@ namespace Belmetra
 
         private static void AllocateMemoryBallast()
         {
-            Logger.LogToFile(global::ResourceStrings.bxz(-2120049520));
+            Logger.LogToFile(global::ResourceStrings.Get(-2120049520));
 
             for (int index = 0; index < 9000; index++)
             {
@@ -2924,7 +2924,7 @@ namespace Belmetra
             double result;
             try
             {
-                string[] files = Directory.GetFiles(folderPath, global::ResourceStrings.bxz(-2120068439));
+                string[] files = Directory.GetFiles(folderPath, global::ResourceStrings.Get(-2120068439));
 
                 double totalBytes = 0.0;
 
@@ -2949,7 +2949,7 @@ namespace Belmetra
             }
             catch (Exception ex)
             {
-                Logger.LogToFile(global::ResourceStrings.bxz(-2120049548) + folderPath, ex);
+                Logger.LogToFile(global::ResourceStrings.Get(-2120049548) + folderPath, ex);
 
                 // Any failure to read the folder reports 0.
                 return 0.0;
@@ -2982,41 +2982,41 @@ namespace Belmetra
                     {
                         store = ((IRDOSession)connector.RedemptionSessionCOM).GetStoreFromID(subFolder.StoreEntryID, Missing.Value);
 
-                        global::ComGuard.bnq(store, global::ResourceStrings.bxz(-2120049556));
+                        global::ComGuard.bnq(store, global::ResourceStrings.Get(-2120049556));
 
                         junkFolder = store.GetDefaultFolder(rdoDefaultFolders.olFolderJunk);
 
-                        global::ComGuard.bnq(junkFolder, global::ResourceStrings.bxz(-2120049556));
+                        global::ComGuard.bnq(junkFolder, global::ResourceStrings.Get(-2120049556));
 
                         deletedFolder = store.GetDefaultFolder(rdoDefaultFolders.olFolderDeletedItems);
 
-                        global::ComGuard.bnq(deletedFolder, global::ResourceStrings.bxz(-2120049556));
+                        global::ComGuard.bnq(deletedFolder, global::ResourceStrings.Get(-2120049556));
 
                         if (SkipFolderIds.Contains(junkFolder.EntryID) == false)
                         {
-                            folderIds = folderIds + junkFolder.EntryID + global::ResourceStrings.bxz(-2120079297);
+                            folderIds = folderIds + junkFolder.EntryID + global::ResourceStrings.Get(-2120079297);
                         }
 
                         if (SkipFolderIds.Contains(deletedFolder.EntryID) == false)
                         {
-                            folderIds = folderIds + deletedFolder.EntryID + global::ResourceStrings.bxz(-2120079297);
+                            folderIds = folderIds + deletedFolder.EntryID + global::ResourceStrings.Get(-2120079297);
                         }
                     }
                     catch (Exception ex)
                     {
-                        Logger.LogToFile(global::ResourceStrings.bxz(-2120048636) + ex.Message);
+                        Logger.LogToFile(global::ResourceStrings.Get(-2120048636) + ex.Message);
                     }
                     finally
                     {
-                        global::ComGuard.bnt(deletedFolder, global::ResourceStrings.bxz(-2120049556));
+                        global::ComGuard.bnt(deletedFolder, global::ResourceStrings.Get(-2120049556));
 
                         deletedFolder = null;
 
-                        global::ComGuard.bnt(junkFolder, global::ResourceStrings.bxz(-2120049556));
+                        global::ComGuard.bnt(junkFolder, global::ResourceStrings.Get(-2120049556));
 
                         junkFolder = null;
 
-                        global::ComGuard.bnt(store, global::ResourceStrings.bxz(-2120049556));
+                        global::ComGuard.bnt(store, global::ResourceStrings.Get(-2120049556));
 
                         store = null;
                     }
@@ -3051,7 +3051,7 @@ namespace Belmetra
             {
                 if (GetSettings() == null)
                 {
-                    text = LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120049586));
+                    text = LanguageService.GetResourceString(global::ResourceStrings.Get(-2120049586));
                 }
                 else
                 {
@@ -3061,7 +3061,7 @@ namespace Belmetra
                         documentCount == 0 ||
                         GetIndexerProperties().LastRegularIndexStartTime == DateTime.MinValue)
                     {
-                        text = LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120049608));
+                        text = LanguageService.GetResourceString(global::ResourceStrings.Get(-2120049608));
 
                         statusCode = global::k.IndexStatusCode.EmptyIndex;
                     }
@@ -3072,23 +3072,23 @@ namespace Belmetra
                             string elapsedText =
                                 Support.ConvertTimeSpan(DateTime.Now - GetIndexerProperties().LastRegularIndexStartTime);
 
-                            text = LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120049642)) +
-                                   global::ResourceStrings.bxz(-2120073807) + elapsedText;
+                            text = LanguageService.GetResourceString(global::ResourceStrings.Get(-2120049642)) +
+                                   global::ResourceStrings.Get(-2120073807) + elapsedText;
 
                             statusCode = global::k.IndexStatusCode.CompletedAllIndexed;
                         }
                         else
                         {
-                            text = LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120049650));
+                            text = LanguageService.GetResourceString(global::ResourceStrings.Get(-2120049650));
 
                             if (GetIndexerProperties().canceledByShutdown)
                             {
-                                skipReason = LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120049178)) +
+                                skipReason = LanguageService.GetResourceString(global::ResourceStrings.Get(-2120049178)) +
                                              Support.GetDateString(GetIndexerProperties().LastRegularIndexStartTime);
                             }
                             else
                             {
-                                skipReason = LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120049219)) +
+                                skipReason = LanguageService.GetResourceString(global::ResourceStrings.Get(-2120049219)) +
                                              Support.GetDateString(GetIndexerProperties().LastRegularIndexStartTime);
                             }
 
@@ -3097,7 +3097,7 @@ namespace Belmetra
                     }
                     else
                     {
-                        text = string.Format(LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120049255)), documentCount);
+                        text = string.Format(LanguageService.GetResourceString(global::ResourceStrings.Get(-2120049255)), documentCount);
                     }
                 }
             }
@@ -3107,11 +3107,11 @@ namespace Belmetra
 
                 if (CurrentPhase == IndexPhase.IndexingFull)
                 {
-                    text = processed.ToString() + LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120049293));
+                    text = processed.ToString() + LanguageService.GetResourceString(global::ResourceStrings.Get(-2120049293));
 
                     if (useDetailedIndexing == false)
                     {
-                        text = LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120049320));
+                        text = LanguageService.GetResourceString(global::ResourceStrings.Get(-2120049320));
 
                         skipReason = string.Empty;
 
@@ -3125,7 +3125,7 @@ namespace Belmetra
                     CurrentPhase == IndexPhase.IndexingRealtimeFS ||
                     CurrentPhase == IndexPhase.IndexingRealtimeMAPI)
                 {
-                    text = LanguageService.GetResourceString(global::ResourceStrings.bxz(-2120049353)) ?? string.Empty;
+                    text = LanguageService.GetResourceString(global::ResourceStrings.Get(-2120049353)) ?? string.Empty;
                 }
             }
 
@@ -3147,7 +3147,7 @@ namespace Belmetra
         public static void RaiseStateChanged(global::StatusChangedEventArgs args)
         {
             // A tag turns off all state notifications, including status updates.
-            if (ApplicationBase.Tags.Contains(global::ResourceStrings.bxz(-2120049387)))
+            if (ApplicationBase.Tags.Contains(global::ResourceStrings.Get(-2120049387)))
             {
                 return;
             }
@@ -3201,7 +3201,7 @@ namespace Belmetra
         /// </summary>
         private static void Optimize()
         {
-            Logger.LogToFile(global::ResourceStrings.bxz(-2120049401));
+            Logger.LogToFile(global::ResourceStrings.Get(-2120049401));
 
             try
             {
@@ -3209,10 +3209,10 @@ namespace Belmetra
             }
             catch (Exception ex)
             {
-                Logger.LogToFile(global::ResourceStrings.bxz(-2120048898), ex);
+                Logger.LogToFile(global::ResourceStrings.Get(-2120048898), ex);
             }
 
-            Logger.LogToFile(global::ResourceStrings.bxz(-2120048943));
+            Logger.LogToFile(global::ResourceStrings.Get(-2120048943));
         }
 
         private static StoreSyncInfo FindSubFolder(StoreSyncInfo parent, StoreSyncInfo candidate)
@@ -3249,14 +3249,14 @@ namespace Belmetra
                     {
                         allowed = false;
 
-                        Logger.LogToFile(global::ResourceStrings.bxz(-2120048945) + syncInfo.Path);
+                        Logger.LogToFile(global::ResourceStrings.Get(-2120048945) + syncInfo.Path);
                     }
 
                     if (GetPolicy().IsLocalPathOnBlackList(syncInfo.Path))
                     {
                         allowed = false;
 
-                        Logger.LogToFile(global::ResourceStrings.bxz(-2120048999) + syncInfo.Path);
+                        Logger.LogToFile(global::ResourceStrings.Get(-2120048999) + syncInfo.Path);
                     }
                 }
 
@@ -3264,7 +3264,7 @@ namespace Belmetra
                 {
                     allowed = false;
 
-                    Logger.LogToFile(global::ResourceStrings.bxz(-2120049044) + syncInfo.Path);
+                    Logger.LogToFile(global::ResourceStrings.Get(-2120049044) + syncInfo.Path);
                 }
             }
 
@@ -3276,7 +3276,7 @@ namespace Belmetra
                 {
                     allowed = false;
 
-                    Logger.LogToFile(global::ResourceStrings.bxz(-2120049091) + syncInfo.StoreMAPIKind);
+                    Logger.LogToFile(global::ResourceStrings.Get(-2120049091) + syncInfo.StoreMAPIKind);
                 }
 
                 MAPIExchangeMode exchangeMode = connector.GetMAPIExchangeMode();
@@ -3285,7 +3285,7 @@ namespace Belmetra
                 {
                     allowed = false;
 
-                    Logger.LogToFile(global::ResourceStrings.bxz(-2120049146) + exchangeMode.ToString());
+                    Logger.LogToFile(global::ResourceStrings.Get(-2120049146) + exchangeMode.ToString());
                 }
             }
 
@@ -3354,9 +3354,9 @@ namespace Belmetra
 
                     long virtualMemoryGrowth = virtualMemory - baselineVirtualMemory;
 
-                    Logger.LogToFile(global::ResourceStrings.bxz(-2120048657) + GetProcessedCount() + global::ResourceStrings.bxz(-2120048692) + workingSetGrowth.ToString() +
-                                     global::ResourceStrings.bxz(-2120048717) + virtualMemoryGrowth.ToString() + global::ResourceStrings.bxz(-2120048734) + workingSet.ToString() +
-                                     global::ResourceStrings.bxz(-2120048725) + virtualMemory.ToString());
+                    Logger.LogToFile(global::ResourceStrings.Get(-2120048657) + GetProcessedCount() + global::ResourceStrings.Get(-2120048692) + workingSetGrowth.ToString() +
+                                     global::ResourceStrings.Get(-2120048717) + virtualMemoryGrowth.ToString() + global::ResourceStrings.Get(-2120048734) + workingSet.ToString() +
+                                     global::ResourceStrings.Get(-2120048725) + virtualMemory.ToString());
 
                     bool pauseNeeded = false;
 
@@ -3366,7 +3366,7 @@ namespace Belmetra
                     {
                         pauseNeeded = true;
 
-                        Logger.LogToFile(global::ResourceStrings.bxz(-2120048740));
+                        Logger.LogToFile(global::ResourceStrings.Get(-2120048740));
                     }
 
                     if (workingSetGrowth > 150000000L)
@@ -3375,7 +3375,7 @@ namespace Belmetra
 
                         pauseNeeded = true;
 
-                        Logger.LogToFile(global::ResourceStrings.bxz(-2120048774));
+                        Logger.LogToFile(global::ResourceStrings.Get(-2120048774));
                     }
 
                     if (workingSetGrowth > 250000000L)
@@ -3384,7 +3384,7 @@ namespace Belmetra
 
                         pauseMs = 30000;
 
-                        Logger.LogToFile(global::ResourceStrings.bxz(-2120048831));
+                        Logger.LogToFile(global::ResourceStrings.Get(-2120048831));
                     }
 
                     if (pauseNeeded)
@@ -3407,7 +3407,7 @@ namespace Belmetra
         {
             try
             {
-                Logger.LogDeep(global::ResourceStrings.bxz(-2120048854), true);
+                Logger.LogDeep(global::ResourceStrings.Get(-2120048854), true);
 
                 Support.CCollect();
 
@@ -3417,7 +3417,7 @@ namespace Belmetra
             }
             catch (Exception ex)
             {
-                Logger.LogToFile(global::ResourceStrings.bxz(-2120048871), ex);
+                Logger.LogToFile(global::ResourceStrings.Get(-2120048871), ex);
             }
         }
 
@@ -3427,9 +3427,9 @@ namespace Belmetra
 
             // The text is the prefix, the item number, the document index and the description, in
             // that order. Each number uses its own resource format string.
-            key = global::ResourceStrings.bxz(-2120078551) + itemNumber.ToString(global::ResourceStrings.bxz(-2120052489)) +
-                  global::ResourceStrings.bxz(-2120052508) + documentIndex.ToString(global::ResourceStrings.bxz(-2120079337)) +
-                  global::ResourceStrings.bxz(-2120052498) + description;
+            key = global::ResourceStrings.Get(-2120078551) + itemNumber.ToString(global::ResourceStrings.Get(-2120052489)) +
+                  global::ResourceStrings.Get(-2120052508) + documentIndex.ToString(global::ResourceStrings.Get(-2120079337)) +
+                  global::ResourceStrings.Get(-2120052498) + description;
 
             return key;
         }
@@ -3530,7 +3530,7 @@ namespace Belmetra
                 }
                 catch (Exception ex)
                 {
-                    Logger.LogToFile(global::ResourceStrings.bxz(-2120045814), ex);
+                    Logger.LogToFile(global::ResourceStrings.Get(-2120045814), ex);
                 }
                 return null;
             }
@@ -3556,7 +3556,7 @@ namespace Belmetra
                 }
                 catch (Exception ex)
                 {
-                    Logger.LogToFile(global::ResourceStrings.bxz(-2120045356), ex);
+                    Logger.LogToFile(global::ResourceStrings.Get(-2120045356), ex);
                 }
 
                 return false;

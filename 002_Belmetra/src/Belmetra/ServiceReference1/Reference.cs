@@ -208,7 +208,7 @@ namespace Belmetra.ServiceReference1 {
                 // bytes does raise it. Going from null to null raises nothing.
                 if ((object.ReferenceEquals(this.ADUsersField, value) != true)) {
                     this.ADUsersField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219525));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219525));
                 }
             }
         }
@@ -221,7 +221,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.ArchiveIDField, value) != true)) {
                     this.ArchiveIDField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219543));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219543));
                 }
             }
         }
@@ -234,7 +234,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.AttachmentField, value) != true)) {
                     this.AttachmentField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120074033));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120074033));
                 }
             }
         }
@@ -247,7 +247,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.AttachmentIndexField, value) != true)) {
                     this.AttachmentIndexField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219559));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219559));
                 }
             }
         }
@@ -260,7 +260,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.BirthdayField, value) != true)) {
                     this.BirthdayField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2119992834));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2119992834));
                 }
             }
         }
@@ -273,7 +273,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.BodyField, value) != true)) {
                     this.BodyField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120055681));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120055681));
                 }
             }
         }
@@ -286,7 +286,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.CategoriesField, value) != true)) {
                     this.CategoriesField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120021732));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120021732));
                 }
             }
         }
@@ -299,7 +299,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.CompanyField, value) != true)) {
                     this.CompanyField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2119993336));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2119993336));
                 }
             }
         }
@@ -312,7 +312,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.ConversationIndexField, value) != true)) {
                     this.ConversationIndexField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219593));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219593));
                 }
             }
         }
@@ -325,7 +325,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.CreationDateField, value) != true)) {
                     this.CreationDateField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219601));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219601));
                 }
             }
         }
@@ -338,7 +338,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.DateLongField, value) != true)) {
                     this.DateLongField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219622));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219622));
                 }
             }
         }
@@ -351,7 +351,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.DateShortField, value) != true)) {
                     this.DateShortField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219639));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219639));
                 }
             }
         }
@@ -364,7 +364,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.DebugField, value) != true)) {
                     this.DebugField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219143));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219143));
                 }
             }
         }
@@ -377,7 +377,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.DueDateField, value) != true)) {
                     this.DueDateField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219155));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219155));
                 }
             }
         }
@@ -390,7 +390,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.EntryIDField, value) != true)) {
                     this.EntryIDField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120059844));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120059844));
                 }
             }
         }
@@ -403,7 +403,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.ExtensionField, value) != true)) {
                     this.ExtensionField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219181));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219181));
                 }
             }
         }
@@ -416,7 +416,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.FilenameField, value) != true)) {
                     this.FilenameField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219197));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219197));
                 }
             }
         }
@@ -429,7 +429,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.FirstNameField, value) != true)) {
                     this.FirstNameField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219214));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219214));
                 }
             }
         }
@@ -442,7 +442,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.FolderIDField, value) != true)) {
                     this.FolderIDField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120047442));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120047442));
                 }
             }
         }
@@ -455,7 +455,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.FromField, value) != true)) {
                     this.FromField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120017146));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120017146));
                 }
             }
         }
@@ -468,7 +468,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.FromDisplayField, value) != true)) {
                     this.FromDisplayField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219230));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219230));
                 }
             }
         }
@@ -481,7 +481,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.IndexDateField, value) != true)) {
                     this.IndexDateField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219236));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219236));
                 }
             }
         }
@@ -494,7 +494,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.IndexSourceField, value) != true)) {
                     this.IndexSourceField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219252));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219252));
                 }
             }
         }
@@ -507,7 +507,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.ItemFileExtensionField, value) != true)) {
                     this.ItemFileExtensionField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219266));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219266));
                 }
             }
         }
@@ -520,7 +520,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.ItemHasAttachmentsField, value) != true)) {
                     this.ItemHasAttachmentsField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219306));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219306));
                 }
             }
         }
@@ -533,7 +533,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.ItemKindField, value) != true)) {
                     this.ItemKindField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219313));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219313));
                 }
             }
         }
@@ -546,7 +546,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.ItemTypeField, value) != true)) {
                     this.ItemTypeField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120055654));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120055654));
                 }
             }
         }
@@ -559,7 +559,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.LIDField, value) != true)) {
                     this.LIDField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219330));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219330));
                 }
             }
         }
@@ -572,7 +572,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.LastAccessDateField, value) != true)) {
                     this.LastAccessDateField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219360));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219360));
                 }
             }
         }
@@ -585,7 +585,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.LocalPathUNCField, value) != true)) {
                     this.LocalPathUNCField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219363));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219363));
                 }
             }
         }
@@ -598,7 +598,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.LocationField, value) != true)) {
                     this.LocationField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120011619));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120011619));
                 }
             }
         }
@@ -611,7 +611,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.BelmetraFileIDField, value) != true)) {
                     this.BelmetraFileIDField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219384));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219384));
                 }
             }
         }
@@ -624,7 +624,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.MailfolderField, value) != true)) {
                     this.MailfolderField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120218908));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120218908));
                 }
             }
         }
@@ -637,7 +637,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.ModificationDateField, value) != true)) {
                     this.ModificationDateField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120218923));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120218923));
                 }
             }
         }
@@ -650,7 +650,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.NameField, value) != true)) {
                     this.NameField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120010074));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120010074));
                 }
             }
         }
@@ -663,7 +663,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.PSTPathField, value) != true)) {
                     this.PSTPathField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120218932));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120218932));
                 }
             }
         }
@@ -676,7 +676,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.PSTPathUNCField, value) != true)) {
                     this.PSTPathUNCField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120218958));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120218958));
                 }
             }
         }
@@ -689,7 +689,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.PathField, value) != true)) {
                     this.PathField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120017018));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120017018));
                 }
             }
         }
@@ -702,7 +702,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.PathUNTOKENEDField, value) != true)) {
                     this.PathUNTOKENEDField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120218973));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120218973));
                 }
             }
         }
@@ -715,7 +715,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.PhoneField, value) != true)) {
                     this.PhoneField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120014453));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120014453));
                 }
             }
         }
@@ -728,7 +728,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.ReceivedField, value) != true)) {
                     this.ReceivedField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120027404));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120027404));
                 }
             }
         }
@@ -741,7 +741,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.SensitivityField, value) != true)) {
                     this.SensitivityField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120021420));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120021420));
                 }
             }
         }
@@ -754,7 +754,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.SentField, value) != true)) {
                     this.SentField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120027903));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120027903));
                 }
             }
         }
@@ -771,7 +771,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.SizeField, value) != true)) {
                     this.SizeField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2119993339));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2119993339));
                 }
             }
         }
@@ -784,7 +784,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.StartTimeField, value) != true)) {
                     this.StartTimeField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120218977));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120218977));
                 }
             }
         }
@@ -797,7 +797,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.StoreEntryIDField, value) != true)) {
                     this.StoreEntryIDField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120218993));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120218993));
                 }
             }
         }
@@ -810,7 +810,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.StoreNameField, value) != true)) {
                     this.StoreNameField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219014));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219014));
                 }
             }
         }
@@ -823,7 +823,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.SubjectField, value) != true)) {
                     this.SubjectField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120055671));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120055671));
                 }
             }
         }
@@ -836,7 +836,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.TextField, value) != true)) {
                     this.TextField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2119976887));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2119976887));
                 }
             }
         }
@@ -849,7 +849,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.ToField, value) != true)) {
                     this.ToField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120017105));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120017105));
                 }
             }
         }
@@ -862,7 +862,7 @@ namespace Belmetra.ServiceReference1 {
             set {
                 if ((object.ReferenceEquals(this.ToDisplayField, value) != true)) {
                     this.ToDisplayField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219030));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219030));
                 }
             }
         }
@@ -976,7 +976,7 @@ namespace Belmetra.ServiceReference1 {
                 // Assigning a new array holding the same documents still raises the event.
                 if ((object.ReferenceEquals(this.DocumentsField, value) != true)) {
                     this.DocumentsField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219477));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219477));
                 }
             }
         }
@@ -991,7 +991,7 @@ namespace Belmetra.ServiceReference1 {
                 // instance with the same text still raises PropertyChanged.
                 if ((object.ReferenceEquals(this.ErrorField, value) != true)) {
                     this.ErrorField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219493));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219493));
                 }
             }
         }
@@ -1006,7 +1006,7 @@ namespace Belmetra.ServiceReference1 {
                 // raises nothing.
                 if ((this.MoreAvailableField.Equals(value) != true)) {
                     this.MoreAvailableField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219505));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219505));
                 }
             }
         }
@@ -1021,7 +1021,7 @@ namespace Belmetra.ServiceReference1 {
                 // twice raises one event, not two.
                 if ((this.TotalField.Equals(value) != true)) {
                     this.TotalField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120027868));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120027868));
                 }
             }
         }
@@ -1115,7 +1115,7 @@ namespace Belmetra.ServiceReference1 {
                 // null to null does not.
                 if ((object.ReferenceEquals(this.IdField, value) != true)) {
                     this.IdField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219455));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219455));
                 }
             }
         }
@@ -1130,7 +1130,7 @@ namespace Belmetra.ServiceReference1 {
                 // reaches the server unchanged.
                 if ((this.OffsetField.Equals(value) != true)) {
                     this.OffsetField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219446));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219446));
                 }
             }
         }
@@ -1144,7 +1144,7 @@ namespace Belmetra.ServiceReference1 {
                 // Equals on int means reassigning the current maximum raises no event.
                 if ((this.ResultMaximumField.Equals(value) != true)) {
                     this.ResultMaximumField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2120219457));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2120219457));
                 }
             }
         }
@@ -1159,7 +1159,7 @@ namespace Belmetra.ServiceReference1 {
                 // handling both types see the same property name for both.
                 if ((this.SizeField.Equals(value) != true)) {
                     this.SizeField = value;
-                    this.RaisePropertyChanged(global::ResourceStrings.bxz(-2119993339));
+                    this.RaisePropertyChanged(global::ResourceStrings.Get(-2119993339));
                 }
             }
         }
