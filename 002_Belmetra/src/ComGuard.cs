@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 /// <summary>
 /// Counts the COM objects in use per label and releases them. Only real COM objects are handed to
 /// Marshal.ReleaseComObject; managed stand-ins are left to the garbage collector.
-/// bnq and bnt are the indexer's names for Track and Release.
 /// </summary>
 internal static class ComGuard
 {
@@ -30,7 +29,7 @@ internal static class ComGuard
     internal static void ReleaseComObject(object o, string label) { Release(o, label); }
 
     /// <summary>
-    /// Kept until bnr, for objects the caller's caller still uses.
+    /// Kept until ReleasePending, for objects the caller's caller still uses.
     /// </summary>
     internal static void ReleaseLater(object o, string label)
     {
@@ -42,14 +41,14 @@ internal static class ComGuard
     /// <summary>
     /// Releases what ReleaseLater kept.
     /// </summary>
-    internal static void bnr()
+    internal static void ReleasePending()
     {
         object[] pending;
         lock (_later) { pending = _later.ToArray(); _later.Clear(); }
         foreach (object[] p in pending) Release(p[0], (string)p[1]);
     }
 
-    internal static string cpo()
+    internal static string GetOverview()
     {
         string s = "COM objects in use:";
         lock (_counts) foreach (DictionaryEntry e in _counts) s += " " + e.Key + "=" + e.Value;
@@ -57,10 +56,6 @@ internal static class ComGuard
     }
 
     internal static void AssertNotNull(object o, string message) { Debug.Assert(o != null, message); }
-
-    internal static void bnq(object o, string label) { Track(o, label); }
-
-    internal static void bnt(object o, string label) { Release(o, label); }
 }
 
 /// <summary>

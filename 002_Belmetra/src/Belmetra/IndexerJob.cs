@@ -384,7 +384,7 @@ namespace Belmetra
             {
                 mail = GetMailItem(outlookConnector, changeListItem);
 
-                global::ComGuard.bnq(mail, global::ResourceStrings.Get(-2120045179));
+                global::ComGuard.Track(mail, global::ResourceStrings.Get(-2120045179));
 
                 // Returns null when the message or its folder cannot be opened. Any later
                 // exception is swallowed, and the partly filled new info is returned, possibly
@@ -396,7 +396,7 @@ namespace Belmetra
 
                 folder = mail.Parent as RDOFolder;
 
-                global::ComGuard.bnq(folder, global::ResourceStrings.Get(-2120045179));
+                global::ComGuard.Track(folder, global::ResourceStrings.Get(-2120045179));
 
                 if (folder == null)
                 {
@@ -421,7 +421,7 @@ namespace Belmetra
 
                 store = mail.Store;
 
-                global::ComGuard.bnq(store, global::ResourceStrings.Get(-2120045179));
+                global::ComGuard.Track(store, global::ResourceStrings.Get(-2120045179));
 
                 MAPIStoreKind storeKind;
 
@@ -460,15 +460,15 @@ namespace Belmetra
             {
                 // COM objects are released in the reverse order of acquisition, whichever way the
                 // method exits.
-                global::ComGuard.bnt(store, global::ResourceStrings.Get(-2120045179));
+                global::ComGuard.Release(store, global::ResourceStrings.Get(-2120045179));
 
                 store = null;
 
-                global::ComGuard.bnt(folder, global::ResourceStrings.Get(-2120045179));
+                global::ComGuard.Release(folder, global::ResourceStrings.Get(-2120045179));
 
                 folder = null;
 
-                global::ComGuard.bnt(mail, global::ResourceStrings.Get(-2120045179));
+                global::ComGuard.Release(mail, global::ResourceStrings.Get(-2120045179));
 
                 mail = null;
             }
@@ -513,7 +513,7 @@ namespace Belmetra
             {
                 parentFolder = folder.Parent;
 
-                global::ComGuard.bnq(parentFolder, global::ResourceStrings.Get(-2120045185));
+                global::ComGuard.Track(parentFolder, global::ResourceStrings.Get(-2120045185));
 
                 string parentIdList = string.Empty;
 
@@ -533,7 +533,7 @@ namespace Belmetra
             }
             finally
             {
-                global::ComGuard.bnt(parentFolder, global::ResourceStrings.Get(-2120045185));
+                global::ComGuard.Release(parentFolder, global::ResourceStrings.Get(-2120045185));
 
                 parentFolder = null;
             }
@@ -941,7 +941,7 @@ namespace Belmetra
 
                         mapiFolders = mapiFolder.Folders;
 
-                        global::ComGuard.bnq(mapiFolders, global::ResourceStrings.Get(-2120044738));
+                        global::ComGuard.Track(mapiFolders, global::ResourceStrings.Get(-2120044738));
 
                         Logger.LogDeep(global::ResourceStrings.Get(-2120044758) + mapiFolders.Count, true);
 
@@ -966,7 +966,7 @@ namespace Belmetra
 
                                 Support.DoEvents();
 
-                                global::ComGuard.bnq(childFolder, global::ResourceStrings.Get(-2120044738));
+                                global::ComGuard.Track(childFolder, global::ResourceStrings.Get(-2120044738));
 
                                 childName = childFolder.Name;
 
@@ -1020,7 +1020,7 @@ namespace Belmetra
                             }
                             finally
                             {
-                                global::ComGuard.bnt(childFolder, global::ResourceStrings.Get(-2120044738));
+                                global::ComGuard.Release(childFolder, global::ResourceStrings.Get(-2120044738));
 
                                 childFolder = null;
                             }
@@ -1039,11 +1039,11 @@ namespace Belmetra
                     }
                     finally
                     {
-                        global::ComGuard.bnt(mapiFolders, global::ResourceStrings.Get(-2120044738));
+                        global::ComGuard.Release(mapiFolders, global::ResourceStrings.Get(-2120044738));
 
                         mapiFolders = null;
 
-                        global::ComGuard.bnt(mapiFolder, global::ResourceStrings.Get(-2120044738));
+                        global::ComGuard.Release(mapiFolder, global::ResourceStrings.Get(-2120044738));
 
                         mapiFolder = null;
                     }
@@ -2459,7 +2459,7 @@ namespace Belmetra
 
                 Support.CCollect();
 
-                global::ComGuard.bnr();
+                global::ComGuard.ReleasePending();
 
                 stopStep++;
 
@@ -2585,7 +2585,7 @@ namespace Belmetra
 
                 Logger.LogToFile(GetIndexerProperties().GetOverview());
 
-                Logger.LogToFile(global::ComGuard.cpo());
+                Logger.LogToFile(global::ComGuard.GetOverview());
 
                 runStep++;
 
@@ -2982,15 +2982,15 @@ namespace Belmetra
                     {
                         store = ((IRDOSession)connector.RedemptionSessionCOM).GetStoreFromID(subFolder.StoreEntryID, Missing.Value);
 
-                        global::ComGuard.bnq(store, global::ResourceStrings.Get(-2120049556));
+                        global::ComGuard.Track(store, global::ResourceStrings.Get(-2120049556));
 
                         junkFolder = store.GetDefaultFolder(rdoDefaultFolders.olFolderJunk);
 
-                        global::ComGuard.bnq(junkFolder, global::ResourceStrings.Get(-2120049556));
+                        global::ComGuard.Track(junkFolder, global::ResourceStrings.Get(-2120049556));
 
                         deletedFolder = store.GetDefaultFolder(rdoDefaultFolders.olFolderDeletedItems);
 
-                        global::ComGuard.bnq(deletedFolder, global::ResourceStrings.Get(-2120049556));
+                        global::ComGuard.Track(deletedFolder, global::ResourceStrings.Get(-2120049556));
 
                         if (SkipFolderIds.Contains(junkFolder.EntryID) == false)
                         {
@@ -3008,15 +3008,15 @@ namespace Belmetra
                     }
                     finally
                     {
-                        global::ComGuard.bnt(deletedFolder, global::ResourceStrings.Get(-2120049556));
+                        global::ComGuard.Release(deletedFolder, global::ResourceStrings.Get(-2120049556));
 
                         deletedFolder = null;
 
-                        global::ComGuard.bnt(junkFolder, global::ResourceStrings.Get(-2120049556));
+                        global::ComGuard.Release(junkFolder, global::ResourceStrings.Get(-2120049556));
 
                         junkFolder = null;
 
-                        global::ComGuard.bnt(store, global::ResourceStrings.Get(-2120049556));
+                        global::ComGuard.Release(store, global::ResourceStrings.Get(-2120049556));
 
                         store = null;
                     }
