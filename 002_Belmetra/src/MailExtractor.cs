@@ -5,8 +5,7 @@ using Belmetra;
 
 /// <summary>
 /// What IndexerJob uses to read Outlook items: the item loop of one folder (the MAPIIterator over
-/// the folder's items, newest first) and the reading of single changed items. The short member
-/// names are the ones IndexerJob calls.
+/// the folder's items, newest first) and the reading of single changed items.
 /// </summary>
 public class MailExtractor : MAPIIterator
 {
@@ -18,23 +17,15 @@ public class MailExtractor : MAPIIterator
     /// <summary>
     /// Number of items in the opened folder.
     /// </summary>
-    public int cfl
+    public int ItemCount
     {
         get { return _count; }
     }
 
     /// <summary>
-    /// True when the folder loop has read every item.
-    /// </summary>
-    public bool csu()
-    {
-        return IsFinished();
-    }
-
-    /// <summary>
     /// Sets the session single changed items are read from.
     /// </summary>
-    public void cfm(Redemption.RDOSession session)
+    public void SetSession(Redemption.RDOSession session)
     {
         _session = session;
     }
@@ -42,7 +33,7 @@ public class MailExtractor : MAPIIterator
     /// <summary>
     /// Opens a folder for the item loop; false when it cannot be opened.
     /// </summary>
-    public bool cfm(Redemption.RDOSession session, string folderEntryID, string storeEntryID, out int itemCount)
+    public bool OpenFolder(Redemption.RDOSession session, string folderEntryID, string storeEntryID, out int itemCount)
     {
         _session = session;
         itemCount = 0;
@@ -63,7 +54,7 @@ public class MailExtractor : MAPIIterator
     /// <summary>
     /// The documents of the next item of the opened folder, with its dates and keys.
     /// </summary>
-    public ArrayList cfm(StoreSyncInfo folder, MajorSettings settings, out DateTime creationDate, out DateTime modificationDate, out DateTime sentDate,
+    public ArrayList GetNextDocument(StoreSyncInfo folder, MajorSettings settings, out DateTime creationDate, out DateTime modificationDate, out DateTime sentDate,
         out string entryID, out string lid, out string conversationIndex, ArrayList profileAddresses, AddressBook addressBook)
     {
         return GetNextDocument(folder, settings, out creationDate, out modificationDate, out sentDate, out entryID, out lid, out conversationIndex,
@@ -74,7 +65,7 @@ public class MailExtractor : MAPIIterator
     /// The documents of one changed item; its keys (location id, entry id, search key) go to the
     /// ref parameters.
     /// </summary>
-    public ArrayList cfm(string entryID, string storeID, StoreSyncInfo folder, MajorSettings settings, ArrayList profileAddresses,
+    public ArrayList GetChangedItemDocuments(string entryID, string storeID, StoreSyncInfo folder, MajorSettings settings, ArrayList profileAddresses,
         ref string lid, ref string id, ref string searchKey)
     {
         Redemption.RDOMail mail = null;
@@ -94,7 +85,7 @@ public class MailExtractor : MAPIIterator
     /// <summary>
     /// Releases the table, the items and the folder.
     /// </summary>
-    public void cfm()
+    public void Close()
     {
         Release();
         ComGuard.Release(_items, "MailExtractor");

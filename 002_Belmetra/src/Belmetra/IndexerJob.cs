@@ -125,7 +125,7 @@ namespace Belmetra
 
                 extractor = new global::MailExtractor();
 
-                extractor.cfm(connector.RedemptionSessionCOM);
+                extractor.SetSession(connector.RedemptionSessionCOM);
 
                 int itemNumber = 0;
 
@@ -244,7 +244,7 @@ namespace Belmetra
                                     continue;
                                 }
 
-                                ArrayList documents = extractor.cfm(changeListItem.EntryID, changeListItem.StoreID, folderInfo, GetSettings(), ApplicationBase.MyOutlookConnector._cachedRDOProfileAddresses, ref primaryKey, ref entryKey, ref secondaryKey);
+                                ArrayList documents = extractor.GetChangedItemDocuments(changeListItem.EntryID, changeListItem.StoreID, folderInfo, GetSettings(), ApplicationBase.MyOutlookConnector._cachedRDOProfileAddresses, ref primaryKey, ref entryKey, ref secondaryKey);
 
                                 if (documents == null ||
                                     documents.Count == 0)
@@ -351,7 +351,7 @@ namespace Belmetra
 
                     if (extractor != null)
                     {
-                        extractor.cfm();
+                        extractor.Close();
                     }
 
                     Support.CCollect();
@@ -1898,7 +1898,7 @@ namespace Belmetra
 
             global::MailExtractor extractor = new global::MailExtractor();
 
-            if (extractor.cfm(connector.RedemptionSessionCOM, folder.FolderEntryID, folder.StoreEntryID, out itemCount) == false)
+            if (extractor.OpenFolder(connector.RedemptionSessionCOM, folder.FolderEntryID, folder.StoreEntryID, out itemCount) == false)
             {
                 Logger.LogToFile(indent + global::ResourceStrings.Get(-2120047459));
 
@@ -1932,11 +1932,11 @@ namespace Belmetra
 
                 int itemNumber = 0;
 
-                totalItems = extractor.cfl;
+                totalItems = extractor.ItemCount;
 
                 // The body runs at least once, even when the extractor reports its end before the
                 // first read.
-                while (!extractor.csu() || firstPass)
+                while (!extractor.IsFinished() || firstPass)
                 {
                     firstPass = false;
 
@@ -1971,7 +1971,7 @@ namespace Belmetra
 
                         Support.DoEvents();
 
-                        ArrayList documents = extractor.cfm(folder, GetSettings(), out modificationTime, out receivedTime, out creationTime, out entryKey,
+                        ArrayList documents = extractor.GetNextDocument(folder, GetSettings(), out modificationTime, out receivedTime, out creationTime, out entryKey,
                                                             out primaryKey, out secondaryKey,
                                                             ApplicationBase.MyOutlookConnector._cachedRDOProfileAddresses, (AddressBook)null);
 
@@ -2115,7 +2115,7 @@ namespace Belmetra
             }
             finally
             {
-                extractor.cfm();
+                extractor.Close();
             }
 
             return true;
