@@ -55,15 +55,11 @@ namespace Belmetra
 		}
 
 		/// <summary>
-		/// The list the views show, and the index of an extension's icon in it (two names each).
+		/// The list the views show, and the index of an extension's icon in it.
 		/// </summary>
 		public ImageList GetSmallImageList() { return _list; }
 
 		public int GetIndexForImage(string extension) { return IconIndex(extension); }
-
-		public ImageList aci() { return _list; }
-
-		public int aci(string extension) { return IconIndex(extension); }
 
 		public void Dispose() { _list.Dispose(); }
 	}
