@@ -1,5 +1,5 @@
 // Stands in for Outlook's Application, NameSpace, Explorer, Selection and folders, as far as the
-// program uses them (the interfaces of 002_Belmetra/src/Microsoft/Office/Interop/Outlook/Outlook.cs).
+// program uses them (the interfaces of Belmetra/src/Microsoft/Office/Interop/Outlook/Outlook.cs).
 // The program creates it with CreateObject("Outlook.Application"). It works on the mail stores of the
 // Redemption stand-in (the folder named by MAPI_STORES), through that stand-in's RDOSession.
 // What the user would have open or pick in Outlook is a setting: the file "explorer.txt" in the stores
