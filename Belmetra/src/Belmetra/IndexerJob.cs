@@ -1973,7 +1973,7 @@ namespace Belmetra
 
                         ArrayList documents = extractor.GetNextDocument(folder, GetSettings(), out modificationTime, out receivedTime, out creationTime, out entryKey,
                                                             out primaryKey, out secondaryKey,
-                                                            ApplicationBase.MyOutlookConnector._cachedRDOProfileAddresses, (AddressBook)null);
+                                                            ApplicationBase.MyOutlookConnector._cachedRDOProfileAddresses, null);
 
                         Support.DoEvents();
 
