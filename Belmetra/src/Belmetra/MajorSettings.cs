@@ -1205,9 +1205,6 @@ namespace Belmetra
             if (itemDelay <= 0)
                 itemDelay = 0;
 
-            if (itemDelay == 1)
-                itemDelay = 1;
-
             if (itemDelay == 2)
                 itemDelay = 1000;
 
