@@ -8,7 +8,7 @@ using System.Windows.Forms;
 namespace Belmetra.Search {
     /// <summary>
     /// Picks a search date range. dateTimePickerMin2 (top) is the start and dateTimePickerMax2
-    /// (below) is the end. Each picker's ValueChanged handler bears the other picker's name.
+    /// (below) is the end.
     /// </summary>
     public class DialogDate : Form {
         // ----------
@@ -66,7 +66,7 @@ namespace Belmetra.Search {
             labelEnd.Text=LanguageService.GetResourceString("DialogDateLabelEnd");
             Text=LanguageService.GetResourceString("DialogDateText");
         }
-        private void dateTimePickerMin_ValueChanged(object sender, EventArgs e) {
+        private void dateTimePickerMax_ValueChanged(object sender, EventArgs e) {
             // Runs when the end picker changes and keeps the start from passing it.
             dateTimePickerMin2.MaxDate=dateTimePickerMax2.Value;
             UpdateTimeSpan();
@@ -76,7 +76,7 @@ namespace Belmetra.Search {
             var days=dateTimePickerMax2.Value-dateTimePickerMin2.Value;
             label1.Text=String.Format(LanguageService.GetResourceString("DialogDatePeriodDays"), days.TotalDays.ToString("0"));
         }
-        private void dateTimePickerMax_ValueChanged(object sender, EventArgs e) {
+        private void dateTimePickerMin_ValueChanged(object sender, EventArgs e) {
             try {
                 // Runs when the start picker changes. A rejected MinDate is ignored so the label
                 // still updates.
@@ -125,17 +125,17 @@ namespace Belmetra.Search {
             SuspendLayout();
             // dateTimePickerMax2
             dateTimePickerMax2.Location=new Point(6, 70);
-            dateTimePickerMax2.Name="dateTimePickerMin";
+            dateTimePickerMax2.Name="dateTimePickerMax2";
             dateTimePickerMax2.Size=new Size(285, 20);
             dateTimePickerMax2.TabIndex=0;
             dateTimePickerMax2.Value=new DateTime(2008, 10, 17, 0, 0, 0, 0);
-            dateTimePickerMax2.ValueChanged+=new EventHandler(dateTimePickerMin_ValueChanged);
+            dateTimePickerMax2.ValueChanged+=new EventHandler(dateTimePickerMax_ValueChanged);
             // dateTimePickerMin2
             dateTimePickerMin2.Location=new Point(6, 27);
-            dateTimePickerMin2.Name="dateTimePickerMax";
+            dateTimePickerMin2.Name="dateTimePickerMin2";
             dateTimePickerMin2.Size=new Size(285, 20);
             dateTimePickerMin2.TabIndex=1;
-            dateTimePickerMin2.ValueChanged+=new EventHandler(dateTimePickerMax_ValueChanged);
+            dateTimePickerMin2.ValueChanged+=new EventHandler(dateTimePickerMin_ValueChanged);
             // buttonCancel
             buttonCancel.DialogResult=DialogResult.Cancel;
             buttonCancel.Location=new Point(6, 120);
