@@ -550,7 +550,7 @@ public static class PathHasher
             {
                 mSearcher = Lucene_Core.GetNewIndexSearcher(ApplicationBase.Settings.GetIndexReaderPath(), true);
             }
-            TopDocs hits = mSearcher.Search(new TermQuery(new Term(theLooked, theSearchFor)), 100000);
+            TopDocs hits = mSearcher.Search(new TermQuery(new Term(theLooked, theSearchFor)), Lucene_Core.MaxHits);
             return hits.TotalHits;
         }
         catch (Exception)
@@ -683,7 +683,7 @@ public static class PathHasher
         {
             // This is an exact match on the absolute path, unlike the analysed content query in
             // the other branch.
-            TopDocs hits = mSearcher.Search(new TermQuery(new Term(Support.INDX_FLD_ABSPATH, a_PlainContent)), 100000);
+            TopDocs hits = mSearcher.Search(new TermQuery(new Term(Support.INDX_FLD_ABSPATH, a_PlainContent)), Lucene_Core.MaxHits);
             for (int i = 0; i < hits.ScoreDocs.Length; i++)
             {
                 ScoreDoc match = hits.ScoreDocs[i];
@@ -703,7 +703,7 @@ public static class PathHasher
             Query query = searchParser.Parse(Support.GetSearchableContent(a_PlainContent, String.Empty) + "*");
 
             // Execute search
-            TopDocs hits = mSearcher.Search(query, 100000);
+            TopDocs hits = mSearcher.Search(query, Lucene_Core.MaxHits);
             for (int i = 0; i < hits.ScoreDocs.Length; i++)
             {
                 ScoreDoc match = hits.ScoreDocs[i];
