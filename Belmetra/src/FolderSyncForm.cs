@@ -489,8 +489,8 @@ public sealed class FolderSyncForm : BaseForm, ISyncView
         }
         bool lockTaken;
         FolderSyncForm lockObject = default(FolderSyncForm);
-        // The link Tag holds the ready marker set by SetSyncLinkState(true). Any other value means
-        // a read is running, so the click cancels it.
+        // The link Tag holds the ready marker set by SetSyncLinkState(true); a click on a running
+        // read was cancelled before the connection step above.
         if ((string)syncLink.Tag == ResourceStrings.Get(-2120081085))
         {
             // The link is flipped and pumped before the connection step, so it shows the busy
@@ -525,10 +525,6 @@ public sealed class FolderSyncForm : BaseForm, ISyncView
             {
                 CancelSync();
             }
-        }
-        else
-        {
-            CancelSync();
         }
     }
     /// <summary>
