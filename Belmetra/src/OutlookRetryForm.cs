@@ -39,7 +39,7 @@ public sealed class OutlookRetryForm : Form
 		this.Text = Belmetra.LanguageService.GetResourceString("m00116");
 		cancelText = Belmetra.LanguageService.GetResourceString("m00280");
 		restartText = Belmetra.LanguageService.GetResourceString("m00276");
-		this.button1.Text = restartText;
+		this.button1.Text = cancelText;
 		this.button1.Tag = restartText;
 	}
 
@@ -114,17 +114,18 @@ public sealed class OutlookRetryForm : Form
 	private void button1_Click( object sender, EventArgs e )
 	{
 		CancelRequested = false;
-		// The Tag, not the caption, tells which action runs. Each branch swaps caption and Tag
-		// together, so the next click takes the other branch.
+		// The Tag, not the caption, tells which action runs: restartText while a retry runs, so a
+		// click cancels it. The caption names that action, so it holds the other text. Each branch
+		// swaps both, so the next click takes the other branch.
 		if ((string)this.button1.Tag == restartText)
 		{
-			this.button1.Text = cancelText;
+			this.button1.Text = restartText;
 			this.button1.Tag = cancelText;
 			CancelRetry();
 		}
 		else
 		{
-			this.button1.Text = restartText;
+			this.button1.Text = cancelText;
 			this.button1.Tag = restartText;
 			RetryOutlookConnection();
 		}
@@ -255,9 +256,12 @@ public sealed class OutlookRetryForm : Form
 		if (IsConnected)
 		{
 			Belmetra.Logger.LogToFile("Reattempt init");
-			// IsConnected is overwritten with the init result, so a successful attach can still
-			// end as not connected.
+			// IsConnected is overwritten with the init result: an attach whose session can't be
+			// opened ends as a failed restart.
 			IsConnected = Connector.InitRedemption(false, Belmetra.ApplicationBase._startupPath);
+		}
+		if (IsConnected)
+		{
 			FinishLogin();
 			this.Close();
 		}
@@ -269,7 +273,7 @@ public sealed class OutlookRetryForm : Form
 			Belmetra.Logger.LogToFile("Restart unsuccesful");
 			Belmetra.Support.DoEvents();
 			// With the cancel caption in the Tag, the next click takes the retry branch.
-			button1.Text = cancelText;
+			button1.Text = restartText;
 			button1.Tag = cancelText;
 		}
 	}

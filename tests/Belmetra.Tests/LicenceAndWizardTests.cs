@@ -219,8 +219,10 @@ namespace Belmetra.Tests
             StoreSyncInfo root = settings.Root;
             OutlookConnector.UnconnectApplication();
             Environment.SetEnvironmentVariable("MAPI_STORES", TestEnv.Stores + "-gone");
-            bool set = false, asked = false, retried = false;
-            string said = null;
+            bool set = false, asked = false;
+            int retried = 0;
+            var captions = new System.Collections.Generic.List<string>();
+            string said = null, noRedemption = Path.Combine(ApplicationBase._startupPath, MajorSettings.FILE_NOREDEMPTION);
             try
             {
                 // Outlook not to be opened, with a store not watched yet: the run ends with the
@@ -247,17 +249,22 @@ namespace Belmetra.Tests
                     OutlookOpenDialog ask = Open<OutlookOpenDialog>();
                     if (ask != null && !asked) { asked = true; Click(Field<Button>(ask, "button1")); }
                     OutlookRetryForm retry = Open<OutlookRetryForm>();
-                    // The first round fails (bar full); Outlook comes back and the user retries.
-                    if (retry != null && !retried && Field<ProgressBar>(retry, "progressBar1").Value == 110)
+                    // The first round fails (bar full, the button's retry state set last); Outlook comes back but
+                    // its session can't be opened, so the second round fails too; then the user retries once more.
+                    if (retry != null && retried < 2 && Field<ProgressBar>(retry, "progressBar1").Value == 110
+                        && (string)Field<Button>(retry, "button1").Tag == LanguageService.GetResourceString("m00280"))
                     {
-                        retried = true;
-                        Environment.SetEnvironmentVariable("MAPI_STORES", TestEnv.Stores);
+                        captions.Add(Field<Button>(retry, "button1").Text);
+                        if (retried++ == 0) { Environment.SetEnvironmentVariable("MAPI_STORES", TestEnv.Stores); File.WriteAllText(noRedemption, ""); }
+                        else File.Delete(noRedemption);
                         Click(Field<Button>(retry, "button1"));
                     }
                 }, () => TestEnv.IndexNow());
 
                 Assert.True(asked);
-                Assert.True(retried);
+                Assert.Equal(2, retried);
+                // After a failed round the button offers the restart that its click starts.
+                Assert.Equal(new[] { LanguageService.GetResourceString("m00276"), LanguageService.GetResourceString("m00276") }, captions);
                 Assert.Equal(OutlookOpenMode.OutlookOpenModeAlways, MajorSettings.LoadFromFile(ApplicationBase.GetSettingsPath()).MyOutlookOpenMode);
                 Assert.True(OutlookConnector._IsOutlookConnected);
                 Assert.Equal(string.Empty, IndexerJob.StartupError);
@@ -268,6 +275,7 @@ namespace Belmetra.Tests
                 settings.Root = root;
                 settings.Save(ApplicationBase.GetSettingsPath());
                 Environment.SetEnvironmentVariable("MAPI_STORES", TestEnv.Stores);
+                File.Delete(noRedemption);
             }
         }
 
