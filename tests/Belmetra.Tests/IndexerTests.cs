@@ -145,7 +145,7 @@ namespace Belmetra.Tests
             {
                 Redemption.RDOMail mail = ApplicationBase.RedemptionSessionCOM.Stores.Item("Personal").GetDefaultFolder(Redemption.rdoDefaultFolders.olFolderInbox).Items.Add();
                 mail.Subject = "Ibis";
-                mail.Body = "Write to ibis.keeper@example.org about the ibis.";
+                mail.Body = "Write to ibis.keeper@example.org about the ibis. Copy keeper@example.org in.";
                 mail.Save();
                 TestEnv.IndexNow();
                 string written = File.ReadAllText(ApplicationBase.GetAddressBookPath());
@@ -159,6 +159,9 @@ namespace Belmetra.Tests
             }
 
             Assert.NotNull(ApplicationBase.MyAddressBook.GetItem("ibis.keeper@example.org"));
+            // An address inside another is a contact of its own; English text with ". " is no German.
+            Assert.Equal("keeper@example.org", ApplicationBase.MyAddressBook.GetItem("keeper@example.org").Addresses);
+            Assert.Equal(string.Empty, ApplicationBase.MyAddressBook.GetItem("ibis.keeper@example.org").Language);
             Assert.NotNull(AddressBook.LoadFromFile(ApplicationBase.GetAddressBookPath()).GetItem("ibis.keeper@example.org"));
         }
 

@@ -178,15 +178,15 @@ namespace Belmetra
         }
 
         /// <summary>
-        /// Returns the first entry, in list order, whose Addresses contains the lower-cased
-        /// argument as a substring; returns null if none does.
+        /// Returns the first entry, in list order, whose Addresses is the lower-cased argument;
+        /// returns null if none is.
         /// </summary>
         public AddressBookItem GetItem(string address)
         {
             for (int i = 0; i < _Entries.Count; i++)
             {
                 AddressBookItem b = (AddressBookItem)_Entries[i];
-                if (b.Addresses.Contains(address.ToLower()))
+                if (b.Addresses == address.ToLower())
                 {
                     return b;
                 }
@@ -267,7 +267,7 @@ namespace Belmetra
             TestText = TestText.Replace("-", " ");
             TestText = TestText.Replace("_", " ");
             TestText = TestText.Replace(".", " ");
-            string de = " die der das was nicht ein eine einen einem eines und ich du er";
+            string de = "die der das was nicht ein eine einen einem eines und ich du er";
             string[] l = de.Split(new char[] {' '});
             for (int i = 0; i < l.Length; i++)
             {
